@@ -1,0 +1,17 @@
+using FenveFen;
+using UnityEngine;
+
+public abstract class AStrategy1
+{
+  protected TimeScaleHelper.TimeScaleHadnler1 timeScaleHadnler;
+  protected Character1 character;
+  protected BehaviourValuesContainer1 values;
+  protected Animator animator;
+
+  public AStrategy1(Animator animator)
+  {
+    timeScaleHadnler = TimeScaleHelper.TimeScaleHadnler1.GetInstanse();
+    this.animator = animator;
+    values = new BehaviourValuesContainer1(0.0f, SceneLoader.Instance.GetCurrentScene());
+  }
+}

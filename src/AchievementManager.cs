@@ -1,0 +1,11 @@
+/*
+ * Empty MonoBehaviour with no fields or behaviour; its constructor does nothing.
+ */
+using UnityEngine;
+
+public class AchievementManager : MonoBehaviour
+{
+	public AchievementManager()
+	{
+	}
+}

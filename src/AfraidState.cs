@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Класс состояния игуаны при вылете из клетки
+/// </summary>
+public class AfraidState:State
+{
+    public override void Execute()
+    {
+    }
+
+	public override void Enter(Character character)
+	{
+		base.Enter(character);
+		character.Animator.SetTrigger("Fright");	
+	}
+    public override void Enter()
+    {
+        characherUnit.Animator.SetTrigger("Fright");
+    }
+}

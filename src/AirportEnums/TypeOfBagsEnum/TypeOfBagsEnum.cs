@@ -1,0 +1,7 @@
+namespace AirportEnums.TypeOfBagsEnum
+{
+    public enum TypeOfBagsEnum
+    {
+        Large, Average, Normal, Small, Smallest
+    }
+}

@@ -1,0 +1,7 @@
+namespace AirportNew.AirportEnums.DialogsDutyFreeEnum
+{
+    public enum DialogsDutyFreeEnum
+    {
+      START_DIALOG_ABOUT_SOUVENIRS,
+    }
+}

@@ -1,0 +1,10 @@
+namespace AirportNew.AirportEnums.DialogsDutyFreeEnum
+{
+    public enum FamilyEnum
+    {
+        HIPPO_MAMA,
+        HIPPO_PAPA,
+        GEORGE,
+        PEPPA
+    }
+}

@@ -1,0 +1,7 @@
+namespace AirportNew.AirportEnums.DutyFreeCharacterBoughtItemEnum
+{
+    public enum DutyFreeCharacterBoughtItemEnum
+    {
+        DIALOG_ABOUT_FLY_AT_PLANE,
+    }
+}

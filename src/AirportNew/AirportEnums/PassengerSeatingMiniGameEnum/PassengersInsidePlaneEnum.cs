@@ -1,0 +1,8 @@
+namespace AirportNew.AirportEnums.PassengerSeatingMiniGameEnum
+{
+    public enum PassengersInsidePlaneEnum
+    {
+        HIPPO,
+        STATIST,
+    }
+}

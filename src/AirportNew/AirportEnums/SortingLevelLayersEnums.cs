@@ -1,0 +1,9 @@
+namespace AirportNew.AirportEnums
+{
+    public enum SortingLevelLayersEnums
+    {
+        BACKGROUND,
+        MIDDLEGROUND,
+        FOREGROUND,
+    }
+}

@@ -1,0 +1,10 @@
+using AirportNew.CommonInterfaces;
+using AirportNew.HelperScriptsCommonToAllGameScenes;
+using UnityEngine;
+
+namespace AirportNew.Character
+{
+	public class Expectant : ACharacter
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using AirportNew.CommonInterfaces;
+using UnityEngine;
+
+namespace AirportNew.Character
+{
+    public class PassengerInPlaneHungry : ACharacterInPlane
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using AirportNew.CommonInterfaces;
+using AirportNew.HelperScriptsCommonToAllGameScenes;
+using AirportNew.PrimitiveTypesInWrappers.Airport;
+using UnityEngine;
+
+namespace AirportNew.Character
+{
+    public class Peppa : ACharacter
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace AirportNew.CommonInterfaces
+{
+    public interface IBehavioral
+    {
+        void StartExecuteBehaviour();
+        void StopExecuteBehaviour();
+    }
+}

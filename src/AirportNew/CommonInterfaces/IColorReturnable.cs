@@ -1,0 +1,9 @@
+using AirportNew.AirportEnums;
+
+namespace AirportNew.CommonInterfaces
+{
+    public interface IColorReturnable
+    {
+        ColorsEnum GetColor();
+    }
+}

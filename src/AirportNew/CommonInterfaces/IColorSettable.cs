@@ -1,0 +1,9 @@
+using AirportNew.AirportEnums;
+
+namespace AirportNew.CommonInterfaces
+{
+    public interface IColorSettable
+    {
+        void SetColor(ColorsEnum color);
+    }
+}

@@ -1,0 +1,8 @@
+namespace AirportNew.CommonInterfaces
+{
+    public interface IDialog
+    {
+        float GetTimeOfDialog();
+        void SetDialogToInitialState();
+    }
+}

@@ -1,0 +1,11 @@
+using AirportNew.SoundManager;
+using AirportNew.TypeOfDialogEnumContainer;
+
+namespace AirportNew.CommonInterfaces
+{
+    public interface IDialogController
+    {
+        void SetSoundManager(ISoundManager soundManager);
+        float StartDialog(ITypeOfDialogEnumContainer dialogEnumContainer);
+    }
+}

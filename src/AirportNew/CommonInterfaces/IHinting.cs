@@ -1,0 +1,8 @@
+namespace AirportNew.CommonInterfaces
+{
+    public interface IHinting
+    {
+        void StartShowPromptsInLevel();
+        void StopShowPromptsInLevel();
+    }
+}

@@ -1,0 +1,8 @@
+namespace AirportNew.CommonInterfaces
+{
+    public interface IPromptsHandler : IInteractingElement
+    {
+        void StartShowPrompts();
+        void StopShowPrompts();
+    }
+}

@@ -1,0 +1,9 @@
+using AirportNew.AirportEnums.States;
+
+namespace AirportNew.CommonInterfaces
+{
+    public interface IStateChangable
+    {
+        void ChangeStateBehaviour(StateEnum state);
+    }
+}

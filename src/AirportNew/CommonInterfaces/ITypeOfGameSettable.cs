@@ -1,0 +1,7 @@
+namespace AirportNew.CommonInterfaces
+{
+    public interface ITypeOfGameSettable
+    {
+        void SetIsTwoPlusChosen(bool detector);
+    }
+}

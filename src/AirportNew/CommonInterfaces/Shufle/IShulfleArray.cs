@@ -1,0 +1,7 @@
+namespace AirportNew.CommonInterfaces.Shufle
+{
+    public interface IShulfleArray<T>
+    {
+        void ShufleArray(T[] arr);
+    }
+}

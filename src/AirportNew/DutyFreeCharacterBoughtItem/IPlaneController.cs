@@ -1,0 +1,9 @@
+namespace AirportNew.DutyFreeCharacterBoughtItem
+{
+    public interface IPlaneController
+    {
+        void Init(float time);
+        void Init();
+        void MakeActions();
+    }
+}

@@ -1,0 +1,8 @@
+namespace AirportNew.DutyFreeGoToShop
+{
+    public interface ITransitionToMiniGameController
+    {
+        void TransitionToMiniGame();
+        float GetTimeToDelay();
+    }
+}

@@ -1,0 +1,9 @@
+using AirportNew.CommonAbstractClasses;
+using UnityEngine;
+
+namespace AirportNew.DutyFreeGoToShop
+{
+	public class MovingChain : AChainOfFunctions
+	{
+	}
+}

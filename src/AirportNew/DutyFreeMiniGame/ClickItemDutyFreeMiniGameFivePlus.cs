@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace AirportNew.DutyFreeMiniGame
+{
+    public class ClickItemDutyFreeMiniGameFivePlus : ADutyFreeMiniGameClickElement
+    {
+        public ClickItemDutyFreeMiniGameFivePlus()
+        {
+
+        }
+    }
+}

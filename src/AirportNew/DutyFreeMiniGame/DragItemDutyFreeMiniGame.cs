@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using AirportNew.CommonDuringLevelExecution.Controllers;
+using AirportNew.CommonAbstractClasses;
+
+namespace AirportNew.DutyFreeMiniGame
+{
+    public class DragItemDutyFreeMiniGame : ADragable
+    {
+        public DragItemDutyFreeMiniGame()
+        {
+
+        }
+
+        public override void OnBeginDrag(PointerEventData eventData)
+        {
+            Debug.Log("Begin Drag");
+        }
+
+        public override void OnDrag(PointerEventData eventData)
+        {
+            Debug.Log("OnDrag");
+        }
+
+        public override void OnEndDrag(PointerEventData eventData)
+        {
+            Debug.Log("EndDrag");
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace AirportNew.DutyFreeMiniGame
+{
+    public interface IClickItemInDutyFreeMiniGame
+    {
+        bool IsThisElementNeedToBuy();
+        void SetTapMiniGameController(IDutyFreeTapMiniGameController tapController);
+    }
+}

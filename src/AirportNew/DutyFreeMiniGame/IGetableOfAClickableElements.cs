@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace AirportNew.DutyFreeMiniGame
+{
+    public interface IGetableOfAClickableElements 
+    {
+        List<ADutyFreeMiniGameClickElement> GetListOfClikableElements();
+    }
+}

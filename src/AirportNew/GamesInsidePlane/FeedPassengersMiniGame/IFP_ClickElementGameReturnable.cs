@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace AirportNew.GamesInsidePlane.FeedPassengersMiniGame
+{
+    public interface IFP_ClickElementGameReturnable
+    {
+        List<IFPClickElement> GetTapableElements();
+    }
+}

@@ -1,0 +1,7 @@
+namespace AirportNew.GamesInsidePlane.FeedPassengersMiniGame
+{
+    public interface IFP_TurbineController
+    {
+        void StartTurbine();
+    }
+}

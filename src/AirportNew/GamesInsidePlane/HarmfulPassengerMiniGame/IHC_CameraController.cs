@@ -1,0 +1,8 @@
+namespace AirportNew.GamesInsidePlane.HarmfulPassengerMiniGame
+{
+    public interface IHC_CameraController
+    {
+        float CloseCamera();
+        float FarCamera();
+    }
+}

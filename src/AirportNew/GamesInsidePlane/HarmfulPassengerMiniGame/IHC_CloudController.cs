@@ -1,0 +1,7 @@
+namespace AirportNew.GamesInsidePlane.HarmfulPassengerMiniGame
+{
+    public interface IHC_CloudController
+    {
+        void MoveCloudsInCabin();
+    }
+}

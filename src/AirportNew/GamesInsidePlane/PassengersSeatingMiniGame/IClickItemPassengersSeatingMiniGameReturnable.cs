@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
+{
+    public interface IClickItemPassengersSeatingMiniGameReturnable
+    {
+        List<IClickItemInPassengersSeatingMiniGame> GetTapableElements();
+    }
+}

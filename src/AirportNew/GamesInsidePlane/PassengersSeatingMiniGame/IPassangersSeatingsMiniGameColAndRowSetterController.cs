@@ -1,0 +1,8 @@
+namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
+{
+    public interface IPassangersSeatingsMiniGameColAndRowSetterController
+    {
+        void SetColorsAndRowToChairs();
+        DataSalonContainer GetColorsAndRowsData();
+    }
+}

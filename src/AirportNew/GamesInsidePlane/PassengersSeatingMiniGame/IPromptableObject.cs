@@ -1,0 +1,10 @@
+namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
+{
+    public interface IPromptableObject
+    {
+        void ShowPrompts();
+        void ShowPrompts(bool detector);
+        void StopShowPrompts();
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace AirportNew.GamesInsidePlane.PreflightInspection.GeneralView
+{
+    public interface I_PI_GV_PanelElevatorInitData
+    {
+        void InitIntermediary(PI_GV_Intermediary intermediary);
+    }
+}

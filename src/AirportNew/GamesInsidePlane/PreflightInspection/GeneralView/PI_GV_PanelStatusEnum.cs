@@ -1,0 +1,8 @@
+namespace AirportNew.GamesInsidePlane.PreflightInspection.GeneralView
+{
+    public enum PI_GV_PanelStatusEnum
+    {
+        BLOCKED,
+        UNBLOCKED
+    }
+}

@@ -1,0 +1,7 @@
+namespace AirportNew.GamesInsidePlane.PreflightInspection.I_ExportParams
+{
+    public interface I_PI_PanelDispatcherExportParams
+    {
+        void SetIsSceneEnteredSecondTime(bool boolValue);
+    }
+}

@@ -1,0 +1,7 @@
+namespace AirportNew.GamesInsidePlane.PreflightInspection
+{
+    public interface I_PI_PanelLeverBigInitData
+    {
+        void InitIntermediary(PI_Intermediary intermediary);
+    }
+}

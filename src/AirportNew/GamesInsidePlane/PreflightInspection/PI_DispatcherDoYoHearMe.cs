@@ -1,0 +1,38 @@
+using AirportNew.AirportEnums.States;
+using AirportNew.Character;
+using AirportNew.CommonAbstractClasses;
+using AirportNew.SoundManager;
+
+namespace AirportNew.GamesInsidePlane.PreflightInspection
+{
+	public class PI_DispatcherDoYoHearMe : PI_APilotDialog
+	{
+		public PI_DispatcherDoYoHearMe(ISoundManager soundManager, ACharacter pilot) : base(soundManager, pilot)
+		{
+			FillListOfDialogs();
+			CountTimeOfThisDialog();
+		}
+		
+		protected override void FillListOfDialogs()
+		{
+			_listOfFuncts.Add(Dialog);
+			base.FillListOfDialogs();
+		}
+	
+		private float Dialog()
+		{
+			const string pilotSpeech = "p2-2";
+			float time = _soundManager.PlayVoice(pilotSpeech);
+			_pilot.ChangeStateBehaviour(StateEnum.IDLE_TALK_STATE);
+			return time + _offset.GetOffset();
+		}
+
+		protected override void CountTimeOfThisDialog()
+		{
+			const string pilotSpeech = "p2-2";
+			_time = _soundManager.GetLengthOfSoundItem(pilotSpeech);
+			_time += _offset.GetOffset();
+		}
+		
+	}
+}

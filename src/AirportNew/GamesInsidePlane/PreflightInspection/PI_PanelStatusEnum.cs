@@ -1,0 +1,8 @@
+namespace AirportNew.GamesInsidePlane.PreflightInspection
+{
+    public enum PI_PanelStatusEnum
+    {
+        BLOCKED,
+        UNBLOCKED
+    }
+}

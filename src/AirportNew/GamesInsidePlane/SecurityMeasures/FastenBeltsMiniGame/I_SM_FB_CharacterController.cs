@@ -1,0 +1,8 @@
+namespace AirportNew.GamesInsidePlane.SecurityMeasures.FastenBeltsMiniGame
+{
+    public interface I_SM_FB_CharacterController
+    {
+        void FillSeatings();
+        void SetPassengerAnimationToFasten(int indexOfPassenger);
+    }
+}

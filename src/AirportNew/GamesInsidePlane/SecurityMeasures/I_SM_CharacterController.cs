@@ -1,0 +1,7 @@
+namespace AirportNew.GamesInsidePlane.SecurityMeasures
+{
+    public interface I_SM_CharacterController
+    {
+        void FillSeatings();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace AirportNew.GamesInsidePlane.SecurityMeasures
+{
+    public interface I_SM_PassengerGettersSetters
+    {
+        List<SpriteRenderer> GetSpriteRendererContainer();
+    }
+}

@@ -1,0 +1,7 @@
+namespace AirportNew.ImitationMainScenesLevelLoader
+{
+    public class MiniGamesAndImitationMainScenesLevelLoader
+    {
+
+    }
+}

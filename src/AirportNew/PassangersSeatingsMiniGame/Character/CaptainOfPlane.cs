@@ -1,0 +1,9 @@
+using AirportNew.CommonInterfaces;
+using UnityEngine;
+
+namespace AirportNew.PassangersSeatingsMiniGame.Character
+{
+    public class CaptainOfPlane : AirportNew.Character.ACharacterInPlane
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace AirportNew.PassangersSeatingsMiniGame.Character
+{
+    public class Stewardess : AirportNew.Character.ACharacterInPlane
+    {
+
+    }
+}

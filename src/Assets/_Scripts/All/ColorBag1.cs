@@ -1,0 +1,41 @@
+using UnityEngine;
+
+namespace Assets._Scripts.All
+{
+    public class ColorBag1
+    {
+        #region Private Properties
+
+        private static readonly Color[] Colors;
+
+        #endregion
+
+        #region Static Constructor
+
+        static ColorBag1()
+        {
+            Colors = new[]
+            {
+                Color.yellow,
+                Color.red,
+                Color.blue,
+                new Color(1, 0, 1)
+            };
+        }
+
+        #endregion
+
+        #region Public Constructor
+
+        public ColorBag1()
+        {
+        }
+
+        #endregion
+
+        public static Color GetColor(Assets._Scripts.All.Colors color)
+        {
+            return color == Assets._Scripts.All.Colors.random ? Colors[Random.Range(0, Colors.Length)] : Colors[(int) color - 1];
+        }
+    }
+}

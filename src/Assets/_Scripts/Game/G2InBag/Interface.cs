@@ -1,0 +1,15 @@
+using Assets._Scripts.All;
+using UnityEngine;
+
+namespace Assets._Scripts.Game.G2InBag
+{
+    class Interface : MonoBehaviour
+    {
+        public Choser Choser;
+        public Convayor Convayor;
+        public Button ButtonLeft;
+        public Button ButtonRight;
+        public Button ButtonMenu;
+        public Porter Porter;
+    }
+}

@@ -1,0 +1,16 @@
+/*
+ * Enum of destination countries, used by CountryInfo and CountryToInfoExtend.
+ */
+using UnityEngine;
+
+public enum CountryTo
+{
+    UAE,
+    Hawaii,
+    Egypt,
+    Cyprus,
+    Miami,
+    Thailand,
+    SriLanka,
+    Mexico,
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using AirportNew.AirportEnums;
+
+[System.Serializable]
+public class DataContainer
+{
+    public PassengerSeatingMiniGameEnum.RowsEnum _row;
+    public Vector3 _placeFromWillJump;
+}

@@ -1,0 +1,11 @@
+/*
+ * Enum of gender types: unisex, male or female.
+ */
+using UnityEngine;
+
+public enum EntityGenderType
+{
+    unisex,
+    male,
+    female
+}

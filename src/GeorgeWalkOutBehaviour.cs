@@ -1,0 +1,18 @@
+/*
+ * Creates George's walk strategy lazily on first entry and reuses it, delegating every state entry
+ * to it.
+ */
+using TimeScaleHelper;
+using UnityEngine;
+
+public class GeorgeWalkOutBehaviour : AWalkOutBehaviour
+{
+    public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+        if (logic == null)
+        {
+            logic = new GeorgeWalkStrategy(animator);
+        }
+        logic.OnStateEnter();
+    }
+}

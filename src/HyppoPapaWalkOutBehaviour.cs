@@ -1,0 +1,17 @@
+/*
+ * Lazily builds the hippo father's walk strategy on first entry and hands every state entry to it.
+ */
+using UnityEngine;
+using TimeScaleHelper;
+
+public class HyppoPapaWalkOutBehaviour : AWalkOutBehaviour
+{
+    public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+        if (logic == null)
+        {
+            logic = new HippoPapaWalkStrategy(animator);
+        }
+        logic.OnStateEnter();
+    }
+}

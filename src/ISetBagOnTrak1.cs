@@ -1,0 +1,9 @@
+/*
+ * Interface with one method that sets the current bag.
+ */
+using UnityEngine;
+
+public interface ISetBagOnTrak1 
+{
+    void SetCurrentBag();
+}

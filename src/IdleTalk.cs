@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class IdleTalk:State
+{
+	public override void Execute()
+	{
+		TalkIdle ();
+	}
+
+	public override void Enter(Character character)
+	{
+		base.Enter(character);
+		character.Animator.SetBool ("IsTalking", true);
+	}
+
+	void TalkIdle()
+	{		
+	}
+	public override void Enter()
+	{
+		characherUnit.Animator.SetBool ("IsTalking", true);
+	}
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+/// <summary>
+/// Класс состояния бега коровы к пограничнику
+/// </summary>
+public class JoyRunState:State
+{
+	public override void Execute()
+	{
+		characherUnit.Move ();
+	}
+
+	public override void Enter(Character character)
+	{
+		base.Enter(character);
+		character.Animator.SetFloat ("JoySpeed", 1);
+	}
+    public override void Enter()
+    {
+        characherUnit.Animator.SetFloat("JoySpeed", 1);
+    }
+}

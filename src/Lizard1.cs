@@ -1,0 +1,35 @@
+using FenveFen;
+
+public class Lizard1 : Character1
+{
+  protected override void Start()
+  {
+    base.Start();
+    if (SceneLoader.Instance.GetCurrentScene() == Scenes.XRay)
+    {
+      FacingRight = true;
+      statesController = new StateController1("IdleState", this);
+      Speed = 4.5f;
+    }
+  }
+
+  protected override void SubscribeChangeState()
+  {
+    EventsManager1.Instance.StartListening("LizardChangeState", ChangeStateBehaviour);
+    isSubscribe = !isSubscribe;
+  }
+
+  protected override void SubscibeInMenu()
+  {
+    SubscribeChangeState();
+    EventsManager1.Instance.StartListening("ClearParent", AnnulParent);
+  }
+
+  protected override void LogicSubscriptionListeners()
+  {
+    if (SceneLoader.Instance.GetCurrentScene() == Scenes.XRay && isSubscribe == false)
+    {
+      SubscribeChangeState();
+    }
+  }
+}

@@ -1,0 +1,6 @@
+using AirportNew.AirportEnums;
+using UnityEngine;
+
+public class MyItem : ItemBase {
+    public HarmfulItem type;
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class NewBehaviourScript3 : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,26 @@
+/*
+ * Music preference button: a click goes through ClickOnMusic to the MusicSettingsLogic built in
+ * Awake around the inherited image, then plays the inherited press animation.
+ */
+using UnityEngine;
+using UnityEngine.EventSystems;
+using SoundAndMuteLogic;
+
+public class OnClickMusicPrefs : AOnClickPreferense, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler {
+	
+	private ISoundsSettingsLogic soundsSettingsLogic;
+
+	protected override void Awake () {
+		base.Awake();
+		soundsSettingsLogic = new MusicSettingsLogic(image);
+	}
+	public void OnPointerClick(PointerEventData eventData) {
+        ClickOnMusic();
+    }
+
+	public void ClickOnMusic() {
+		soundsSettingsLogic.ClickOnSoundButton();
+		AnimatePressed();
+    }
+
+}

@@ -1,0 +1,11 @@
+/*
+ * Enum of panda characters: kid, mama and papa.
+ */
+using UnityEngine;
+
+public enum PandaType
+{
+    pandaKid,
+    pandaMama,
+    pandaPapa
+}

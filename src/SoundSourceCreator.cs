@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public static class SoundSourceCreator
+{  
+	private static AudioSource soundSource;
+	public static AudioSource SoundSource
+	{
+		get
+		{
+			return soundSource;
+		}
+	}	
+	public static void CreateSoundSource()
+	{
+		GameObject soundObject = new GameObject("SoundSourceObject");
+		Object.DontDestroyOnLoad(soundObject);
+		soundSource = soundObject.AddComponent<AudioSource>();
+	}
+	public static void ClearContent()
+	{
+		soundSource = null;
+	}	
+}

@@ -1,0 +1,7 @@
+namespace XRay
+{
+    public abstract class ACommonDialogDialog : ADialog
+    {
+        protected ACommonDialogDialog() { }
+    }
+}

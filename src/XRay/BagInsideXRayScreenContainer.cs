@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace XRay
+{
+    public class BagInsideXRayScreenContainer : MonoBehaviour
+    {
+        public GameObject BagInsideXRayScreen;
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class XRayLamp : StateMachineBehaviour
+{
+	// OnStateExit is called when a transition ends and the state machine finishes evaluating this state
+	override public void OnStateExit (Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+	    animator.enabled = false;
+    }
+}
