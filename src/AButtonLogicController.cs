@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 using System;
 
-public abstract class AButtonLogicController : IDisposable, IButtonLogicController
+public abstract class AButtonLogicController : IDisposable, IButtonLogicController1
 {
     protected const int CountOfGames = 3;
 
@@ -137,7 +137,7 @@ public abstract class AButtonLogicController : IDisposable, IButtonLogicControll
 
     void LogicOfGettingChildrerObjectsElementsInTape(GameObject item, out AGameItem result)
     {
-        if (!ChosenCountryAndGameModeContainer.IsTwoPlusChosen)
+        if (!ChosenCountryAndGameModeContainer1.IsTwoPlusChosen)
         {
             result = item.GetComponent<DragableBag>();
         }
@@ -155,7 +155,7 @@ public abstract class AButtonLogicController : IDisposable, IButtonLogicControll
             GameObject[] childrenOfTape = GetChildrenOfTape();
             LogicOfGoingItemsHome(childrenOfTape);
             bagContainer.isMoveToTheEnd = false;
-            if (ChosenCountryAndGameModeContainer.IsTwoPlusChosen)
+            if (ChosenCountryAndGameModeContainer1.IsTwoPlusChosen)
             {
                 for (int i = 0; i < childrenOfTape.Length; i++)
                 {

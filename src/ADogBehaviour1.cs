@@ -9,7 +9,7 @@ using FenveFen;
 
 public abstract class ADogBehaviour1 : StateMachineBehaviour, IBehaviour1 {
 
-    protected BehaviourValuesContainer1 values = new BehaviourValuesContainer1(0f, SceneLoader.Instance.GetCurrentScene());
+    protected BehaviourValuesContainer values = new BehaviourValuesContainer(0f, SceneLoader.Instance.GetCurrentScene());
     protected bool isFirstEnterState = true;
     protected bool isCanPrepareToChooseCountry = false;
     protected string nameOfEvent;

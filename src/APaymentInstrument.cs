@@ -9,10 +9,10 @@ using System.Collections;
 
 public abstract class APaymentInstrument : MonoBehaviour {
 	protected Color col;
-	protected Character Peppa;
-	protected Character HippoMama;
-	protected Character George;
-	protected Character HippoPapa;
+	protected Character1 Peppa;
+	protected Character1 HippoMama;
+	protected Character1 George;
+	protected Character1 HippoPapa;
 
 	protected EventsManager manager;
 	protected float time;
@@ -29,7 +29,7 @@ public abstract class APaymentInstrument : MonoBehaviour {
 	}
 
 	protected virtual void Start() {
-		PersContainer container = PersContainer.Instanse;
+		PersContainer1 container = PersContainer1.Instanse;
 		Peppa = container.Extract("Peppa");
 		George = container.Extract("George");
 		HippoPapa = container.Extract("HippoPapa");

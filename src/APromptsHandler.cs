@@ -4,7 +4,7 @@
  */
 using DG.Tweening;
 
-public abstract class APromptsHandler : IPromptsHandler
+public abstract class APromptsHandler : XRay.IPromptsHandler1
 {
 	protected Tweener tweener;
 

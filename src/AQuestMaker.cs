@@ -3,12 +3,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using AirportEnums.TypeOfBagsEnum;
+using TypeOfBagsEnum1 = AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum;
 using GamesWithBags;
 using System.Linq;
 
 public abstract class AQuestMaker1: IQuestMaker1
 {
-    private BagOnTrack1 currentBag;
+    private BagOnTrack currentBag;
 
     private GameObject Bag;
     private  GameObject bag;
@@ -57,7 +58,7 @@ public abstract class AQuestMaker1: IQuestMaker1
         RotateFirstElementInBag(secondItemInBagSprite, secondItemInBag);
     }
 
-    public void QuestInit(BagOnTrack1 bagItem)
+    public void QuestInit(BagOnTrack bagItem)
     {
         int firstIndex = 0;
         int secondIndex = 1;

@@ -5,7 +5,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public abstract class ASizeSetter : ISizeSetter
+public abstract class ASizeSetter : XRay.ISizeSetter1
 {
 	protected Dictionary<string, Vector2> item;
 

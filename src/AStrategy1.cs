@@ -5,13 +5,13 @@ public abstract class AStrategy1
 {
   protected TimeScaleHelper.TimeScaleHadnler1 timeScaleHadnler;
   protected Character1 character;
-  protected BehaviourValuesContainer1 values;
+  protected BehaviourValuesContainer values;
   protected Animator animator;
 
   public AStrategy1(Animator animator)
   {
     timeScaleHadnler = TimeScaleHelper.TimeScaleHadnler1.GetInstanse();
     this.animator = animator;
-    values = new BehaviourValuesContainer1(0.0f, SceneLoader.Instance.GetCurrentScene());
+    values = new BehaviourValuesContainer(0.0f, SceneLoader.Instance.GetCurrentScene());
   }
 }

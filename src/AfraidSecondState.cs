@@ -3,14 +3,14 @@ using UnityEngine;
 /// <summary>
 /// Класс состояния попугая при вылете из клетки
 /// </summary>
-public class AfraidSecondState:State
+public class AfraidSecondState:State1
 {
     public override void Execute()
     {
         
     }
 
-	public override void Enter(Character character)
+	public override void Enter(Character1 character)
 	{
 		base.Enter(character);
         character.Animator.SetTrigger("FrightParrot");	

@@ -1,4 +1,3 @@
-using Airport.Scripts;
 using DG.Tweening;
 using UnityEngine;
 

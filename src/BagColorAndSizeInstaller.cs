@@ -81,41 +81,41 @@ public class BagColorAndSizeInstaller : MonoBehaviour
             {
                 item.SetCurrentCollor((AirportEnums.ColorEnums)collor);
             }
-            item.SetTypeOfBag((AirportEnums.TypeOfBagsEnum)type);
+            item.SetTypeOfBag((AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum)type);
             if (item.isUsedInCollorOfCollectInit)
             {
-                LogicOfSpriteSet((AirportEnums.TypeOfBagsEnum)type, CurrentCollor, item);
+                LogicOfSpriteSet((AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum)type, CurrentCollor, item);
             }
             else
             {
-                LogicOfSpriteSet((AirportEnums.TypeOfBagsEnum)type, (AirportEnums.ColorEnums)collor, item);
+                LogicOfSpriteSet((AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum)type, (AirportEnums.ColorEnums)collor, item);
             }
         }
     }
 
-    private void LogicOfSpriteSet(AirportEnums.TypeOfBagsEnum type, AirportEnums.ColorEnums color, BagItem item)
+    private void LogicOfSpriteSet(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum type, AirportEnums.ColorEnums color, BagItem item)
     {
-        if(type == AirportEnums.TypeOfBagsEnum.Large)
+        if(type == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Large)
         {
             item.SetSprite(container.largeBagsDictionary[color.ToString()]);
         }
 
-        if (type == AirportEnums.TypeOfBagsEnum.Average)
+        if (type == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average)
         {
             item.SetSprite(container.avarageBagsDictionary[color.ToString()]);
         }
 
-        if (type == AirportEnums.TypeOfBagsEnum.Normal)
+        if (type == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Normal)
         {
             item.SetSprite(container.normalBagsDictionary[color.ToString()]);
         }
         
-        if (type == AirportEnums.TypeOfBagsEnum.Small)
+        if (type == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Small)
         {
             item.SetSprite(container.smallBagsDictionary[color.ToString()]);
         }
         
-        if (type == AirportEnums.TypeOfBagsEnum.Smallest)
+        if (type == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Smallest)
         {
             item.SetSprite(container.smallestBagsDictionary[color.ToString()]);
         }
@@ -178,7 +178,7 @@ public class BagColorAndSizeInstaller : MonoBehaviour
         }
         SetRandomSizeAndColor();
         GameOneServiceContainer.CurrentCollorInGame = CurrentCollor;
-        if (isGameStart && !ChosenCountryAndGameModeContainer.IsTwoPlusChosen)
+        if (isGameStart && !ChosenCountryAndGameModeContainer1.IsTwoPlusChosen)
         {
             EventsManager.Instance.TriggerEvent("FivePlusButtonLogicController->SetCurrentGameCollor", CurrentCollor.ToString());
         }

@@ -8,7 +8,7 @@ public class BagItem : MonoBehaviour
     protected Vector3 screen;
     protected Vector3 hitPosition;
 
-    public AirportEnums.TypeOfBagsEnum typeOfBag;
+    public AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum typeOfBag;
 
     public AirportEnums.ColorEnums currentCollor;
 
@@ -16,7 +16,7 @@ public class BagItem : MonoBehaviour
 
     public bool isUsedInCollorOfCollectInit { get; set; }
 
-    public void SetTypeOfBag(AirportEnums.TypeOfBagsEnum type)
+    public void SetTypeOfBag(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum type)
     {
         typeOfBag = type;
     }

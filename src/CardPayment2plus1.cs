@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class CardPayment2plus1 : ACardPayment1
+public class CardPayment2plus1 : ACardPayment
 {
 	private Transform card;
 	private bool isPaid;

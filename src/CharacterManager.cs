@@ -5,15 +5,15 @@ public static class CharacterManager
 {
     static CharacterManager()
     {
-        objectsCollection = new Dictionary<string, Character>();
+        objectsCollection = new Dictionary<string, Character1>();
         IsAllFamilyWasMade = true;
     }
 
     public static bool IsAllFamilyWasMade { get; set; }
 
-    private static Dictionary<string, Character> objectsCollection;
+    private static Dictionary<string, Character1> objectsCollection;
 
-    public static Dictionary<string, Character> ObjectsCollection
+    public static Dictionary<string, Character1> ObjectsCollection
     {
         get
         {
@@ -21,7 +21,7 @@ public static class CharacterManager
         }
     }
 
-    public static void Add(string name, Character obj)
+    public static void Add(string name, Character1 obj)
     {
         objectsCollection.Add(name, obj);
     }
@@ -44,10 +44,10 @@ public static class CharacterManager
 
     public static void CreateAllFamily()
     {
-        var george = GameObject.Instantiate(Resources.Load<George>("Prefabs/George"));
-        var peppa = GameObject.Instantiate(Resources.Load<Peppa>("Prefabs/Peppa"));
-        var hyppoMama = GameObject.Instantiate(Resources.Load<HippoMama>("Prefabs/HippoMama"));
-        var hyppoPapa = GameObject.Instantiate(Resources.Load<HippoPapa>("Prefabs/HippoPapa"));
+        var george = GameObject.Instantiate(Resources.Load<George1>("Prefabs/George"));
+        var peppa = GameObject.Instantiate(Resources.Load<Peppa1>("Prefabs/Peppa"));
+        var hyppoMama = GameObject.Instantiate(Resources.Load<HippoMama1>("Prefabs/HippoMama"));
+        var hyppoPapa = GameObject.Instantiate(Resources.Load<HippoPapa1>("Prefabs/HippoPapa"));
 
         george.name = "George";
         peppa.name = "Peppa";
@@ -77,16 +77,16 @@ public static class CharacterManager
     {
         if (!objectsCollection.ContainsKey(name))
         {
-            Character character;
+            Character1 character;
             if (name == "HippoPapa")
             {
-                character = GameObject.Instantiate(Resources.Load<HippoPapa>("Prefabs/" + name));
+                character = GameObject.Instantiate(Resources.Load<HippoPapa1>("Prefabs/" + name));
                 character.name = name;
                 Add(name, character);
             }
             if (name == "HippoMama")
             {
-                character = GameObject.Instantiate(Resources.Load<HippoMama>("Prefabs/" + name));
+                character = GameObject.Instantiate(Resources.Load<HippoMama1>("Prefabs/" + name));
                 character.name = name;
                 Add(name, character);
             }
@@ -94,7 +94,7 @@ public static class CharacterManager
         }
     }
 
-    public static void SaveOnScene(Character character)
+    public static void SaveOnScene(Character1 character)
     {
         GameObject.DontDestroyOnLoad(character);
     }

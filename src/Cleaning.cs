@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using FenveFen;
-using FenveFen.UI;
 
 public class Cleaning : BaseController 
 {

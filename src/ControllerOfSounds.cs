@@ -1,6 +1,6 @@
 using System.Collections;
 using UnityEngine;
-using static TimeScaleHelper.TimeScaleHadnler;
+using static TimeScaleHelper.TimeScaleHadnler1;
 
 public class ControllerOfSounds : MonoBehaviour
 {
@@ -19,7 +19,7 @@ public class ControllerOfSounds : MonoBehaviour
     private PlayerSettings settings;
     private AudioSource source;
     private BagColorAndSizeInstaller bagCounAndColorInstaller;
-    private TimeScaleHelper.TimeScaleHadnler timeScaleHadnler;
+    private TimeScaleHelper.TimeScaleHadnler1 timeScaleHadnler;
     private int numberOfBagsToCollect;
     private int count = 0;
     private bool isPlayerStartToDrag = false;
@@ -37,7 +37,7 @@ public class ControllerOfSounds : MonoBehaviour
     private void Start()
     {
         bagCounAndColorInstaller = GetComponent<BagColorAndSizeInstaller>();
-        timeScaleHadnler = TimeScaleHelper.TimeScaleHadnler.GetInstanse();
+        timeScaleHadnler = TimeScaleHelper.TimeScaleHadnler1.GetInstanse();
         soundManager = SoundManager.Instanse;
         settings = PlayerSettings.Instance;
     }

@@ -4,6 +4,6 @@ using AirportNew.AirportEnums;
 [System.Serializable]
 public class DataContainer
 {
-    public PassengerSeatingMiniGameEnum.RowsEnum _row;
+    public AirportNew.AirportEnums.PassengerSeatingMiniGameEnum.RowsEnum _row;
     public Vector3 _placeFromWillJump;
 }

@@ -2,7 +2,7 @@ using FenveFen;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class DestanationFlyMapSoundAndMusicContainer :  ASoundsHolder,ISoundInterface
+public class DestanationFlyMapSoundAndMusicContainer :  ASoundsHolder,ISoundInterface1
 {
     public AudioSource Player
     {

@@ -34,7 +34,7 @@ public class DogIdleBehaviour1 : ADogBehaviour1 {
     {
         TimeScaleHadnler1 TMH = TimeScaleHadnler1.GetInstanse();
         if (SceneLoader.Instance.GetCurrentScene() == Scenes.Menu && 
-            isCanPrepareToChooseCountry && OnLittleMapClick1.Instanse && !OnLittleMapClick1.Instanse.IsClicked)
+            isCanPrepareToChooseCountry && OnLittleMapClick.Instanse && !OnLittleMapClick.Instanse.IsClicked)
         {
             Timer(animator);
         }

@@ -8,7 +8,7 @@ using FenveFen;
 
 public class DogShowTicketBehaviour1 : StateMachineBehaviour {
 
-    private BehaviourValuesContainer1 values = new BehaviourValuesContainer1(0f, SceneLoader.Instance.GetCurrentScene());
+    private BehaviourValuesContainer values = new BehaviourValuesContainer(0f, SceneLoader.Instance.GetCurrentScene());
 
     public DogShowTicketBehaviour1()
     {
@@ -39,11 +39,11 @@ public class DogShowTicketBehaviour1 : StateMachineBehaviour {
         var evt = EventsManager1.Instance;
 
         animator.ResetTrigger("ShowTicket");
-        CharacterManager1.RemoveFromPool("HippoMama");
-        CharacterManager1.RemoveFromPool("HippoPapa");
-        CharacterManager1.RemoveFromPool("George");
-        CharacterManager1.RemoveFromPool("Peppa");
-        CharacterManager1.IsAllFamilyWasMade = false;
+        CharacterManager.RemoveFromPool("HippoMama");
+        CharacterManager.RemoveFromPool("HippoPapa");
+        CharacterManager.RemoveFromPool("George");
+        CharacterManager.RemoveFromPool("Peppa");
+        CharacterManager.IsAllFamilyWasMade = false;
 
         evt.TriggerEvent("LoadNextLevel");
     }

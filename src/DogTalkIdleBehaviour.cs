@@ -15,7 +15,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
-public class DogTalkIdleBehaviour : ADogBehaviour
+public class DogTalkIdleBehaviour : ADogBehaviour1
 {
     /// <summary>
     /// Step counter shared by enter and exit. At 0 the first exit opens the map and sets it to 1.
@@ -30,7 +30,7 @@ public class DogTalkIdleBehaviour : ADogBehaviour
     /// </summary>
     bool isDogTalkAboutCounry = false;
 
-    private DogTalkController soundController;
+    private DogTalkController1 soundController;
 
     /// <summary>
     /// Static, so it persists across dog instances. While true, enters skip the random ticket
@@ -50,14 +50,14 @@ public class DogTalkIdleBehaviour : ADogBehaviour
         // entry of this instance.
         if(isFirstEnterState)
         {
-            soundController = animator.gameObject.GetComponent<DogTalkController>();
+            soundController = animator.gameObject.GetComponent<DogTalkController1>();
         }
         StateEnterLogic(TextsController.NowDogCan__tProposeTicket, true);
     }
 
     public override void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        TimeScaleHadnler a = TimeScaleHadnler.GetInstanse();
+        TimeScaleHadnler1 a = TimeScaleHadnler1.GetInstanse();
 
         // Talking ends only in the menu, after voice playback has stopped and while game time is
         // not paused. A pause therefore keeps the talking animation running.
@@ -113,9 +113,9 @@ public class DogTalkIdleBehaviour : ADogBehaviour
     /// </summary>
     private void MenuPaymentInit(Animator animator)
     {
-        Dictionary<string, Character> persCollection = PersContainer.Instanse.PersCollection;
+        Dictionary<string, Character1> persCollection = PersContainer1.Instanse.PersCollection;
 
-        foreach (KeyValuePair<string, Character> entry in persCollection)
+        foreach (KeyValuePair<string, Character1> entry in persCollection)
         {
             entry.Value.gameObject.SetActive(false);
         }

@@ -2,12 +2,12 @@ using UnityEngine;
 /// <summary>
 /// Класс состояния собаки при переходе на кпп кассира
 /// </summary>
-public class DogTicketMoveState:State
+public class DogTicketMoveState:State1
 {
     public override void Execute()
 	{}
 
-	public override void Enter(Character character)
+	public override void Enter(Character1 character)
 	{
 		base.Enter(character);
 		character.Animator.SetTrigger("ShowTicket");	

@@ -18,7 +18,7 @@ public class DragBagsController : MonoBehaviour
 
     #region Private Fields
     private BagColorAndSizeInstaller bagCounAndColorInstaller;
-    private IGameTypeStrategy strategy;
+    private IGameTypeStrategy1 strategy;
     private bool isTwoPlusChosen;
     private int _currentLvl = 2;
     #endregion
@@ -37,7 +37,7 @@ public class DragBagsController : MonoBehaviour
         }
 
         EventsManager em = EventsManager.Instance;
-        isTwoPlusChosen = ChosenCountryAndGameModeContainer.IsTwoPlusChosen;
+        isTwoPlusChosen = ChosenCountryAndGameModeContainer1.IsTwoPlusChosen;
         LogicOfInitInterface();
         LogicOfQuesPanel();
         bagCounAndColorInstaller = GetComponent<BagColorAndSizeInstaller>();
@@ -111,7 +111,7 @@ public class DragBagsController : MonoBehaviour
     private void LoadingNextLevel()
     {
         AudioSource goGoogle = GetComponent<AudioSource>();
-        ButtonMenu.SoudsAndMusicHandler soundsHandler = new ButtonMenu.SoudsAndMusicHandler(goGoogle);
+        ButtonMenu.SoudsAndMusicHandler1 soundsHandler = new ButtonMenu.SoudsAndMusicHandler1(goGoogle);
         soundsHandler.TurnSoundsOff();
         goToMenuPanel.SetActive(false);
 

@@ -168,7 +168,7 @@ public class DragGame : MonoBehaviour
                     Vector2 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     if (hit && hit.GetComponent<DragGame_Child>() && !hit.GetComponent<DragGame_Child>().isInMoveNow)
                     {
-                        if (hit.GetComponent<DragGame_Child>().currentState != DragGame_Child_State.off)
+                        if (hit.GetComponent<DragGame_Child>().currentState != DragGame_Child_State.dropCorrect)
                         {
                             hit.transform.position = Vector2.Lerp(hit.transform.position, worldPoint, Time.deltaTime * 5f);
                         }

@@ -1,13 +1,13 @@
 using UnityEngine;
 
-public class DrinkState:State
+public class DrinkState:State1
 {
 	public override void Execute()
 	{
 
 	}
 
-	public override void Enter(Character character)
+	public override void Enter(Character1 character)
 	{
 		base.Enter(character);
 		character.Animator.SetTrigger("Drink");	

@@ -6,6 +6,7 @@
  * Instance; Dispose strips every listener and clears it, after which Instance builds a fresh,
  * empty manager.
  */
+global using EventsManager1 = EventsManager; // one bus under both names
 using System.Collections.Generic;
 using UnityEngine.Events;
 using MyCustomEvents;

@@ -2,7 +2,6 @@ using UnityEngine;
 using FenveFen;
 using AirportNew.CommonAbstractClasses;
 using Zenject;
-using AirportNew.AAirportLevel;
 using AirportNew.CommonInterfaces;
 using AirportNew.GamesInsidePlane.FeedPassengersMiniGame;
 using AirportNew.GamesInsidePlane;

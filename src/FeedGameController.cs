@@ -5,7 +5,6 @@ using FenveFen;
 using UnityEngine;
 using System;
 using System.Linq;
-using Assets.Game._Airport_New.Scripts.Airport3;
 using Assets.Game._Airport_New.Scripts._Telvivik;
 
 // ReSharper disable once CheckNamespace

@@ -2,7 +2,7 @@ using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class FivePlusButtonLogicController1 : AButtonLogicController1
+public class FivePlusButtonLogicController1 : AButtonLogicController
 {
     public string currentCollor { get; set; }
     private List<string> selectedCollors;

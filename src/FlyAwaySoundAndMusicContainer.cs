@@ -2,7 +2,7 @@ using FenveFen;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class FlyAwaySoundAndMusicContainer : ASoundsHolder,ISoundInterface
+public class FlyAwaySoundAndMusicContainer : ASoundsHolder,ISoundInterface1
 {
     public AudioSource Player
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using Valentine;
 
 public class AGameTypeStrategy
 {
@@ -15,7 +14,7 @@ public class AGameTypeStrategy
     }
 }
 
-public class FivePlusStartLogic : AGameTypeStrategy, IDisposable, IGameTypeStrategy
+public class FivePlusStartLogic : AGameTypeStrategy, IDisposable, IGameTypeStrategy1
 {
     GameObject ContainerOnTrack;
 
@@ -61,7 +60,7 @@ public class FivePlusStartLogic : AGameTypeStrategy, IDisposable, IGameTypeStrat
     }
 }
 
-public class TwoPlusStartLogic : AGameTypeStrategy, IDisposable, IGameTypeStrategy
+public class TwoPlusStartLogic : AGameTypeStrategy, IDisposable, IGameTypeStrategy1
 {
     private List<AGameItem> listOfTapableBag;
 

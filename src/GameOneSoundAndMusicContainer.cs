@@ -2,7 +2,7 @@ using FenveFen;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class GameOneSoundAndMusicContainer : ASoundsHolder, ISoundInterface
+public class GameOneSoundAndMusicContainer : ASoundsHolder, ISoundInterface1
 {
     private string languagePostfix;
     

@@ -5,13 +5,13 @@
 using TimeScaleHelper;
 using UnityEngine;
 
-public class GeorgeWalkOutBehaviour : AWalkOutBehaviour
+public class GeorgeWalkOutBehaviour : AWalkOutBehaviour1
 {
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
         if (logic == null)
         {
-            logic = new GeorgeWalkStrategy(animator);
+            logic = new GeorgeWalkStrategy1(animator);
         }
         logic.OnStateEnter();
     }

@@ -30,8 +30,8 @@ public class GiraffeTalkIdleBehaviour : StateMachineBehaviour
         {
             // The shared slot is cleared after reading, so only the first giraffe instance to
             // enter receives the panel.
-            currentPanel = ServiceContainer.Ob_ject;
-            ServiceContainer.Ob_ject = null;
+            currentPanel = ServiceContainer1.Ob_ject;
+            ServiceContainer1.Ob_ject = null;
             fistInit = !fistInit;
             raycaster = GameObject.FindGameObjectWithTag("Canvas_").GetComponent<GraphicRaycaster>();
             player = SoundManager.Instanse.VoicePlayer;
@@ -40,7 +40,7 @@ public class GiraffeTalkIdleBehaviour : StateMachineBehaviour
 
     public override void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        TimeScaleHadnler scaleHadnler = TimeScaleHadnler.GetInstanse();
+        TimeScaleHadnler1 scaleHadnler = TimeScaleHadnler1.GetInstanse();
 
         // The player was cached on first entry, which Unity always runs before this state's first
         // update.
@@ -59,7 +59,7 @@ public class GiraffeTalkIdleBehaviour : StateMachineBehaviour
             isFirstOnExitEnter = !isFirstOnExitEnter;
 
             EventsManager.Instance.TriggerEvent(TextsController.SwitchOfGameType, true);
-            if (ChosenCountryAndGameModeContainer.IsTwoPlusChosen)
+            if (ChosenCountryAndGameModeContainer1.IsTwoPlusChosen)
             {
                 EventsManager.Instance.TriggerEvent(TextsController.StartTimer);
             }
@@ -95,7 +95,7 @@ public class GiraffeTalkIdleBehaviour : StateMachineBehaviour
         {
             if (currentPanel.name == TextsController.StampPasportFivePlus || currentPanel.name == TextsController.StampPasportTwoPlus)
             {
-                if (ChosenCountryAndGameModeContainer.IsTwoPlusChosen && IsCanActivateGamePanel())
+                if (ChosenCountryAndGameModeContainer1.IsTwoPlusChosen && IsCanActivateGamePanel())
                 {
                     EventsManager.Instance.TriggerEvent(TextsController.StartTimer);
                 }

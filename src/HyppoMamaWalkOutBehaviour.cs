@@ -6,7 +6,7 @@ using UnityEngine;
 using TimeScaleHelper;
 using FenveFen;
 
-public class HyppoMamaWalkOutBehaviour : AWalkOutBehaviour
+public class HyppoMamaWalkOutBehaviour : AWalkOutBehaviour1
 {
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
@@ -14,11 +14,11 @@ public class HyppoMamaWalkOutBehaviour : AWalkOutBehaviour
         {
 			if (SceneLoader.Instance.GetCurrentScene() == Scenes.Menu)
 			{
-				logic = new PeppaWalkStrategy(animator);
+				logic = new PeppaWalkStrategy1(animator);
 			}
 			else
 			{
-				logic = new HippoMamaWalkStrategy(animator);
+				logic = new HippoMamaWalkStrategy1(animator);
 			}
         }
         logic.OnStateEnter();

@@ -4,13 +4,13 @@
 using UnityEngine;
 using TimeScaleHelper;
 
-public class HyppoPapaWalkOutBehaviour : AWalkOutBehaviour
+public class HyppoPapaWalkOutBehaviour : AWalkOutBehaviour1
 {
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
         if (logic == null)
         {
-            logic = new HippoPapaWalkStrategy(animator);
+            logic = new HippoPapaWalkStrategy1(animator);
         }
         logic.OnStateEnter();
     }

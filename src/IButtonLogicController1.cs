@@ -7,7 +7,7 @@ using UnityEngine;
 
 public interface IButtonLogicController1 : IDisposable
 {
-    DropBagSlot1 bagContainer { get; set; }
+    DropBagSlot bagContainer { get; set; }
 
 
     void OnPointerEnter();

@@ -6,5 +6,5 @@ using GamesWithBags;
 
 public interface IQuestMaker1
 {
-    void QuestInit(BagOnTrack1 bagItem);
+    void QuestInit(BagOnTrack bagItem);
 }

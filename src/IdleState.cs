@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Состояние ожидания
 /// </summary>
-public class IdleState:State
+public class IdleState:State1
 {
 	int counter = 0;
 	public override void Execute()
@@ -11,11 +11,11 @@ public class IdleState:State
 		Idle ();
 	}
 
-	public override void Enter(Character character)
+	public override void Enter(Character1 character)
 	{
 		counter 	= counter + 1;
 		base.Enter (character);
-		if (characherUnit.GetType ().Name != "Dog") {
+		if (characherUnit.GetType ().Name != "Dog1") {
 			if (character.Animator.GetCurrentAnimatorStateInfo(0).IsName("spec_run")) 
 			{
 				character.Animator.SetFloat ("JoySpeed", 0);

@@ -1,13 +1,13 @@
 using UnityEngine;
 
-public class IdleTalk:State
+public class IdleTalk:State1
 {
 	public override void Execute()
 	{
 		TalkIdle ();
 	}
 
-	public override void Enter(Character character)
+	public override void Enter(Character1 character)
 	{
 		base.Enter(character);
 		character.Animator.SetBool ("IsTalking", true);

@@ -1,4 +1,3 @@
-using Assets.Game.Code.Scripts.MusicAndSound;
 using UnityEngine;
 
 public class InitializeComponents1 : MonoBehaviour
@@ -13,7 +12,7 @@ public class InitializeComponents1 : MonoBehaviour
 
     private void SoundInit()
     {
-        VoiceObjectCreator1.CreateVoiceSource();
-        SoundSourceCreator1.CreateSoundSource();
+        VoiceObjectCreator.CreateVoiceSource();
+        SoundSourceCreator.CreateSoundSource();
     }
 }

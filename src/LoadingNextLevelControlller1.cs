@@ -21,14 +21,14 @@ public class LoadingNextLevelControlller1 : MonoBehaviour
 
         System.GC.Collect();
 
-        CharacterManager1.RemoveFromPool("HippoMama");
-        CharacterManager1.RemoveFromPool("HippoPapa");
-        CharacterManager1.RemoveFromPool("George");
-        CharacterManager1.RemoveFromPool("Peppa");
-        CharacterManager1.IsAllFamilyWasMade = false;
+        CharacterManager.RemoveFromPool("HippoMama");
+        CharacterManager.RemoveFromPool("HippoPapa");
+        CharacterManager.RemoveFromPool("George");
+        CharacterManager.RemoveFromPool("Peppa");
+        CharacterManager.IsAllFamilyWasMade = false;
 
-        DogTalkIdleBehaviour1.crutch = false;
-        DogTalkIdleBehaviour1.crutchIndex = 0;
+        DogTalkIdleBehaviour.crutch = false;
+        DogTalkIdleBehaviour.crutchIndex = 0;
 
         EventsManager1 eventsManager = EventsManager1.Instance;
         eventsManager.TriggerEvent("DestroyPlane");

@@ -39,7 +39,7 @@ public class Logo1 : MonoBehaviour
 
     private void Update()
     {
-        if (CharacterManager1.IsAllFamilyWasMade && isTriggedInvokeShading == false)
+        if (CharacterManager.IsAllFamilyWasMade && isTriggedInvokeShading == false)
         {
             Invoke("ShadeImage", 2f);
             isTriggedInvokeShading = true;

@@ -51,7 +51,7 @@ public class MapController1 : MonoBehaviour
             ChosenCountryAndGameModeContainer1.SetCountry(name);
             var emsProxy = EventsManager1.Instance;
             GameObject map = GameObject.Find("map");
-            Destroy(map.GetComponent<OnLittleMapClick1>());
+            Destroy(map.GetComponent<OnLittleMapClick>());
             anim.SetTrigger("HideMap");
             AudioController.PlaySound("Ramka i karta", AudioController.StreamGroup.FX);
             emsProxy.TriggerEvent("SendVoiceName", name);

@@ -25,7 +25,7 @@ public class MapHideBehaviour : StateMachineBehaviour
             // Deactivating first hides the map at once, because Object.Destroy only removes it
             // after the current frame's update.
             animator.gameObject.SetActive(false);
-            SoundManager.Instanse.Play(MapController.Instanse.CurrentCountry);
+            SoundManager.Instanse.Play(MapController1.Instanse.CurrentCountry);
             eventsManager.TriggerEvent(TextsController.PeppaChangeState, TextsController.IdleTalkState);
             UnityEngine.Object.Destroy(animator.gameObject);
         }

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Languages;
+using static Languages;
 
 
 
@@ -8,7 +8,7 @@ using Languages;
 /// Содержит в себе все звуки и музыку для игры
 /// </summary>
 
-public class MenuSoundAndMusicContainer : ASoundsHolder,ISoundInterface
+public class MenuSoundAndMusicContainer : ASoundsHolder,ISoundInterface1
 {
 
 	//Игрок, который будет играть аудио файлы

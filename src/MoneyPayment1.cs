@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public class MoneyPayment1 : AMoneyPayment1
+public class MoneyPayment1 : AMoneyPayment
 {
 
     protected override void Update()

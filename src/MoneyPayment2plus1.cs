@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public class MoneyPayment2plus1 : AMoneyPayment1
+public class MoneyPayment2plus1 : AMoneyPayment
 {
 	private const string coins = "CoinDrop-";
 	private const string bills = "BillCount-";

@@ -6,13 +6,13 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using SoundAndMuteLogic;
 
-public class OnClickMusicPrefs : AOnClickPreferense, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler {
+public class OnClickMusicPrefs : AOnClickPreferense1, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler {
 	
-	private ISoundsSettingsLogic soundsSettingsLogic;
+	private ISoundsSettingsLogic1 soundsSettingsLogic;
 
 	protected override void Awake () {
 		base.Awake();
-		soundsSettingsLogic = new MusicSettingsLogic(image);
+		soundsSettingsLogic = new MusicSettingsLogic1(image);
 	}
 	public void OnPointerClick(PointerEventData eventData) {
         ClickOnMusic();

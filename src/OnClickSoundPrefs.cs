@@ -6,12 +6,12 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using SoundAndMuteLogic;
 
-public class OnClickSoundPrefs : AOnClickPreferense, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler {
+public class OnClickSoundPrefs : AOnClickPreferense1, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler {
 
-	private ISoundsSettingsLogic soundsSettingsLogic;
+	private ISoundsSettingsLogic1 soundsSettingsLogic;
     protected override void Awake() {
         base.Awake();
-        soundsSettingsLogic = new SoundsSettingsLogic(image);
+        soundsSettingsLogic = new SoundsSettingsLogic1(image);
     }
 	public void OnPointerClick(PointerEventData eventData) {
         ClickOnSound();

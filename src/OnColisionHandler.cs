@@ -7,11 +7,11 @@ using UnityEngine;
 
 public class OnColisionHandler : MonoBehaviour {
 	List<string> listOfTags;
-	Character Peppa;
+	Character1 Peppa;
 
 	void Start() {
 		listOfTags = new List<string>();
-		Peppa = PersContainer.Instanse.Extract("Peppa");
+		Peppa = PersContainer1.Instanse.Extract("Peppa");
 		FillTags();
 	}
 

@@ -1,11 +1,11 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Languages;
+using static Languages;
 /// <summary>
 /// Содержит в себе все звуки и музыку для игры
 /// </summary>
 
-public class PassportControlSoundAndMusicContainer : ASoundsHolder,ISoundInterface
+public class PassportControlSoundAndMusicContainer : ASoundsHolder,ISoundInterface1
 {
 
 	public AudioSource Player 

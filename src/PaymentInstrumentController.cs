@@ -29,12 +29,12 @@ public class PaymentInstrumentController {
 	}
 
 	public void InitPaymentInstrument (Transform parent) {
-		APaymentInstrument terminalTwoPlus = MonoBehaviour.Instantiate(Resources.Load<CardPayment2plus>("Prefabs/TerminalTwoPlus"));
+		APaymentInstrument terminalTwoPlus = MonoBehaviour.Instantiate(Resources.Load<CardPayment2plus1>("Prefabs/TerminalTwoPlus"));
 		terminalTwoPlus.gameObject.transform.position = new Vector3(0,-0.11f,0);
 		terminalTwoPlus.gameObject.transform.localPosition = new Vector3(0f,-0.11f,0f);
 		collection.Add("2+terminal",terminalTwoPlus);
 
-		APaymentInstrument moneyTwoPlus = MonoBehaviour.Instantiate(Resources.Load<MoneyPayment2plus>("Prefabs/MoneyPaymantTwoPlus"));
+		APaymentInstrument moneyTwoPlus = MonoBehaviour.Instantiate(Resources.Load<MoneyPayment2plus1>("Prefabs/MoneyPaymantTwoPlus"));
 		moneyTwoPlus.gameObject.transform.position = new Vector3(0,-1.27f,0);
 		moneyTwoPlus.gameObject.transform.localPosition = new Vector3(0f,-1.27f,0f);
 		collection.Add("2+money",moneyTwoPlus);
@@ -44,7 +44,7 @@ public class PaymentInstrumentController {
 		terminal.gameObject.transform.localPosition = new Vector3(0.08f,-0.11f,0f);
 		collection.Add("5+terminal",terminal);
 
-		APaymentInstrument money = MonoBehaviour.Instantiate(Resources.Load<MoneyPayment>("Prefabs/MoneyPaymant"));
+		APaymentInstrument money = MonoBehaviour.Instantiate(Resources.Load<MoneyPayment1>("Prefabs/MoneyPaymant"));
 		money.gameObject.transform.position = new Vector3(0.24f,-1.27f,0);
 		money.gameObject.transform.localPosition = new Vector3(0.24f,-1.27f,0f);
 		collection.Add("5+money",money);

@@ -17,7 +17,7 @@ public class PeppaIdleBehaviour : APeppaBehaviour
 
     public override void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        TimeScaleHadnler timeScaleHadnler = TimeScaleHadnler.GetInstanse();
+        TimeScaleHadnler1 timeScaleHadnler = TimeScaleHadnler1.GetInstanse();
 
 
     }

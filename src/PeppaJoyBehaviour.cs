@@ -47,7 +47,7 @@ public class PeppaJoyBehaviour : APeppaBehaviour
             // Resetting the timer lets the next joy visit count its one second from zero.
             values.timer = 0f;
             isChangeState = !isChangeState;
-            if (!ChosenCountryAndGameModeContainer.IsTwoPlusChosen)
+            if (!ChosenCountryAndGameModeContainer1.IsTwoPlusChosen)
             {
                 EventsFivePlusCalling();
             }

@@ -6,12 +6,12 @@ using FenveFen;
 using UnityEngine;
 using UnityEngine.Events;
 
-public class PeppaTalkIdleBehaviour : ATalkIdleBehaviour
+public class PeppaTalkIdleBehaviour : ATalkIdleBehaviour1
 {
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
         if(logic == null)
-            logic = new PeppaTalkIdleStrategy(animator);
+            logic = new PeppaTalkIdleStrategy1(animator);
 
         logic.OnStateEnter();
     }

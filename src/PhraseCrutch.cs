@@ -14,7 +14,7 @@ public class PhraseCrutch : MonoBehaviour
     {
         if (SceneManager.GetActiveScene().name == "Game1Remade")
         {
-            GetComponent<ControllerOfSounds1>().StopPhrase();
+            GetComponent<ControllerOfSounds>().StopPhrase();
         }
         else if (SceneManager.GetActiveScene().name == "XRay")
         {

@@ -9,7 +9,7 @@ using UnityEngine;
 using System;
 using UnityEngine.Events;
 
-public class PlaneController : IDisposable {
+public class PlaneController1 : IDisposable {
 	private SmallPlane plane;
 	private GameObject filters;
 	private float timer;
@@ -19,7 +19,7 @@ public class PlaneController : IDisposable {
 	string leftCol;
 	string rightCol;
 
-	public PlaneController() {
+	public PlaneController1() {
 		plane = GameObject.Find("Plane").GetComponent<SmallPlane>();
 		plane.Deactivate();
 		IsFly = false;

@@ -1,12 +1,12 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Languages;
+using static Languages;
 
 /// <summary>
 /// Содержит в себе все звуки и музыку для игры
 /// </summary>
 
-public class PointOfDestanationSoundAndMusicContainer : ASoundsHolder,ISoundInterface
+public class PointOfDestanationSoundAndMusicContainer : ASoundsHolder,ISoundInterface1
 {
 	public AudioSource Player 
 	{

@@ -1,5 +1,6 @@
 using System.Collections;
 using AirportNew.AirportEnums;
+using DialogsDutyFreeEnum = AirportNew.AirportEnums.DialogsDutyFreeEnum;
 using AirportNew.DutyFreeGoToShop;
 using AirportNew.ParametersBetweenScenesManager;
 using FenveFen;

@@ -263,7 +263,7 @@ private IEnumerator WalkToEnd(PlayerController pc, int point) {
         if (pc.playerType == PlayerType.mama) {
             bag = bags[1];
         }
-        if (pc.playerType == PlayerType.peppa) {
+        if (pc.playerType == PlayerType.pEpa) {
             bag = bags[2];
         }
         if (pc.playerType == PlayerType.george) {

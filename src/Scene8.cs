@@ -1,8 +1,6 @@
 using Assets.Game._Airport_New.Scripts;
 using Assets.Game._Airport_New.Scripts._Telvivik;
-using Assets.Game._Airport_New.Scripts._Telvivik.UI;
 using Assets.Game._Airport_New.Scripts.Telvivik;
-using Assets.Game._Airport_New.Scripts.PartyPlugin;
 using DG.Tweening;
 using FenveFen;
 using System.Collections;
@@ -37,7 +35,7 @@ public class Scene8 : DragGame
         pandaMamaController = GameObject.Find("panda_mama").GetComponent<PlayerController>();
         pandaKidController = GameObject.Find("panda_kid").GetComponent<PlayerController>();
 
-        Utils.SetSortingLayer(Jiraff, "Room");
+        Assets.Game._Airport_New.Scripts.Telvivik.Utils.SetSortingLayer(Jiraff, "Room");
 
         bagsList = new List<GameObject>();
         for (int i = 0; i < bags.Length; i++) {
@@ -367,7 +365,7 @@ public class Scene8 : DragGame
         else if (_to.GetComponent<DragGame_Parent>().type == PlayerType.mama) {
             _from.GetComponent<DragGame_Child>().SetTemp__OrderInLayer("dog", 200);
         }
-        else if (_to.GetComponent<DragGame_Parent>().type == PlayerType.pepa) {
+        else if (_to.GetComponent<DragGame_Parent>().type == PlayerType.pEpa) {
             _from.GetComponent<DragGame_Child>().SetTemp__OrderInLayer("Room", 100);
         }
         else if (_to.GetComponent<DragGame_Parent>().type == PlayerType.george) {

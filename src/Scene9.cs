@@ -1,6 +1,5 @@
 using Assets.Game._Airport_New.Scripts;
 using Assets.Game._Airport_New.Scripts.Telvivik;
-using Assets.Game._Airport_New.Scripts.PartyPlugin;
 using FenveFen;
 using System.Collections;
 using UnityEngine;

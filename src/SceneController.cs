@@ -1,4 +1,3 @@
-using Airport.Scripts;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine;
 using System.Text;
 using System.Collections.Generic;
-using Valentine;
 
 
 public partial class ShowBagToCollectHandler : MonoBehaviour, IPointerClickHandler
@@ -47,7 +46,7 @@ public partial class ShowBagToCollectHandler : MonoBehaviour, IPointerClickHandl
     {
         builder = new StringBuilder("X");
 
-        isTwoPlusChosen = ChosenCountryAndGameModeContainer.IsTwoPlusChosen;
+        isTwoPlusChosen = ChosenCountryAndGameModeContainer1.IsTwoPlusChosen;
 
         Subscribe();
 

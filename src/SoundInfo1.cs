@@ -19,7 +19,7 @@ public class SoundInfo1 : MonoBehaviour
     Hooray = "Hooray";
     Ahoy = "Ahoy";
 
-    sound = VoiceObjectCreator1.VoiseSource;
+    sound = VoiceObjectCreator.VoiseSource;
   }
 
   public bool isPlaying()

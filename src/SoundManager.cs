@@ -1,7 +1,8 @@
+global using SoundManager1 = SoundManager;
 using FenveFen;
 using System.Collections.Generic;
 using UnityEngine;
-using Languages;
+using static Languages;
 
 
 
@@ -13,7 +14,7 @@ public class SoundManager : MonoBehaviour
 
     private const int hasSound = 1;
     private const int hasNoSound = 0;
-    private ISoundInterface soundsAndMusicContainer;
+    private ISoundInterface1 soundsAndMusicContainer;
     private Scenes currentScene;
     private AudioSource musicSource;
     private PlayerSettings playerSettings;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using Assets.Game.__Universal.Scripts.Card;
 using Assets.Game._Airport_New.Scripts.Telvivik;
-using Assets.Game.Scripts;
 using DG.Tweening;
 using UnityEngine;
 using Random = UnityEngine.Random;
-using Assets.Game._Airport_New.Scripts.__Universal.ClickAnimation.AnimationBase;
 
 public class StateController1
 {
@@ -41,7 +38,7 @@ public class StateController1
         switch (state)
         {
             case "IdleState":
-                State1 idleState = new IdleState1();
+                State1 idleState = new IdleState();
                 idleState.Enter(character);
                 statesCollection.Add("IdleState", idleState);
                 return idleState;
@@ -51,7 +48,7 @@ public class StateController1
                 statesCollection.Add("MoveState", moveState);
                 return moveState;
             case "JumpState":
-                State1 jumpState = new JumpState1();
+                State1 jumpState = new JumpState();
                 jumpState.Enter(character);
                 statesCollection.Add("JumpState", jumpState);
                 return jumpState;
@@ -66,17 +63,17 @@ public class StateController1
                 statesCollection.Add("JumpToOfficerState", jumpToOfficerState);
                 return jumpToOfficerState;
             case "AfraidState":
-                State1 afraidState = new AfraidState1();
+                State1 afraidState = new AfraidState();
                 afraidState.Enter(character);
                 statesCollection.Add("AfraidState", afraidState);
                 return afraidState;
             case "AfraidSecondState":
-                State1 afraid2 = new AfraidSecondState1();
+                State1 afraid2 = new AfraidSecondState();
                 afraid2.Enter(character);
                 statesCollection.Add("AfraidSecondState", afraid2);
                 return afraid2;
             case "DrinkState":
-                State1 drinkState = new DrinkState1();
+                State1 drinkState = new DrinkState();
                 drinkState.Enter(character);
                 statesCollection.Add("DrinkState", drinkState);
                 return drinkState;
@@ -86,12 +83,12 @@ public class StateController1
                 statesCollection.Add("TakeState", takeState);
                 return takeState;
             case "IdleTalkState":
-                State1 idleTalk = new IdleTalk1();
+                State1 idleTalk = new IdleTalk();
                 idleTalk.Enter(character);
                 statesCollection.Add("IdleTalkState", idleTalk);
                 return idleTalk;
             case "DogTicketMoveState":
-                State1 dogTicketMove = new DogTicketMoveState1();
+                State1 dogTicketMove = new DogTicketMoveState();
                 dogTicketMove.Enter(character);
                 statesCollection.Add("DogTicketMoveState", dogTicketMove);
                 return dogTicketMove;
@@ -101,7 +98,7 @@ public class StateController1
                 statesCollection.Add("Joy", joy);
                 return joy;
             case "JoyRunState":
-                State1 joyRun = new JoyRunState1();
+                State1 joyRun = new JoyRunState();
                 joyRun.Enter(character);
                 statesCollection.Add("JoyRunState", joyRun);
                 return joyRun;
@@ -122,7 +119,7 @@ public class StateController1
                 return moveUpstairs;
                 
             case "GivePassportState":
-                State1 givePassportState = new GivePassport1();
+                State1 givePassportState = new GivePassport();
                 givePassportState.Enter(character);
                 statesCollection.Add("GivePassportState", givePassportState);
                 return givePassportState;

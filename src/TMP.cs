@@ -9,6 +9,6 @@ public class TMP : MonoBehaviour
 {	
 	public void OnClick()
 	{
-		Services.Instanсe.Get<BagsController>().FORTEST();
+		Services.Instanсe.Get<BagsController1>().FORTEST();
 	}
 }

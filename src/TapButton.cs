@@ -1,11 +1,10 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Valentine;
 
 public class TapButton : MonoBehaviour, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler
 {
-    private TwoPlusButtonLogicController controller;
-    private IButtonLogicController buttonMoveController;
+    private TwoPlusButtonLogicController1 controller;
+    private IButtonLogicController1 buttonMoveController;
 
     [SerializeField] GameObject tape;
 
@@ -17,7 +16,7 @@ public class TapButton : MonoBehaviour, IPointerClickHandler, IPointerEnterHandl
     private void Awake()
     {
         isCanTap = false;
-        isTwoPlusChosen = ChosenCountryAndGameModeContainer.IsTwoPlusChosen;
+        isTwoPlusChosen = ChosenCountryAndGameModeContainer1.IsTwoPlusChosen;
 
         LogicOfInitLogicContr();
 
@@ -32,7 +31,7 @@ public class TapButton : MonoBehaviour, IPointerClickHandler, IPointerEnterHandl
     {
         if(!isTwoPlusChosen)
         {
-            var fivePlusController = buttonMoveController as FivePlusButtonLogicController;
+            var fivePlusController = buttonMoveController as FivePlusButtonLogicController1;
             fivePlusController.currentCollor = GameOneServiceContainer.CurrentCollorInGame.ToString();
         }
     }
@@ -41,11 +40,11 @@ public class TapButton : MonoBehaviour, IPointerClickHandler, IPointerEnterHandl
     {
         if (!isTwoPlusChosen)
         {
-            buttonMoveController = new FivePlusButtonLogicController(new Vector3(0.9f, 0.9f, 0), transform.localScale, gameObject.transform, GetComponent<BoxCollider2D>());
+            buttonMoveController = new FivePlusButtonLogicController1(new Vector3(0.9f, 0.9f, 0), transform.localScale, gameObject.transform, GetComponent<BoxCollider2D>());
         }
         else
         {
-            buttonMoveController = new TwoPlusButtonLogicController(new Vector3(0.9f, 0.9f, 0), transform.localScale, gameObject.transform, GetComponent<BoxCollider2D>(), gameObject);
+            buttonMoveController = new TwoPlusButtonLogicController1(new Vector3(0.9f, 0.9f, 0), transform.localScale, gameObject.transform, GetComponent<BoxCollider2D>(), gameObject);
         }
     }
 
@@ -64,7 +63,7 @@ public class TapButton : MonoBehaviour, IPointerClickHandler, IPointerEnterHandl
         if (controller == null)
         {
             print("2" + buttonMoveController);
-            controller = buttonMoveController as TwoPlusButtonLogicController;
+            controller = buttonMoveController as TwoPlusButtonLogicController1;
         }
         print(controller + "3");
         StartCoroutine(StartTipsButton());

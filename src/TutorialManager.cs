@@ -3,7 +3,6 @@ using System.Collections;
 using FlightControl;
 using System.Collections.Generic;
 using DG.Tweening;
-using FlightControl.UI;
 using DarkTonic.MasterAudio;
 
 public class TutorialManager : MonoBehaviour

@@ -15,7 +15,7 @@ public class TwoPlusArrowController1 : MonoBehaviour
     private bool isHasElementInContainer;
     private int index;
 
-    [SerializeField] private IsActiveItemInside1[] container;
+    [SerializeField] private IsActiveItemInside[] container;
 
     private float timer;
 

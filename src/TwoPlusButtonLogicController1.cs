@@ -2,7 +2,7 @@ using DG.Tweening;
 using System;
 using UnityEngine;
 
-public class TwoPlusButtonLogicController1 : AButtonLogicController1
+public class TwoPlusButtonLogicController1 : AButtonLogicController
 {
     private GameObject obj;
     private int countOfSelectedCollors;

@@ -1,12 +1,12 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Languages;
+using static Languages;
 
 /// <summary>
 /// Содержит в себе все звуки и музыку для игры
 /// </summary>
 
-public class XRaySoundAndMusicContainer : ASoundsHolder,ISoundInterface
+public class XRaySoundAndMusicContainer : ASoundsHolder,ISoundInterface1
 {
     private string languagePostfix;
 	public AudioSource Player 

@@ -2,7 +2,7 @@
  * Enum of four colours plus a Different value.
  */
 namespace AirportEnums {
-    public enum ColorEnums1 {
+    public enum ColorEnums {
         Yellow,
         Red,
         Green,

@@ -21,8 +21,8 @@ namespace ButtonMenu
 		private Vector3 targetPosition;
 		private Vector3 startPosition;
 
-		private SoudsAndMusicHandler soudsAndMusicHandler;
-		private TimeScaleHelper.TimeScaleHadnler timeScaleHadnler;
+		private SoudsAndMusicHandler1 soudsAndMusicHandler;
+		private TimeScaleHelper.TimeScaleHadnler1 timeScaleHadnler;
 
 		private bool isClicked;
 
@@ -45,9 +45,9 @@ namespace ButtonMenu
 			// Requires SoundManager.Instanse to exist with an AudioSource by the time Start runs.
 			AudioSource audioSource = SoundManager.Instanse.gameObject.GetComponent<AudioSource>();
 
-			timeScaleHadnler = TimeScaleHelper.TimeScaleHadnler.GetInstanse();
+			timeScaleHadnler = TimeScaleHelper.TimeScaleHadnler1.GetInstanse();
 
-			soudsAndMusicHandler = new SoudsAndMusicHandler(audioSource);
+			soudsAndMusicHandler = new SoudsAndMusicHandler1(audioSource);
 
 		}
 

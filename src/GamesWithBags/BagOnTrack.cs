@@ -6,7 +6,7 @@ namespace GamesWithBags
     public class BagOnTrack
     {
         public AirportEnums.ColorEnums collor;
-        public AirportEnums.TypeOfBagsEnum typeOfBag;
+        public AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum typeOfBag;
 
         private bool isInitArray;
 

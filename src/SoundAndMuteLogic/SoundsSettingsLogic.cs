@@ -4,7 +4,7 @@ namespace SoundAndMuteLogic
 {
     public abstract class ASoundsSettingsLogic1 : ISoundsSettingsLogic1
     {
-        protected PlayerSettings1 playerSetting;
+        protected PlayerSettings playerSetting;
         protected Image image;
         protected bool isPlay;
 
@@ -13,7 +13,7 @@ namespace SoundAndMuteLogic
         public ASoundsSettingsLogic1(Image image)
         {
             this.image = image;
-            playerSetting = PlayerSettings1.Instance;
+            playerSetting = PlayerSettings.Instance;
         }
     }
 

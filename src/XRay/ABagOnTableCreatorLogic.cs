@@ -1,6 +1,7 @@
 namespace XRay
 {
     using AirportEnums;
+    using TypeOfBagsEnum = AirportEnums.TypeOfBagsEnum;
     using System.Collections.Generic;
     using UnityEngine;
 

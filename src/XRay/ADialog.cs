@@ -5,13 +5,13 @@ using Airport;
 
 namespace XRay
 {
-    public abstract class ADialog : IDialog
+    public abstract class ADialog : IDialog1
     {
         protected List<Func<float>> listOfFuncts;
         protected SoundManager soundManager;
         protected EventsHandler eventsHandler;
-        protected Offset offset;
-        protected Counter countOfElements;
+        protected Offset1 offset;
+        protected Counter1 countOfElements;
         protected float time;
 
         protected abstract void InitAndFillListOfDialogs();
@@ -19,8 +19,8 @@ namespace XRay
 
         public ADialog()
         {
-            offset = new Offset();
-            countOfElements = new Counter();
+            offset = new Offset1();
+            countOfElements = new Counter1();
             soundManager = SoundManager.Instanse;
             eventsHandler = new EventsHandler();
         }

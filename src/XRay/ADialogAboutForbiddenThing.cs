@@ -5,13 +5,13 @@ namespace XRay
     public abstract class ADialogAboutForbiddenThing : ADialog
     {
         protected BagsCloser bagsCloser;
-        protected Character Dog;   
+        protected Character1 Dog;   
 
         public ADialogAboutForbiddenThing()
         {
             bagsCloser = new BagsCloser(countOfElements);
             const int idxOfDog = 1;
-            Dog = CharacterHolder.GetInstance().characters[idxOfDog];
+            Dog = CharacterHolder1.GetInstance().characters[idxOfDog];
         }
 
 
@@ -31,7 +31,7 @@ namespace XRay
             return time;
         }
 
-        protected float GetRealTimeOfAnimationDrink(Character character)
+        protected float GetRealTimeOfAnimationDrink(Character1 character)
         {
             AnimatorClipInfo[] clipInfo = character.Animator.GetCurrentAnimatorClipInfo(0);
 

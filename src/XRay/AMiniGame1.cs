@@ -9,7 +9,7 @@ namespace XRay {
 
         protected const int countOfSlotsInGame = 14;
 
-        protected ConstantsContainer1 constanst;
+        protected ConstantsContainer constanst;
         protected ItemSprites1 itemSprites;
 
         protected Image[] commonPanelImages;
@@ -23,7 +23,7 @@ namespace XRay {
 
         protected List<string> forbiddenThings;
 
-        protected CounterOfCollecterThings1 counterOfCollecterThings;
+        protected CounterOfCollecterThings counterOfCollecterThings;
 
         protected InfoAboutForbiddenThing1 nameOfForbiddenThing;
 
@@ -66,8 +66,8 @@ namespace XRay {
         private void InitVariables() {
             this.listOfSritest = new List<Sprite>();
             this.listOfShadowCommonSprites = new List<Sprite>();
-            this.constanst = ConstantsContainer1.homePet;
-            this.counterOfCollecterThings = new CounterOfCollecterThings1();
+            this.constanst = ConstantsContainer.homePet;
+            this.counterOfCollecterThings = new CounterOfCollecterThings();
             this.listOfSlotsInMiniGame = new List<SlotMiniGameXRay1>();
             this.nameOfForbiddenThing = new InfoAboutForbiddenThing1();
         }

@@ -1,10 +1,11 @@
 namespace XRay
 {
     using AirportEnums;
+    using TypeOfBagsEnum = AirportEnums.TypeOfBagsEnum;
     using System.Collections.Generic;
     using UnityEngine;
 
-    public abstract class ASetBagInXRay : ISetBagInXRay
+    public abstract class ASetBagInXRay : ISetBagInXRay1
     {
         #region Variables
         protected SpriteRenderer spriteRendererOfBagInsideXRayScree;

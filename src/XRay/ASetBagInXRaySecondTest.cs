@@ -3,7 +3,8 @@ namespace XRay
     using System.Collections.Generic;
     using UnityEngine;
     using AirportEnums;
-    public abstract class ASetBagInXRaySecondTest : ISetBagInXRay
+    using TypeOfBagsEnum = AirportEnums.TypeOfBagsEnum;
+    public abstract class ASetBagInXRaySecondTest : ISetBagInXRay1
     {
         #region Variables
         protected SpriteRenderer spriteRendererOfBagInsideXRayScree;

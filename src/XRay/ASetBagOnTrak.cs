@@ -1,15 +1,15 @@
 namespace XRay
 {
     using UnityEngine;
-    public abstract class ASetBagOnTrak : ISetBagOnTrak
+    public abstract class ASetBagOnTrak : ISetBagOnTrak1
     {
         #region Variables
         protected SpriteRenderer currentImgOfBag;
         protected GameObject bagItem; 
-        protected ContainerOfLists containerOfLists;
+        protected ContainerOfLists1 containerOfLists;
         #endregion
 
-        public ASetBagOnTrak(SpriteRenderer spriteRend, GameObject bag, ContainerOfLists lists)
+        public ASetBagOnTrak(SpriteRenderer spriteRend, GameObject bag, ContainerOfLists1 lists)
         {
             currentImgOfBag = spriteRend;
             bagItem = bag;

@@ -5,12 +5,12 @@ namespace XRay
     public class BagsCloser {
 
        public BagOnTable bagOnTable;
-        Counter counter;
+        Counter1 counter;
 
-        public BagsCloser(Counter counter)
+        public BagsCloser(Counter1 counter)
         {
             this.counter = counter;
-            bagOnTable = ServiceLocator.Services.Instanсe.Get<BagsController>().GetCurrentBagFromTable().GetComponent<BagOnTable>();
+            bagOnTable = ServiceLocator.Services.Instanсe.Get<BagsController1>().GetCurrentBagFromTable().GetComponent<BagOnTable>();
         }
 
         public float SetAnimation()

@@ -6,9 +6,9 @@ namespace XRay
     public class BagsController1 : ServiceLocator.AServices1
     {
         [SerializeField]
-        private BagSprites1 bagSprites;
+        private BagSprites bagSprites;
         [SerializeField]
-        private PointsOfRespawnContainer1 pointsOfRespawnContainer;
+        private PointsOfRespawnContainer pointsOfRespawnContainer;
         [SerializeField]
         private GameObject bagItem;
         [SerializeField]
@@ -18,9 +18,9 @@ namespace XRay
         [SerializeField]
         private SpriteRenderer currentImgOfBag;
 
-        private BagsLogicCreatorContainer1 bagsLogicCreatorContainer;
+        private BagsLogicCreatorContainer bagsLogicCreatorContainer;
 
-        private AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1 currentTypeOfBag;
+        private AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum currentTypeOfBag;
 
         public BagsController1()
         {
@@ -38,13 +38,13 @@ namespace XRay
             int minIndex = 0;
             int maxIndex = 2;
             int indexOfTypeOfBag = Random.Range(minIndex, maxIndex);
-            AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1 type =
-                (AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1)
+            AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum type =
+                (AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum)
                 (indexOfTypeOfBag == 0
-                    ? (int) AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1.Smallest
-                    : (int) AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1.Average);
+                    ? (int) AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Smallest
+                    : (int) AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average);
             currentTypeOfBag = type;
-            BagOnTrack1 bagOnTrackScript = bagItem.AddComponent<BagOnTrack1>();
+            BagOnTrack bagOnTrackScript = bagItem.AddComponent<BagOnTrack>();
             containerOfLists.bagsOnTrack[collorElementInContainer].typeOfBag = type;
             bagOnTrackScript.SetBagOnTrackRealization(containerOfLists.bagsOnTrack[collorElementInContainer]);
             currentImgOfBag.sprite = bagSprites.GetSprite(containerOfLists.bagsOnTrack[collorElementInContainer].collor, containerOfLists.bagsOnTrack[collorElementInContainer].typeOfBag);
@@ -58,10 +58,10 @@ namespace XRay
         public void FORTEST()
         {
             int counterFortTest = 0;
-            BagOnTrackRealization1 testRealization = new BagOnTrackRealization1();
-            testRealization.typeOfBag = AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1.Smallest;
+            BagOnTrackRealization testRealization = new BagOnTrackRealization();
+            testRealization.typeOfBag = AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Smallest;
             testRealization.SetRandomIndexes();
-            currentImgOfBag.sprite = bagSprites.GetSprite(AirportEnums.ColorEnums1.Red, AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1.Smallest);
+            currentImgOfBag.sprite = bagSprites.GetSprite(AirportEnums.ColorEnums.Red, AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Smallest);
 
             bagsLogicCreatorContainer.bagInXRayScreenSetter.SetBagAndItemsInsideScaner(testRealization); 
         }
@@ -77,7 +77,7 @@ namespace XRay
             return temporaryBagObject;
         }
 
-        public AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1 GetTypeOfBags()
+        public AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum GetTypeOfBags()
         {
             return currentTypeOfBag;
         }
@@ -98,9 +98,9 @@ namespace XRay
             int maxIndex = 4;
             for (int i = 0; i < 4; i++)
             {
-                BagOnTrackRealization1 bag = new BagOnTrackRealization1();
-                bag.collor = (AirportEnums.ColorEnums1)Random.Range(minIndex, maxIndex);
-                bag.typeOfBag = AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum1.Average;
+                BagOnTrackRealization bag = new BagOnTrackRealization();
+                bag.collor = (AirportEnums.ColorEnums)Random.Range(minIndex, maxIndex);
+                bag.typeOfBag = AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average;
                 containerOfLists.bagsOnTrack.Add(bag);
             }
 
@@ -138,9 +138,9 @@ namespace XRay
 
         protected override void InitAwake()
         {
-            bagsLogicCreatorContainer = new BagsLogicCreatorContainer1();
-            bagsLogicCreatorContainer.bagInXRayScreenSetter = new LogicOfSettingBagInsideXRayScrennHandler1(bagInsideScreen, containerOfLists.BagSprites, containerOfLists.SpritesInMachine);
-            bagsLogicCreatorContainer.bagOnTableCreatorLogic = new LogicOfBagsOnTableSetting1(pointsOfRespawnContainer.pointOfBagsOnTableRespown);
+            bagsLogicCreatorContainer = new BagsLogicCreatorContainer();
+            bagsLogicCreatorContainer.bagInXRayScreenSetter = new LogicOfSettingBagInsideXRayScrennHandler(bagInsideScreen, containerOfLists.BagSprites, containerOfLists.SpritesInMachine);
+            bagsLogicCreatorContainer.bagOnTableCreatorLogic = new LogicOfBagsOnTableSetting(pointsOfRespawnContainer.pointOfBagsOnTableRespown);
             bagSprites.RunInitProcedures();
             SetBags();
             SetForbiddenBags();

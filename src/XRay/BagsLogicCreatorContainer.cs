@@ -2,7 +2,7 @@ namespace XRay
 {
     public class BagsLogicCreatorContainer
     {
-        public ISetBagInXRay bagInXRayScreenSetter;
+        public ISetBagInXRay1 bagInXRayScreenSetter;
 
         public ABagOnTableCreatorLogic bagOnTableCreatorLogic;
 

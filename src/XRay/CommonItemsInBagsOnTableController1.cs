@@ -20,7 +20,7 @@ namespace XRay
         [SerializeField]
         private GameObject bottleOnTable;
 
-        private ItemInBagOnTable1 itemInBagOnTable;
+        private ItemInBagOnTable itemInBagOnTable;
 
         public CommonItemsInBagsOnTableController1()
         {
@@ -39,7 +39,7 @@ namespace XRay
 
             }
 
-            itemInBagOnTable = prefabObCommonItem.GetComponent<ItemInBagOnTable1>();
+            itemInBagOnTable = prefabObCommonItem.GetComponent<ItemInBagOnTable>();
 
             prefabObCommonItem.transform.SetParent(bagOnTable.transform);
 

@@ -4,14 +4,14 @@ namespace XRay{
     
     [System.Serializable]
     public class ContainerOfLists1{
-        public List<BagOnTrackRealization1> bagsOnTrack;
+        public List<BagOnTrackRealization> bagsOnTrack;
         public List<Sprite> SpritesInMachine;
         public List<Sprite> BagSprites;            
         public List<GameObject> prefabsOfBagsOnTable;
         
         public ContainerOfLists1()
 	    {
-    	    bagsOnTrack = new List<BagOnTrackRealization1>();
+    	    bagsOnTrack = new List<BagOnTrackRealization>();
         }        
     }
 }

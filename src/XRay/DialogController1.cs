@@ -60,29 +60,29 @@ namespace XRay
         /// <summary>
         /// Set a dialog
         /// </summary>
-        private ADialog1 SetDialog(string name)
+        private ADialog SetDialog(string name)
         {
             switch (name)
             {
                 case "saberOfPirat":
                 {
-                    return new DialogueAboutSaber1();
+                    return new DialogueAboutSaber();
                 }
                 case "pistole":
                 {
-                    return new DialogueAboutPistol1();
+                    return new DialogueAboutPistol();
                 }
                 case "bottleThree":
                 {
-                    return new DialogueAboutBottle1();
+                    return new DialogueAboutBottle();
                 }
                 case "lizard":
                 {
-                    return new DialogueAboutLizard1(prefabOfLizard);
+                    return new DialogueAboutLizard(prefabOfLizard);
                 }
                 case "parrot":
                 {
-                    return new DialogueAboutParrot1(prefabOfParrot);
+                    return new DialogueAboutParrot(prefabOfParrot);
                 }
                 case "xRayForbidden":
                 {

@@ -7,7 +7,7 @@ namespace XRay
         private const int countOfStates = 9;
 
         const int peppa = 0;
-        private Character Peppa;
+        private Character1 Peppa;
 
 
         public DialogueAboutBottle()
@@ -15,7 +15,7 @@ namespace XRay
             bagsCloser.SetAnimation();
             countOfElements.SetCounterToZerro();
             InitAndFillListOfDialogs();
-            Peppa = CharacterHolder.GetInstance().characters[peppa];
+            Peppa = CharacterHolder1.GetInstance().characters[peppa];
         }
 
         #region InitStatesAndFunctions

@@ -7,14 +7,14 @@ namespace XRay
     {
         private const int countOfStates = 17;
 
-        private Character pet;
+        private Character1 pet;
 
         public DialogueAboutLizard(GameObject prefab)
         {
             InitAndFillListOfDialogs();
             var look = GameObject.Instantiate(prefab);
             look.transform.position = new Vector3(-1.9f, 1.57f, 0f);
-            pet = look.GetComponent<Lizard>();
+            pet = look.GetComponent<Lizard1>();
         }
 
 

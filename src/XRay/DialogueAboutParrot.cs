@@ -8,7 +8,7 @@ namespace XRay
     {
         private const int countOfStates = 16;
 
-        private Character pet;
+        private Character1 pet;
 
 
         public DialogueAboutParrot(GameObject prefab)
@@ -16,7 +16,7 @@ namespace XRay
             InitAndFillListOfDialogs();
             var look = GameObject.Instantiate(prefab);
             look.transform.position = new Vector3(0.56f, -1.57f, 0);
-            pet = look.GetComponent<Parrot>();
+            pet = look.GetComponent<Parrot1>();
         }
 
 

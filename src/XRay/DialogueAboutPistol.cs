@@ -6,12 +6,12 @@ namespace XRay
     {
         private const int countOfStates = 9;
 
-        private Character dog;
+        private Character1 dog;
       
 
         public DialogueAboutPistol()
         {
-            dog = GameObject.FindGameObjectWithTag("DogOfficer").GetComponent<Dog>();
+            dog = GameObject.FindGameObjectWithTag("DogOfficer").GetComponent<Dog1>();
             InitAndFillListOfDialogs();
         }
 
@@ -69,7 +69,7 @@ namespace XRay
 
         private float FadeOfPistol()
         {
-            float time = ServiceLocator.Services.Instanсe.Get<CommonItemsInBagsOnTableController>().FadeItemInBagOnTableAndGetItTime();
+            float time = ServiceLocator.Services.Instanсe.Get<CommonItemsInBagsOnTableController1>().FadeItemInBagOnTableAndGetItTime();
             countOfElements.Increment();
             return time;
 

@@ -43,7 +43,7 @@ namespace XRay
 
         private float FadeOfSaber()
         {
-            float time = ServiceLocator.Services.Instanсe.Get<CommonItemsInBagsOnTableController>().FadeItemInBagOnTableAndGetItTime();
+            float time = ServiceLocator.Services.Instanсe.Get<CommonItemsInBagsOnTableController1>().FadeItemInBagOnTableAndGetItTime();
             countOfElements.Increment();
             return time;
         }

@@ -18,7 +18,7 @@ namespace XRay
 
         public void InitBag()
         {
-            this.bagFromTable = Services.Instanсe.Get<BagsController>().GetCurrentBagFromTable();
+            this.bagFromTable = Services.Instanсe.Get<BagsController1>().GetCurrentBagFromTable();
         }
 
         public void SetBagChildToDogsHand()
@@ -43,7 +43,7 @@ namespace XRay
 
         private void LogicOfBagRotationAndMoving()
         {
-            AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum type = Services.Instanсe.Get<BagsController>().GetTypeOfBags();
+            AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum type = Services.Instanсe.Get<BagsController1>().GetTypeOfBags();
 
             this.bagFromTable.transform.DORotate(new Vector3(0, 0, 270), .4f);
 
@@ -66,7 +66,7 @@ namespace XRay
 
         private void LogicOfBagInXrayMakeNotActive()
         {
-            BagsController bagController = Services.Instanсe.Get<BagsController>();
+            BagsController1 bagController = Services.Instanсe.Get<BagsController1>();
             bagController.BagItem.SetActive(false);
         }
     }

@@ -36,8 +36,8 @@ namespace XRay{
         
         
         //---------------------------------------------------------------------------------------------------------------------------------------------
-        private APromptsHandler1 GetPromptsHandler(bool isColor){
-            APromptsHandler1 Nustabsya = (isColor) ? new PromptsHandlerWithColor1(imageOfCurrentSlot) : (APromptsHandler1)new PromptsHandlerWithScale(imageOfCurrentSlot); 
+        private APromptsHandler GetPromptsHandler(bool isColor){
+            APromptsHandler Nustabsya = (isColor) ? new PromptsHandlerWithColor(imageOfCurrentSlot) : (APromptsHandler)new PromptsHandlerWithScale(imageOfCurrentSlot); 
             return Nustabsya;
         }
         

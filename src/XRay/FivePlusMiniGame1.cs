@@ -14,7 +14,7 @@ namespace XRay {
 
         private List<DragableElementMiniGameXRay1> litsOfDragableElements;
         private Transform crutchSortingPanel;
-        private EventsHandler1 eventsHandler;
+        private EventsHandler eventsHandler;
         private int indexOfForbiddenThing;
 
         private static Vector3 _itemsScale;
@@ -31,7 +31,7 @@ namespace XRay {
 
             this.litsOfDragableElements = new List<DragableElementMiniGameXRay1>();
             this.crutchSortingPanel = sortingPanel;
-            this.eventsHandler = new EventsHandler1();
+            this.eventsHandler = new EventsHandler();
 
             this.AssertsVariables();
         }
@@ -41,7 +41,7 @@ namespace XRay {
 
             int  iteratorOne;
 
-            ISizeSetter1 sizeSetter = new NewVersionSizeSetter1();
+            ISizeSetter1 sizeSetter = new NewVersionSizeSetter();
 
             SetForbiddenSlotsExceptLast(sizeSetter);
 

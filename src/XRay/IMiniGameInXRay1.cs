@@ -25,7 +25,7 @@ namespace XRay
 
     public interface ISetBagInXRay1
     {
-        void SetBagAndItemsInsideScaner(BagOnTrackRealization1 bagItem);
+        void SetBagAndItemsInsideScaner(BagOnTrackRealization bagItem);
     }
 
     public interface ItemSettable1

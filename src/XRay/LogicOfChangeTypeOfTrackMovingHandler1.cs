@@ -12,7 +12,7 @@ namespace XRay{
             //Смена характера движения ленты, которая казалось бы так просто решалась на деле - вишь не так. 
             if(!(dialog is DialogueAtTheXRayForbidden1)){
                     
-                CounterOfBagsOnScaner1 counter = ServiceLocator.Services1.Instanсe.Get<XRayMachineController1>().Counter;
+                CounterOfBagsOnScaner counter = ServiceLocator.Services1.Instanсe.Get<XRayMachineController>().Counter;
                 TrackController1 trackController = ServiceLocator.Services1.Instanсe.Get<TrackController1>();
                         
                 //Start Logic
@@ -22,14 +22,14 @@ namespace XRay{
                 }
                 
                 //Final Logic
-                if (counter.IsMaxBagWasOnTrack() && dialog is ADialogAboutForbiddenThing1) { 
+                if (counter.IsMaxBagWasOnTrack() && dialog is ADialogAboutForbiddenThing) { 
                     SetDialogToNull(ref dialog);
                     ServiceLocator.Services1.Instanсe.Get<TrackController1>().MoveOfTrack(AirportEnums.Distance.TrackMovePointsEnums.TrackMovePointsEnums1.FinalGoToOutOfGameCameraCommon);
                     ServiceLocator.Services1.Instanсe.Get<DialogController1>().StartDialog("FinalDialog");
                 }
                     
                 //Common logic
-                else if (dialog is ADialogAboutForbiddenThing1) {
+                else if (dialog is ADialogAboutForbiddenThing) {
                     trackController.MoveOfTrack(AirportEnums.Distance.TrackMovePointsEnums.TrackMovePointsEnums1.GoToOutOfGameCameraAfterInspectionCommon);
                     SetDialogToNull(ref dialog);
                 }

@@ -95,13 +95,13 @@ namespace XRay
 
         protected override void InitAwake()
         {
-            if (SoundSourceCreator1.SoundSource == null)
+            if (SoundSourceCreator.SoundSource == null)
             {
-                SoundSourceCreator1.CreateSoundSource();
+                SoundSourceCreator.CreateSoundSource();
             }
-            if(VoiceObjectCreator1.VoiseSource == null)
+            if(VoiceObjectCreator.VoiseSource == null)
             {
-                VoiceObjectCreator1.CreateVoiceSource();
+                VoiceObjectCreator.CreateVoiceSource();
             }
             bool isTwoPlus = ChosenCountryAndGameModeContainer1.IsTwoPlusChosen;
             if(listOfForbiddenThings == null)
@@ -110,13 +110,13 @@ namespace XRay
             }
             if (isTwoPlus)
             {
-                miniGameHandler = new TwoPlusMiniGameNewVersion1(itemSprites, commonPanelImages, imagesInsideBag, imagesOfForbiddendItems, panelSorting, listOfForbiddenThings);
-                TwoPlusMiniGameNewVersion1.ItemsScale = ItemsCustomScale;
+                miniGameHandler = new TwoPlusMiniGameNewVersion(itemSprites, commonPanelImages, imagesInsideBag, imagesOfForbiddendItems, panelSorting, listOfForbiddenThings);
+                TwoPlusMiniGameNewVersion.ItemsScale = ItemsCustomScale;
             }
             else
             {
-                miniGameHandler = new TwoPlusMiniGameNewVersion1(itemSprites, commonPanelImages, imagesInsideBag, imagesOfForbiddendItems, panelSorting, listOfForbiddenThings);
-                TwoPlusMiniGameNewVersion1.ItemsScale = ItemsCustomScale;
+                miniGameHandler = new TwoPlusMiniGameNewVersion(itemSprites, commonPanelImages, imagesInsideBag, imagesOfForbiddendItems, panelSorting, listOfForbiddenThings);
+                TwoPlusMiniGameNewVersion.ItemsScale = ItemsCustomScale;
             }
         }
 

@@ -1,4 +1,3 @@
-using Assets.Terminal_First_Time.Scripts;
 using UnityEngine;
 using UnityEngine.Serialization;
 

@@ -13,7 +13,7 @@ namespace XRay{
         //------------------------------------------------------------------------------------------------------------
         //Поля
         public string nameOfItemShadow; //Имя теневой версии предмета
-        protected CounterOfCollecterThings1 counter;
+        protected CounterOfCollecterThings counter;
         
         
         //---------------------------------------------------------------------------------------------------------------------------        
@@ -24,7 +24,7 @@ namespace XRay{
         
         
         //---------------------------------------------------------------------------------------------------------------------------        
-        public void SetCounter(CounterOfCollecterThings1 counter){
+        public void SetCounter(CounterOfCollecterThings counter){
             this.counter = counter;
         }
         

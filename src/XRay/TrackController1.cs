@@ -28,7 +28,7 @@ namespace XRay
 
         private Vector2 startPositionOfTrack;
 
-        private EventsHandler1 eventsHandler;
+        private EventsHandler eventsHandler;
 
         public TrackController1()
         {
@@ -117,7 +117,7 @@ namespace XRay
         private void OnCompleteMoveBagToXRay()
         {
             TapeAudioSource.Stop();
-            ServiceLocator.Services1.Instanсe.Get<XRayMachineController1>().CorutineOfXRayStart();
+            ServiceLocator.Services1.Instanсe.Get<XRayMachineController>().CorutineOfXRayStart();
            
         }
 
@@ -164,7 +164,7 @@ namespace XRay
         private void InitVariables()
         {
             startPositionOfTrack = track.localPosition;
-            eventsHandler = new EventsHandler1();
+            eventsHandler = new EventsHandler();
         }
     }
 }

@@ -15,7 +15,7 @@ namespace XRay {
 
         private List<TapableElementMiniGameXRay1> litsOfTapableElements;
         private Transform crutchSortingPanel;
-        private EventsHandler1 eventsHandler;
+        private EventsHandler eventsHandler;
         private int indexOfForbiddenThing;
 
         public TwoPlusMiniGame1(ItemSprites1 itemSprites, Image[] commonPanelImages,
@@ -28,7 +28,7 @@ namespace XRay {
 
             this.litsOfTapableElements = new List<TapableElementMiniGameXRay1>();
             this.crutchSortingPanel = sortingPanel;
-            this.eventsHandler = new EventsHandler1();
+            this.eventsHandler = new EventsHandler();
 
             this.AssertsVariables();
         }
@@ -38,7 +38,7 @@ namespace XRay {
 
             int iteratorOne;
 
-            ISizeSetter1 sizeSetter = new NewVersionSizeSetter1();
+            ISizeSetter1 sizeSetter = new NewVersionSizeSetter();
 
             SetForbiddenSlots(sizeSetter);
 

@@ -12,7 +12,7 @@ using UnityEngine.UI;
 
 namespace XRay
 {
-	public class TwoPlusMiniGameNewVersion : AMiniGame, System.IDisposable, IMiniGameInXRay
+	public class TwoPlusMiniGameNewVersion : AMiniGame1, System.IDisposable, IMiniGameInXRay1
 	{
 		private const int						countOfDragbleThings = 10;
 		/// <summary>
@@ -23,7 +23,7 @@ namespace XRay
 		private const int						forbiddenThing = 9;
 		private const int						countOfForbiddenSlots = 4;
 
-		private List<DragableElementMiniGameXRayTwoPlus> 	litsOfTapableElements;
+		private List<DragableElementMiniGameXRayTwoPlus1> 	litsOfTapableElements;
 		private Transform crutchSortingPanel;
 		private AirportEventsHandler.EventsHandler eventsHandler;
 
@@ -31,7 +31,7 @@ namespace XRay
 
 		private static Vector3 					_itemsScale;
 
-		public TwoPlusMiniGameNewVersion(ItemSprites itemSprites,
+		public TwoPlusMiniGameNewVersion(ItemSprites1 itemSprites,
 						 Image[] commonPanelImages, 
 						 Image[] imagesInsideBag, 
 						 Image[] imagesOfForbiddendItems,
@@ -42,7 +42,7 @@ namespace XRay
 						 										imagesOfForbiddendItems,
 						 										forbiddenThings)
 		{
-			litsOfTapableElements = new List<DragableElementMiniGameXRayTwoPlus>();
+			litsOfTapableElements = new List<DragableElementMiniGameXRayTwoPlus1>();
 			crutchSortingPanel = sortingPanel;
 			eventsHandler = new AirportEventsHandler.EventsHandler();
 			this.forbiddenThings = forbiddenThings;
@@ -56,7 +56,7 @@ namespace XRay
 			CommonLogicOfSettingImgForFiveAndTwoPlus();
 
 			int i;
-			ISizeSetter sizeSetter = new NewVersionSizeSetter();
+			ISizeSetter1 sizeSetter = new NewVersionSizeSetter();
 
 			// Must run before SetForbiddenItemInBag, which reads the pet index chosen here.
 			SetForbiddenSlots(sizeSetter);
@@ -114,17 +114,17 @@ namespace XRay
 			litsOfTapableElements[forbiddenThing].ActivatecRaycasts();
 		}
 
-		public InfoAboutForbiddenThing GetInfoAboutForbiddenThing()
+		public InfoAboutForbiddenThing1 GetInfoAboutForbiddenThing()
 		{
 			return nameOfForbiddenThing;
 		}
 
-		private DragableElementMiniGameXRayTwoPlus SetItemsInBag(out RectTransform size, int iterator, int indexOfImg, ISizeSetter sizeSetter)
+		private DragableElementMiniGameXRayTwoPlus1 SetItemsInBag(out RectTransform size, int iterator, int indexOfImg, ISizeSetter1 sizeSetter)
 		{
 			imagesInsideBag[iterator].sprite = listOfSritest[indexOfImg];
 			size = imagesInsideBag[iterator].GetComponent<RectTransform>(); 
 
-			DragableElementMiniGameXRayTwoPlus dragableElementInBag =
+			DragableElementMiniGameXRayTwoPlus1 dragableElementInBag =
 																FillingLitsOfDragableElementsIfIsEmpty(iterator);
 			dragableElementInBag.SetName(imagesInsideBag[iterator].sprite.name);
 
@@ -165,7 +165,7 @@ namespace XRay
 			}
 		}
 
-		private int SetForbiddenItemInBag(ISizeSetter sizeSetter)
+		private int SetForbiddenItemInBag(ISizeSetter1 sizeSetter)
 		{
 			const int chanseToHomePetBeBetterThanEqupment = 1;
 
@@ -202,31 +202,31 @@ namespace XRay
 			return indexOfForbiddenThing;
 		}
 
-		private DragableElementMiniGameXRayTwoPlus FillingLitsOfDragableElementsIfIsEmpty(int iterator)
+		private DragableElementMiniGameXRayTwoPlus1 FillingLitsOfDragableElementsIfIsEmpty(int iterator)
 		{
-			DragableElementMiniGameXRayTwoPlus dragableTapable
-	 								=  imagesInsideBag[iterator].gameObject.AddComponent<DragableElementMiniGameXRayTwoPlus>();
+			DragableElementMiniGameXRayTwoPlus1 dragableTapable
+	 								=  imagesInsideBag[iterator].gameObject.AddComponent<DragableElementMiniGameXRayTwoPlus1>();
 			litsOfTapableElements.Add(dragableTapable);
 			dragableTapable.SetTmpCrutchSortingPanel(crutchSortingPanel);
 
 			return dragableTapable;
 		}
 
-		private DragableElementMiniGameXRayTwoPlus SetForbiddenThingAsDragableAndAddToLitsOfDragableElements()
+		private DragableElementMiniGameXRayTwoPlus1 SetForbiddenThingAsDragableAndAddToLitsOfDragableElements()
 		{
-			var forbiddenTapable = imagesInsideBag[forbiddenThing].gameObject.AddComponent<DragableElementMiniGameXRayTwoPlus>();
+			var forbiddenTapable = imagesInsideBag[forbiddenThing].gameObject.AddComponent<DragableElementMiniGameXRayTwoPlus1>();
 			litsOfTapableElements.Add(forbiddenTapable);
 			forbiddenTapable.SetTmpCrutchSortingPanel(crutchSortingPanel);
 
 			return forbiddenTapable;
 		}
 
-		private SlotMiniGameXRay SetItemsShadowOnPanels(RectTransform size, int iterator, int indexOfImg, ISizeSetter sizeSetter)
+		private SlotMiniGameXRay1 SetItemsShadowOnPanels(RectTransform size, int iterator, int indexOfImg, ISizeSetter1 sizeSetter)
 		{
 			commonPanelImages[iterator].sprite = listOfShadowCommonSprites[indexOfImg];
 			size = commonPanelImages[iterator].GetComponent<RectTransform>();
 
-			SlotMiniGameXRay slotInMiniGame;
+			SlotMiniGameXRay1 slotInMiniGame;
 
 			// In a fresh round the list grows here from 4 forbidden slots to 13, so every call
 			// takes the creating branch.
@@ -250,9 +250,9 @@ namespace XRay
 			return slotInMiniGame;
 		}
 
-		private SlotMiniGameXRay FillingLitsOfSlotsElementsIfIsEmpty(int iterator)
+		private SlotMiniGameXRay1 FillingLitsOfSlotsElementsIfIsEmpty(int iterator)
 		{
-			var slot = commonPanelImages[iterator].gameObject.transform.parent.gameObject.AddComponent<SlotMiniGameXRay>();
+			var slot = commonPanelImages[iterator].gameObject.transform.parent.gameObject.AddComponent<SlotMiniGameXRay1>();
 			listOfSlotsInMiniGame.Add(slot);
 			slot.SetName(imagesInsideBag[iterator].sprite.name);
 			slot.SetCounter(counterOfCollecterThings);
@@ -260,7 +260,7 @@ namespace XRay
 			return slot;
 		}
 
-		private void SetLastSizeInPanelAndListClean(out RectTransform size, ISizeSetter sizeSetter)
+		private void SetLastSizeInPanelAndListClean(out RectTransform size, ISizeSetter1 sizeSetter)
 		{
 			// Picks from the shadows left after the nine removals, so the decoy is never the
 			// shadow of a regular item in this bag.
@@ -268,7 +268,7 @@ namespace XRay
 
 			// Unlike the other slots, this one sits on the image itself, is named "unknown", gets
 			// no counter and is not added to listOfSlotsInMiniGame.
-			var lastSlot = commonPanelImages[forbiddenThing].gameObject.transform.gameObject.AddComponent<SlotMiniGameXRay>();
+			var lastSlot = commonPanelImages[forbiddenThing].gameObject.transform.gameObject.AddComponent<SlotMiniGameXRay1>();
 
 			size = commonPanelImages[forbiddenThing].GetComponent<RectTransform>();
 
@@ -283,7 +283,7 @@ namespace XRay
 			listOfShadowCommonSprites.Clear();
 		}
 
-		private void SetForbiddenSlots(ISizeSetter sizeSetter)
+		private void SetForbiddenSlots(ISizeSetter1 sizeSetter)
 		{	
 			int counterOfForbiddenImages = 2;
 			// Yields 0 or 1 (upper bound excluded), which decides the sprite owning the slot on
@@ -294,13 +294,13 @@ namespace XRay
 			// sprite 2 and image 1 holds sprite 4. The pet/equipment slot is appended last.
 			for(int i = 3; i >= 1; --i)
 			{
-				var slotMiniGameXRay = imagesOfForbiddendItems[i].gameObject.transform.parent.gameObject.AddComponent<SlotMiniGameXRay>();
+				var slotMiniGameXRay = imagesOfForbiddendItems[i].gameObject.transform.parent.gameObject.AddComponent<SlotMiniGameXRay1>();
 				listOfSlotsInMiniGame.Add(slotMiniGameXRay);
 				slotMiniGameXRay.SetName(itemSprites.forbiddenItemsSprites[counterOfForbiddenImages++].name);
 				slotMiniGameXRay.SetCounter(counterOfCollecterThings);
 			}
 			
-			var slotMiniGameXRayForHomePetOrEquipment = imagesOfForbiddendItems[0].gameObject.transform.parent.gameObject.AddComponent<SlotMiniGameXRay>();
+			var slotMiniGameXRayForHomePetOrEquipment = imagesOfForbiddendItems[0].gameObject.transform.parent.gameObject.AddComponent<SlotMiniGameXRay1>();
 			slotMiniGameXRayForHomePetOrEquipment.SetName(itemSprites.forbiddenItemsSprites[indexOfHomePetInArrayOfForbiddenImages].name);
 			slotMiniGameXRayForHomePetOrEquipment.SetCounter(counterOfCollecterThings);
 			listOfSlotsInMiniGame.Add(slotMiniGameXRayForHomePetOrEquipment);

@@ -1,5 +1,4 @@
 using AirportEventsHandler;
-using Assets.Terminal_First_Time.Scripts;
 using System.Collections;
 using UnityEngine;
 

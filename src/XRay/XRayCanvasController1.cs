@@ -59,7 +59,7 @@ namespace XRay
             gameWithItems.SetActive(state);
             if (!state)
             {
-                XRayMachineController1 XrayController = GetComponent<XRayMachineController1>();
+                XRayMachineController XrayController = GetComponent<XRayMachineController>();
                 XrayController.Greenlamp.SetActive(true);
                 XrayController.Redlamp.SetActive(false);
                 XRayLevelGameController1 xrayLevelController = GetComponent<XRayLevelGameController1>();
@@ -128,7 +128,7 @@ namespace XRay
         public void TurnOnToGameWithBags()
         {
             SetGameWithItemsState(false);
-            CounterOfBagsOnScaner1 counterOfBagsOnTrack = ServiceLocator.Services1.Instanсe.Get<XRayMachineController1>().Counter;
+            CounterOfBagsOnScaner counterOfBagsOnTrack = ServiceLocator.Services1.Instanсe.Get<XRayMachineController>().Counter;
             if (!counterOfBagsOnTrack.IsMaxBagWasOnTrack())
             {
                 ServiceLocator.Services1.Instanсe.Get<TrackController1>().MoveOfTrack(AirportEnums.Distance.TrackMovePointsEnums.TrackMovePointsEnums1.GoToOutOfGameCameraAndSpawnBag);

@@ -16,13 +16,13 @@ namespace XRay
         /// <summary>
         /// All bags that were earlier on scaners
         /// </summary>
-        private List<BagOnTrackRealization1> QuestBags;
+        private List<BagOnTrackRealization> QuestBags;
 
-        private PlayerSettings1 playerSettings;
+        private PlayerSettings playerSettings;
 
         private Services1 servicesContainer;
 
-        private EventsHandler1 eventsHandler;
+        private EventsHandler eventsHandler;
 
         private bool isTwoPlusChosen;
 
@@ -47,9 +47,9 @@ namespace XRay
         private void InitVariables()
         {
             servicesContainer = Services1.Instanсe;
-            playerSettings = PlayerSettings1.Instance;
+            playerSettings = PlayerSettings.Instance;
             isTwoPlusChosen = ChosenCountryAndGameModeContainer1.IsTwoPlusChosen;
-            eventsHandler = new EventsHandler1();
+            eventsHandler = new EventsHandler();
             QuestBags = GetBagsInThisGame();
         }
 
@@ -59,16 +59,16 @@ namespace XRay
         /// max is 4, so make counter go till 4
         /// </summary>
         /// <returns></returns>
-        private List<BagOnTrackRealization1> GetBagsInThisGame()
+        private List<BagOnTrackRealization> GetBagsInThisGame()
         {
             int minValueOfTypesOfBags = 0;
             int maxValueOfTypesOfBags = 4;
-            List<BagOnTrackRealization1> temporarilyListOfBags = new List<BagOnTrackRealization1>();
+            List<BagOnTrackRealization> temporarilyListOfBags = new List<BagOnTrackRealization>();
 
             for (int i = 0; i < countOfBagsOnScaner; i++)
             {
 
-                BagOnTrackRealization1 temporarilyBag = new BagOnTrackRealization1();
+                BagOnTrackRealization temporarilyBag = new BagOnTrackRealization();
                 temporarilyListOfBags.Add(temporarilyBag);
             }
             return temporarilyListOfBags;

@@ -6,7 +6,7 @@ namespace XRay
     /// <summary>
     /// Main controller that controls logic of xRay screen.
     /// </summary>
-    public class XRayMachineController : ServiceLocator.AServices
+    public class XRayMachineController : ServiceLocator.AServices1
     {
         [SerializeField]
         private SpriteRenderer screenSpriteRenderer;
@@ -63,7 +63,7 @@ namespace XRay
         /// </summary>
         public void CorutineOfXRayStart()
         {
-            var bag = ServiceLocator.Services.Instanсe.Get<BagsController>().BagItem.GetComponent<BagOnTrack>();
+            var bag = ServiceLocator.Services.Instanсe.Get<BagsController1>().BagItem.GetComponent<BagOnTrack>();
             bool isForbidden = bag.GetBagOnTrackRealization().IsForbidden;
             Destroy(bag);
             if (isForbidden)
@@ -140,10 +140,10 @@ namespace XRay
                 }
                 yield return new WaitForSeconds(0.2f);
             }
-            ServiceLocator.Services.Instanсe.Get<DialogController>().StartDialog("xRayForbidden");
-            float ofset = ServiceLocator.Services.Instanсe.Get<DialogController>().GetTimeOfDialogDuration();
-            ServiceLocator.Services.Instanсe.Get<XRayCanvasController>().MakePanelAnimation(ofset);
-            ServiceLocator.Services.Instanсe.Get<MiniGameController>().SetGame();
+            ServiceLocator.Services.Instanсe.Get<DialogController1>().StartDialog("xRayForbidden");
+            float ofset = ServiceLocator.Services.Instanсe.Get<DialogController1>().GetTimeOfDialogDuration();
+            ServiceLocator.Services.Instanсe.Get<XRayCanvasController1>().MakePanelAnimation(ofset);
+            ServiceLocator.Services.Instanсe.Get<MiniGameController1>().SetGame();
             Invoke("SetColorOfShadowToStart", ofset + 1.5f);
             Invoke("SetColorOfScreenSpriteRendererToStart", ofset + 1.6f);
             counter.IncrementBagCounter();
@@ -175,7 +175,7 @@ namespace XRay
         private void LogicOfTalkingDogIfEverythingGoodAndMovingTrackToEnd()
         {
             eventsHandler.ExecuteEvent("DogChangeState", "IdleTalkState");
-           var dialogController = ServiceLocator.Services.Instanсe.Get<DialogController>();
+           var dialogController = ServiceLocator.Services.Instanсe.Get<DialogController1>();
             dialogController.StartDialog("EverethingIsFine");
             float time = dialogController.GetTimeOfDialogDuration();
             if (!counter.IsMaxBagWasOnTrack())
@@ -192,7 +192,7 @@ namespace XRay
         /// </summary>
         private void MoveBagToOutOfScreen()
         {
-            ServiceLocator.Services.Instanсe.Get<TrackController>().MoveOfTrack(AirportEnums.Distance.TrackMovePointsEnums.TrackMovePointsEnums.GoToOutOfGameCameraAndSpawnBag);
+            ServiceLocator.Services.Instanсe.Get<TrackController1>().MoveOfTrack(AirportEnums.Distance.TrackMovePointsEnums.TrackMovePointsEnums1.GoToOutOfGameCameraAndSpawnBag);
             Shadow1.color = startColorOfShadow;
         }
 
@@ -201,9 +201,9 @@ namespace XRay
         /// </summary>
         private void MoveBagToOutOfScreenWithoutSpawnIt()
         {
-            ServiceLocator.Services.Instanсe.Get<TrackController>().MoveOfTrack(AirportEnums.Distance.TrackMovePointsEnums.TrackMovePointsEnums.FinalGoToOutOfGameCameraCommon);
+            ServiceLocator.Services.Instanсe.Get<TrackController1>().MoveOfTrack(AirportEnums.Distance.TrackMovePointsEnums.TrackMovePointsEnums1.FinalGoToOutOfGameCameraCommon);
             Shadow1.color = startColorOfShadow;
-            ServiceLocator.Services.Instanсe.Get<DialogController>().StartDialog("FinalDialog");
+            ServiceLocator.Services.Instanсe.Get<DialogController1>().StartDialog("FinalDialog");
         }
 
         #region Unity

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): vectors, quaternion, colours, Mathf, Random, Rect, Bounds, Ray, AnimationCurve.
+// Stand-in for UnityEngine (Unity engine): vectors, quaternion, colours, Mathf, Random, Rect, Bounds, Ray, AnimationCurve, Plane.
 using System;
 using System.Globalization;
 
@@ -340,4 +340,8 @@ namespace UnityEngine
             return keys[keys.Length - 1].value;
         }
     }
+
+    // Only the type: src keeps lists of it.
+    [Serializable]
+    public struct Plane { }
 }

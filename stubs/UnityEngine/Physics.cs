@@ -53,7 +53,7 @@ namespace UnityEngine
         {
             Vector2 lo = Local(o), ld = Local(o + d) - lo;
             float t0 = 0f, t1 = float.PositiveInfinity;
-            return Geometry.Slab(lo.x, ld.x, size.x / 2, ref t0, ref t1) && Geometry.Slab(lo.y, ld.y, size.y / 2, ref t0, ref t1) ? t0 : -1f;
+            return RayGeometry.Slab(lo.x, ld.x, size.x / 2, ref t0, ref t1) && RayGeometry.Slab(lo.y, ld.y, size.y / 2, ref t0, ref t1) ? t0 : -1f;
         }
     }
 
@@ -69,7 +69,7 @@ namespace UnityEngine
             min = Center - new Vector2(R, R);
             max = Center + new Vector2(R, R);
         }
-        internal override float RayEntry(Vector2 o, Vector2 d) => Geometry.SphereEntry(o, d, Center, R);
+        internal override float RayEntry(Vector2 o, Vector2 d) => RayGeometry.SphereEntry(o, d, Center, R);
     }
 
     public struct RaycastHit2D
@@ -157,8 +157,8 @@ namespace UnityEngine
         {
             Vector3 lo = transform.InverseTransformPoint(o), ld = transform.InverseTransformPoint(o + d) - lo;
             float t0 = 0f, t1 = float.PositiveInfinity;
-            return Geometry.Slab(lo.x, ld.x, size.x / 2, ref t0, ref t1) && Geometry.Slab(lo.y, ld.y, size.y / 2, ref t0, ref t1)
-                && Geometry.Slab(lo.z, ld.z, size.z / 2, ref t0, ref t1) ? t0 : -1f;
+            return RayGeometry.Slab(lo.x, ld.x, size.x / 2, ref t0, ref t1) && RayGeometry.Slab(lo.y, ld.y, size.y / 2, ref t0, ref t1)
+                && RayGeometry.Slab(lo.z, ld.z, size.z / 2, ref t0, ref t1) ? t0 : -1f;
         }
     }
 
@@ -169,7 +169,7 @@ namespace UnityEngine
         {
             var s = transform.lossyScale;
             float r = radius * MathF.Max(MathF.Abs(s.x), MathF.Max(MathF.Abs(s.y), MathF.Abs(s.z)));
-            return Geometry.SphereEntry(o, d, transform.position, r);
+            return RayGeometry.SphereEntry(o, d, transform.position, r);
         }
     }
 
@@ -196,7 +196,7 @@ namespace UnityEngine
         }
     }
 
-    static class Geometry
+    static class RayGeometry
     {
         // Clips the ray's entry/exit interval [t0, t1] by one axis of a box centred on 0 with half-size h.
         internal static bool Slab(float s, float v, float h, ref float t0, ref float t1)

@@ -139,12 +139,37 @@ namespace Zenject
 
     public abstract class MonoInstaller<TDerived> : MonoInstaller where TDerived : MonoInstaller<TDerived> { }
 
-    // Project-wide container, kept across scenes; the parent of every scene container.
-    public class ProjectContext
+    // Project-wide container, kept across scenes; the parent of every scene container. Made when a scene first needs
+    // it, as Zenject makes it: from the prefab "ProjectContext" under Resources (the host or a test puts it there), kept
+    // across scenes; its installers run, then its MonoBehaviours are injected. An engine reset destroys it.
+    public class ProjectContext : MonoBehaviour
     {
         static ProjectContext _instance;
-        public static ProjectContext Instance => _instance ??= new ProjectContext();
-        public DiContainer Container { get; } = new DiContainer();
+        public static ProjectContext Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    var go = Instantiate(Resources.Load<GameObject>("ProjectContext"));
+                    DontDestroyOnLoad(go);
+                    _instance = go.GetComponent<ProjectContext>();
+                    if (_instance == null) _instance = go.AddComponent<ProjectContext>();
+                    _instance.Install();
+                }
+                return _instance;
+            }
+        }
+        public DiContainer Container { get; private set; }
+
+        void Install()
+        {
+            Container = new DiContainer();
+            foreach (var installer in GetComponentsInChildren<MonoInstaller>(true))
+                if (installer.IsEnabled) { installer._container = Container; installer.InstallBindings(); }
+            Container.ResolveNonLazy();
+            foreach (var mb in GetComponentsInChildren<MonoBehaviour>(true)) Container.Inject(mb);
+        }
     }
 
     // Runs first among the scene's objects: installs the scene's installers, then injects its MonoBehaviours (inactive ones too,

@@ -1,10 +1,10 @@
 using AirportNew.AirportEnums;
+using PassengerSeatingMiniGameEnum = AirportNew.AirportEnums.PassengerSeatingMiniGameEnum;
 using AirportNew.CommonInterfaces;
 using AirportNew.GamesInsidePlane.PassengersSeatingMiniGame;
 using FenveFen;
 using DG.Tweening;
 using UnityEngine;
-using AirportNew.AirportEnums.CharacterStates;
 using TweenCallback = DG.Tweening.TweenCallback;
 
 namespace AirportNew.Character

@@ -3,7 +3,6 @@ using AirportNew.CommonInterfaces;
 using AirportNew.ImitationMainScenesLevelLoader;
 using AirportNew.PrimitiveTypesInWrappers.Airport;
 using AirportNew.SoundManager;
-using AirportNew.VisitingCardGameFlightControl;
 using UnityEngine;
 
 namespace AirportNew.CommonAbstractClasses

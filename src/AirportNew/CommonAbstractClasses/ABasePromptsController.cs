@@ -1,8 +1,4 @@
 using AirportNew.CommonInterfaces;
-using AirportNew.CommonVisitScripts;
-using AirportNew.DifferentActionsUtilityForVisitCard;
-using AirportNew.Prompts;
-using AirportNew.Prompts.AnimatorPrompsGeorge;
 using UnityEngine;
 
 namespace AirportNew.CommonAbstractClasses

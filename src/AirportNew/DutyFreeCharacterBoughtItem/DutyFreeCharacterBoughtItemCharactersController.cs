@@ -7,8 +7,8 @@ using DG.Tweening;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using static AirportNew.AirportEnums.DialogsDutyFreeEnum;
-using static AirportNew.AirportEnums.States;
+using AirportNew.AirportEnums.DialogsDutyFreeEnum;
+using AirportNew.AirportEnums.States;
 
 namespace AirportNew.DutyFreeCharacterBoughtItem
 {

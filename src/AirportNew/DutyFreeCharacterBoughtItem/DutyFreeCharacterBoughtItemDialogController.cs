@@ -4,7 +4,7 @@ using AirportNew.DutyFreeCharacterBoughtItem;
 using AirportNew.TypeOfDialogEnumContainer;
 using System.Collections.Generic;
 using UnityEngine;
-using static AirportNew.AirportEnums.DutyFreeCharacterBoughtItemEnum;
+using AirportNew.AirportEnums.DutyFreeCharacterBoughtItemEnum;
 
 namespace AirportNew.DutyFreeCharacterBoughtItem
 {

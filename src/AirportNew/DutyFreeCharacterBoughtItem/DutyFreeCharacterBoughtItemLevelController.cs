@@ -13,6 +13,7 @@ using Zenject;
 using AirportNew.DutyFreeGoToShop;
 using AirportNew.CommonInterfaces;
 using AirportNew.AirportEnums;
+using DialogsDutyFreeEnum = AirportNew.AirportEnums.DialogsDutyFreeEnum;
 using AirportNew.Character;
 
 namespace AirportNew.DutyFreeCharacterBoughtItem
@@ -29,7 +30,7 @@ namespace AirportNew.DutyFreeCharacterBoughtItem
         [Inject]
         public void Constructor(ISoundManager soundManager, IDialogController dialogController, ILoadLevelController loadLevelController,ICloudController cloudController,IParametersBetweenScenesManager parametersBetweenScenesManager, ICharacterController characterController,IPlaneController planeController)
         {
-            xc = soundManager;
+            _soundManager = soundManager;
             _dialogController = dialogController;
             _loadLevelController = loadLevelController;
             _cloudController = cloudController;
@@ -41,8 +42,8 @@ namespace AirportNew.DutyFreeCharacterBoughtItem
         private void Awake()
         {
             InitChainAndAddedFuctionsInIt();
-            xc.LoadSoundResources();
-            _dialogController.SetSoundManager(xc);
+            _soundManager.LoadSoundResources();
+            _dialogController.SetSoundManager(_soundManager);
             ACharacter peppa = _characterController.GetCharacter(DialogsDutyFreeEnum.FamilyEnum.PEPPA);
             (_dialogController as DutyFreeCharacterBoughtItemDialogController).SetPeppa(peppa);
             SetLengtOfPhrasesToPlaneController();
@@ -112,7 +113,7 @@ namespace AirportNew.DutyFreeCharacterBoughtItem
 
         private void SetLengtOfPhrasesToPlaneController()
         {
-            FinalDialogInDutyFree finalDialog = new FinalDialogInDutyFree(xc,_characterController.GetCharacter(DialogsDutyFreeEnum.FamilyEnum.PEPPA));
+            FinalDialogInDutyFree finalDialog = new FinalDialogInDutyFree(_soundManager,_characterController.GetCharacter(DialogsDutyFreeEnum.FamilyEnum.PEPPA));
             float lengt = finalDialog.GetTimeOfDialog();
             _planeController.Init(lengt);
         }

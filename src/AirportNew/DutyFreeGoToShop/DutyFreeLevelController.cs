@@ -122,7 +122,7 @@ namespace AirportNew.DutyFreeGoToShop
 		
 		IEnumerator PlayLaughSounds()
 		{
-			List< int> nums = Utils.GenerateRandom( LaughClips.Length, 0, LaughClips.Length);
+			List< int> nums = Assets.Game._Airport_New.Scripts.Telvivik.Utils.GenerateRandom( LaughClips.Length, 0, LaughClips.Length);
 			
 			for( int i = 0; i < LaughClips.Length; i++)
 			{

@@ -2,7 +2,6 @@ using UnityEngine;
 using AirportNew.CommonAbstractClasses;
 using FenveFen;
 using DG.Tweening;
-using AirportNew.CommonDuringLevelExecution;
 
 namespace AirportNew.DutyFreeMiniGame
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using AirportNew.CommonDuringLevelExecution.Controllers;
 using AirportNew.CommonAbstractClasses;
 
 namespace AirportNew.DutyFreeMiniGame

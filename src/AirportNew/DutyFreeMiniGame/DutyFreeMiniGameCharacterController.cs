@@ -12,7 +12,7 @@ using AirportNew.CommonAbstractClasses;
 using AirportNew.CommonForDutyFreeInterfaces;
 using AirportNew.CommonInterfaces;
 using UnityEngine;
-using static AirportNew.AirportEnums.DialogsDutyFreeEnum;
+using AirportNew.AirportEnums.DialogsDutyFreeEnum;
 
 namespace AirportNew.DutyFreeMiniGame
 {

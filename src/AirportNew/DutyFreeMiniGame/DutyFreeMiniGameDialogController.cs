@@ -6,6 +6,7 @@
  */
 using System.Collections.Generic;
 using AirportNew.AirportEnums;
+using DialogsDutyFreeMiniGameEnum = AirportNew.AirportEnums.DialogsDutyFreeMiniGameEnum;
 using AirportNew.CommonAbstractClasses;
 using AirportNew.TypeOfDialogEnumContainer;
 using UnityEngine;

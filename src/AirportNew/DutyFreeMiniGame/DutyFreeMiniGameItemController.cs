@@ -14,7 +14,7 @@ using AirportNew.CommonForDutyFreeInterfaces;
 using AirportNew.CommonInterfaces;
 using AirportNew.DutyFreeGoToShop;
 using UnityEngine;
-using static AirportNew.AirportEnums.DialogsDutyFreeEnum;
+using AirportNew.AirportEnums.DialogsDutyFreeEnum;
 using Random = UnityEngine.Random;
 
 namespace AirportNew.DutyFreeMiniGame

@@ -3,7 +3,7 @@ using AirportNew.Character;
 using AirportNew.CommonForDutyFreeInterfaces;
 using System.Collections.Generic;
 using UnityEngine;
-using static AirportNew.AirportEnums.DialogsDutyFreeEnum;
+using AirportNew.AirportEnums.DialogsDutyFreeEnum;
 
 namespace AirportNew.DutyFreeMiniGame
 {

@@ -2,7 +2,6 @@ using AirportNew.CommonAbstractClasses;
 using AirportNew.Character;
 using UnityEngine;
 using AirportNew.AirportEnums.States;
-using AirportNew.AirportEnums.Prefabs;
 using FenveFen;
 using AirportNew.SoundManager;
 using AirportNew.AirportEnums;

@@ -19,7 +19,7 @@ namespace AirportNew.DutyFreeMiniGame {
             // Every argument except _isTwoPlusChosen is constant, so repeated calls with the same
             // flag store identical data.
             var paramsSaveObj = new ParametrsBetweenDutyFreeAndDutyFreeMiniGame(
-                DialogsDutyFreeEnum.FamilyEnum.HIPPO_MAMA, DialogsDutyFreeEnum.FamilyEnum.PEPPA, "hp-41", _isTwoPlusChosen, dayNumber);
+                AirportEnums.DialogsDutyFreeEnum.FamilyEnum.HIPPO_MAMA, AirportEnums.DialogsDutyFreeEnum.FamilyEnum.PEPPA, "hp-41", _isTwoPlusChosen, dayNumber);
             _saveManager.SerializeInMemory(paramsSaveObj);
         }
     }

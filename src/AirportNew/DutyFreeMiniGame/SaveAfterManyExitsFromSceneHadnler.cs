@@ -4,7 +4,7 @@ using AirportNew.CommonInterfaces;
 using AirportNew.DutyFreeGoToShop;
 using AirportNew.ParametersBetweenScenesManager;
 using System.Collections.Generic;
-using static AirportNew.AirportEnums.DialogsDutyFreeEnum;
+using AirportNew.AirportEnums.DialogsDutyFreeEnum;
 
 namespace AirportNew.DutyFreeMiniGame
 {

@@ -16,6 +16,8 @@ namespace AirportNew.ParametersBetweenScenesManager
 
         public AContainerOfParams DeSerializeFromMemory()
         {
+            if (_memoryStream == null)
+                return null;
             Formatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             _memoryStream.Seek(0, SeekOrigin.Begin);
             AContainerOfParams paramsBetweenScenes = (AContainerOfParams)formatter.Deserialize(_memoryStream);
@@ -38,6 +40,8 @@ namespace AirportNew.ParametersBetweenScenesManager
 
         public void ClearMemory()
         {
+            if (_memoryStream == null)
+                return;
             _memoryStream.Close();
             _memoryStream = null;
         }

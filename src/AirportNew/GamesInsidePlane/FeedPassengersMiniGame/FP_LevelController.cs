@@ -8,9 +8,7 @@ using AirportNew.CommonInterfaces;
 using AirportNew.CommonAbstractClasses;
 using AirportNew.SoundManager;
 using AirportNew.HelperScriptsCommonToAllGameScenes;
-using AirportNew.PassangersSeatingsMiniGame.ParametrsAndresults;
 using AirportNew.Character;
-using AirportNew.GamesInsidePlane.StaticVariables;
 using AirportNew.GamesInsidePlane.SecurityMeasures;
 using AirportNew.PrimitiveTypesInWrappers.Airport;
 using AirportNew.AirportEnums.FeedPassengersMiniGameEnum;
@@ -360,7 +358,7 @@ namespace AirportNew.GamesInsidePlane.FeedPassengersMiniGame
 
             for (int i = 0; i < cliksElements.Count; i++)
             {
-                cliksElements[i].ChangeIsCanClik(isCanClik: true);
+                cliksElements[i].ChangeIsCanClik(detector: true);
             }
 
             return time;
@@ -391,7 +389,7 @@ namespace AirportNew.GamesInsidePlane.FeedPassengersMiniGame
 
             for (int i = 0; i < cliksElements.Count; i++)
             {
-                cliksElements[i].ChangeIsCanClik(isCanClik: false);
+                cliksElements[i].ChangeIsCanClik(detector: false);
             }
 
             return time;

@@ -25,7 +25,7 @@ namespace AirportNew.GamesInsidePlane.HarmfulPassengerMiniGame
         private float FlyingHigh()
         {
             float time = _soundManager.PlayVoice("p1-11");
-            _stewardess.ChangeStateBehaviour(States.StateEnum.IDLE_TALK_STATE);
+            _stewardess.ChangeStateBehaviour(AirportEnums.States.StateEnum.IDLE_TALK_STATE);
             return time + _offset.GetOffset();
         }
 

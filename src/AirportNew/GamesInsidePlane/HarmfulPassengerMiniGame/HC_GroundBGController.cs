@@ -48,7 +48,7 @@ namespace AirportNew.GamesInsidePlane.HarmfulPassengerMiniGame
         {
             for (int i = 0; i < _containerOfGroundBgElements.Count; i++)
             {
-                _containerOfGroundBgElements[i].Move(_endOfMoveBGElement);
+                _containerOfGroundBgElements[i].MoveX(_endOfMoveBGElement);
             }
         }
     }

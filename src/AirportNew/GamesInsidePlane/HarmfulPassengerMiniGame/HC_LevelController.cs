@@ -1,7 +1,6 @@
 using AirportNew.AirportEnums;
 using AirportNew.AirportEnums.HarmfulPassengerMiniGameEnum;
 using AirportNew.Character;
-using AirportNew.ChainOfFuncs;
 using AirportNew.CommonAbstractClasses;
 using AirportNew.CommonInterfaces;
 using AirportNew.GamesInsidePlane.PassengersSeatingMiniGame;
@@ -49,7 +48,7 @@ namespace AirportNew.GamesInsidePlane.HarmfulPassengerMiniGame
                                 IGroundBGController groundController
                                 )
         {
-            xc                              = soundManager;
+            _soundManager                   = soundManager;
             _parametersBetweenScenesManager = parametersBetweenScenesManager;
             _dialogController               = dialogController;
             _loadLevelController            = loadLevelController;
@@ -67,7 +66,7 @@ namespace AirportNew.GamesInsidePlane.HarmfulPassengerMiniGame
         #region UnityMethods
         private void Awake()
         {
-            xc.LoadSoundResources();
+            _soundManager.LoadSoundResources();
             ExtractInputBetweenScenesParams();
 
             CallOnAwakes();
@@ -118,7 +117,7 @@ namespace AirportNew.GamesInsidePlane.HarmfulPassengerMiniGame
 
             ACharacter captain = _characterController.GetCaptain();
             (_dialogController as HC_DialogController).SetCaptain(captain);
-            _dialogController.SetSoundManager(xc);
+            _dialogController.SetSoundManager(_soundManager);
         }
 
         #endregion

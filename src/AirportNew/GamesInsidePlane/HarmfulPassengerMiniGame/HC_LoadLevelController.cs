@@ -1,4 +1,3 @@
-using AirportNew.ChainOfFuncs;
 using AirportNew.CommonAbstractClasses;
 using UnityEngine;
 

@@ -8,6 +8,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
 
     public abstract class AStewardessDialog : ADialog
     {
+        protected const StateEnum STATE_TALK = StateEnum.IDLE_TALK_STATE;
         protected ACharacter _stewardess;
 
         public AStewardessDialog(ISoundManager soundManager, ACharacter stewardess

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using AirportNew.AirportEnums;
+using PassengerSeatingMiniGameEnum = AirportNew.AirportEnums.PassengerSeatingMiniGameEnum;
 using AirportNew.GamesInsidePlane.PassengersSeatingMiniGame;
 
 namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame

@@ -1,4 +1,5 @@
 using AirportNew.AirportEnums;
+using States = AirportNew.AirportEnums.States;
 using AirportNew.AirportEnums.PassengerSeatingMiniGameEnum;
 using AirportNew.Character;
 using AirportNew.CommonAbstractClasses;

@@ -1,8 +1,8 @@
 using System.Collections;
 using AirportNew.AirportEnums;
+using PassengerSeatingMiniGameEnum = AirportNew.AirportEnums.PassengerSeatingMiniGameEnum;
 using AirportNew.CommonAbstractClasses;
 using AirportNew.CommonInterfaces;
-using AirportNew.CommonInterfaces.Commands;
 using AirportNew.TypeOfActionsEnumContainer.InsidePlane;
 using AirportEventsHandler;
 using UnityEngine;
@@ -15,7 +15,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
         private  AIntermediary _intermediary;
         private PassengersSeatingMiniGameActionsEnumContainer _actionEnumContainer;
         private ColorsEnum _currentColor;
-        private EventsHandler1 _eventsHandler1;
+        private EventsHandler _eventsHandler1;
         private int _passCounter;
         private float _before;
         private float _after;
@@ -29,7 +29,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
         {
             _actionEnumContainer = new PassengersSeatingMiniGameActionsEnumContainer();
             _passCounter = 0;
-            _eventsHandler1 = new EventsHandler1();
+            _eventsHandler1 = new EventsHandler();
             _eventsHandler1.Subscribe("Sounds->LuggageSoundsPoint", LuggageSoundsPoint);
         }
 

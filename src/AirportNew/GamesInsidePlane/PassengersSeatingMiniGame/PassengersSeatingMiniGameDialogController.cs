@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AirportNew.AirportEnums;
+using PassengerSeatingMiniGameEnum = AirportNew.AirportEnums.PassengerSeatingMiniGameEnum;
 using AirportNew.Character;
 using AirportNew.CommonAbstractClasses;
 using AirportNew.CommonInterfaces;

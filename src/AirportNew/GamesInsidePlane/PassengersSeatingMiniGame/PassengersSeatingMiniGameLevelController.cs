@@ -12,7 +12,6 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
     using AirportNew.PrimitiveTypesInWrappers;
     using AirportNew.PrimitiveTypesInWrappers.Airport;
     using AirportNew.SoundManager;
-    using AirportNew.TransitionHelper;
     using AirportNew.TransitionToMiniGameHandler;
     using AirportNew.TypeOfActionsEnumContainer;
     using AirportNew.TypeOfActionsEnumContainer.InsidePlane;
@@ -84,7 +83,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
                                 ICloudController cloudController,
                                 IPassengerSeatingsMiniGamePromptsController promptsController)
         {
-            xc = soundManager;
+            _soundManager = soundManager;
 
             _dialogController = dialogController;
             _parametersBetweenScenesManager = parametersBetweenScenesManager;
@@ -105,7 +104,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
         {
             Instance = this;
             CroossSceneData.Clear();
-            xc.LoadSoundResources();
+            _soundManager.LoadSoundResources();
 
             CallOnAwakes();
             InitUserTypesVariables();
@@ -180,7 +179,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
         {
             ACharacter p_stewardess = _characterController.GetStewardess();
             (_dialogController as PassengersSeatingMiniGameDialogController).SetStewardess(p_stewardess);
-            _dialogController.SetSoundManager(xc);
+            _dialogController.SetSoundManager(_soundManager);
 
             _chairController.SetIsTwoPlusChosen(true);
         }

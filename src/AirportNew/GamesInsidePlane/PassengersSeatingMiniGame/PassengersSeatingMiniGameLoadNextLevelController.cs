@@ -3,7 +3,6 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
     using AirportNew.AirportEnums;
     using AirportNew.TransitionToMiniGameHandler;
     using AirportNew.CommonAbstractClasses;
-    using AirportNew.TransitionHelper;
 
     using FenveFen;
 

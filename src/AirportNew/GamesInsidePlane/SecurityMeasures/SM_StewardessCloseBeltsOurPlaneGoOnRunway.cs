@@ -2,7 +2,6 @@ using AirportNew.AirportEnums;
 using AirportNew.Character;
 using AirportNew.CommonAbstractClasses;
 using AirportNew.GamesInsidePlane.PassengersSeatingMiniGame;
-using AirportNew.OffsetTimeForDialogs;
 using AirportNew.SoundManager;
 
 namespace AirportNew.GamesInsidePlane.SecurityMeasures
@@ -25,7 +24,7 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures
         private float CloseBeltsOurPlaneGoOnRunway()
         {
             float time = _soundManager.PlayVoice("sds-25");
-            _stewardess.ChangeStateBehaviour(States.StateEnum.IDLE_TALK_STATE);
+            _stewardess.ChangeStateBehaviour(AirportEnums.States.StateEnum.IDLE_TALK_STATE);
             return time + _offset.GetOffset();
         }
         #endregion

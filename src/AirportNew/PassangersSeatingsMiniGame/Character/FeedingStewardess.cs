@@ -1,4 +1,4 @@
-using AirportNew.AirportEnums.CharacterStates;
+using DG.Tweening;
 using UnityEngine;
 
 namespace AirportNew.PassangersSeatingsMiniGame.Character

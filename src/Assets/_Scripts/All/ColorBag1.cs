@@ -35,7 +35,7 @@ namespace Assets._Scripts.All
 
         public static Color GetColor(Assets._Scripts.All.Colors color)
         {
-            return color == Assets._Scripts.All.Colors.random ? Colors[Random.Range(0, Colors.Length)] : Colors[(int) color - 1];
+            return color == Assets._Scripts.All.Colors.None ? Colors[Random.Range(0, Colors.Length)] : Colors[(int) color - 1];
         }
     }
 }

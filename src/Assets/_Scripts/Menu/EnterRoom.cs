@@ -10,7 +10,7 @@ namespace Assets._Scripts.Menu {
 		public Transform Parent;
 
 		void Start() {
-			MenuController.RecursiveColorSet(transform,new Color(1,1,1,0));
+			MenuController1.RecursiveColorSet(transform,new Color(1,1,1,0));
 			transform.SetParent(Parent);
 			transform.localPosition = Vector3.zero;
 			transform.localScale = Vector3.one;

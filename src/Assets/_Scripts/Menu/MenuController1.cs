@@ -54,7 +54,7 @@ namespace Assets._Scripts.Menu
 		private GameObject plate;
 		private GameObject screen ;
 		private PlaneController1 planeController;
-		private PaymentInstrumentController1 paymenController;
+		private PaymentInstrumentController paymenController;
 		private GameObject clouds;
 		private GameObject fonMenu;
 		private GameObject playCanv;
@@ -66,9 +66,9 @@ namespace Assets._Scripts.Menu
 
 		void Awake()
 		{
-			if(GameOneServiceContainer1.ChosenBags != null && GameOneServiceContainer1.ChosenBags.Count > 0)
+			if(GameOneServiceContainer.ChosenBags != null && GameOneServiceContainer.ChosenBags.Count > 0)
 			{
-				GameOneServiceContainer1.Nullable();
+				GameOneServiceContainer.Nullable();
 			}
 
 			if (Instance == null)
@@ -76,14 +76,14 @@ namespace Assets._Scripts.Menu
 				Instance = this;
 			}
 
-			if(SoundSourceCreator1.SoundSource == null)
+			if(SoundSourceCreator.SoundSource == null)
 			{
-				SoundSourceCreator1.CreateSoundSource();
+				SoundSourceCreator.CreateSoundSource();
 			}
 
-            if (VoiceObjectCreator1.VoiseSource == null)
+            if (VoiceObjectCreator.VoiseSource == null)
             {
-                VoiceObjectCreator1.CreateVoiceSource();
+                VoiceObjectCreator.CreateVoiceSource();
             }
 
 			isFamilyMove = false;
@@ -96,7 +96,7 @@ namespace Assets._Scripts.Menu
 
 			Subscribe();
 
-			paymenController = new PaymentInstrumentController1();
+			paymenController = new PaymentInstrumentController();
 			paymenController.InitPaymentInstrument(EnterRoom);
 
 			goToMenu.SetActive(false);
@@ -217,7 +217,7 @@ namespace Assets._Scripts.Menu
 		    {
 		        ChosenCountryAndGameModeContainer1.SetGameMode(true);
 		        isCliked = !isCliked;
-		        rack.AddComponent<HexColorSetter1>();
+		        rack.AddComponent<HexColorSetter>();
 
 		        EventsManager1.Instance.TriggerEvent("FadeSettingsAndlanguagesController->FadeElements");
 
@@ -413,7 +413,7 @@ namespace Assets._Scripts.Menu
 			rack.AddComponent<BoxCollider2D>().isTrigger = true;
 			rack.GetComponent<BoxCollider2D>().tag = "rack";
 			GameObject p = GameObject.FindGameObjectWithTag("Peppa");
-			p.AddComponent<OnColisionHandler1>();
+			p.AddComponent<OnColisionHandler>();
 			Steps.Play("hp-7",2f,9f);
 			StartCoroutine(StartMovingFamily());
 		}
@@ -477,11 +477,11 @@ namespace Assets._Scripts.Menu
 			var tempPlay = CanvasForPlays;
 			CanvasForPlays = null;
 			Destroy(tempPlay);
-            Destroy(rack.GetComponent<HexColorSetter1>());
-            Destroy(Peppa.GetComponent<HexColorSetter1>());
-            Destroy(George.GetComponent<HexColorSetter1>());
-            Destroy(HippoMama.GetComponent<HexColorSetter1>());
-            Destroy(HippoPapa.GetComponent<HexColorSetter1>());
+            Destroy(rack.GetComponent<HexColorSetter>());
+            Destroy(Peppa.GetComponent<HexColorSetter>());
+            Destroy(George.GetComponent<HexColorSetter>());
+            Destroy(HippoMama.GetComponent<HexColorSetter>());
+            Destroy(HippoPapa.GetComponent<HexColorSetter>());
 		}
 
 		void OnDestroy()

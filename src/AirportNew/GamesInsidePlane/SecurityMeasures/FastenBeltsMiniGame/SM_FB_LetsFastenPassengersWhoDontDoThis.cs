@@ -2,7 +2,6 @@ using UnityEngine;
 using FenveFen;
 using AirportNew.AirportEnums;
 using AirportNew.SoundManager;
-using AirportNew.SoundManager.SoundItems;
 using AirportNew.Character;
 using AirportNew.AirportEnums.States;
 using AirportNew.GamesInsidePlane.PassengersSeatingMiniGame;

@@ -3,9 +3,7 @@ using FenveFen;
 using AirportNew.AirportEnums;
 using AirportNew.AirportEnums.States;
 using AirportNew.SoundManager;
-using AirportNew.SoundManager.SoundItems;
 using AirportNew.Character;
-using AirportNew.PassengersSeatingMiniGame.Dialogs;
 using AirportNew.GamesInsidePlane.PassengersSeatingMiniGame;
 
 namespace AirportNew.GamesInsidePlane.SecurityMeasures.FastenBeltsMiniGame

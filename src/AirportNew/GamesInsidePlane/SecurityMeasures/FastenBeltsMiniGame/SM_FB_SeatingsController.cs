@@ -4,7 +4,6 @@ using AirportNew.AirportEnums;
 using AirportNew.ParametersBetweenScenesManager;
 using AirportNew.Character;
 using AirportNew.SoundManager;
-using AirportNew.SoundManager.SoundItems;
 using FenveFen;
 using AirportNew.CommonInterfaces;
 using AirportNew.TypeOfDialogEnumContainer.GamesInsidePlane.SecurityMeasures.FastenBeltsMiniGame;

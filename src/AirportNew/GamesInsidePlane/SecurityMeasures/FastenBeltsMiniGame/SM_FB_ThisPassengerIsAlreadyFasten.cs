@@ -3,7 +3,6 @@ using FenveFen;
 using AirportNew.AirportEnums;
 using AirportNew.AirportEnums.States;
 using AirportNew.SoundManager;
-using AirportNew.SoundManager.SoundItems;
 using AirportNew.Character;
 using AirportNew.GamesInsidePlane.PassengersSeatingMiniGame;
 

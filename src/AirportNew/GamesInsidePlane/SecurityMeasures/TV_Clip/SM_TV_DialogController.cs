@@ -18,7 +18,7 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures.TV_Clip
 
         private I_SM_TV_IconsController _iconsController;
 
-        private readonly Dictionary<SecurityMeasuresEnum.SM_DialogsEnum, ADialog> _dialogContainer = new();
+        private readonly Dictionary<AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum, ADialog> _dialogContainer = new();
 
         #endregion
 
@@ -61,7 +61,7 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures.TV_Clip
 
         protected override ADialog GetDialog(ITypeOfDialogEnumContainer dialogEnumContainer)
         {
-            SecurityMeasuresEnum.SM_DialogsEnum dialog = (dialogEnumContainer as SM_DialogEnumContainer).GetSecurityMeasuresDialogEnum();
+            AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum dialog = (dialogEnumContainer as SM_DialogEnumContainer).GetSecurityMeasuresDialogEnum();
             ADialog selectedDialog = _dialogContainer[dialog];
 
             return selectedDialog;

@@ -1,4 +1,5 @@
 using AirportNew.AirportEnums;
+using States = AirportNew.AirportEnums.States;
 using AirportNew.CommonAbstractClasses;
 using AirportNew.CommonInterfaces;
 using AirportNew.PassangersSeatingsMiniGame.Character;

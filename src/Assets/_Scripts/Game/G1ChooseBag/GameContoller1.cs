@@ -20,12 +20,12 @@ namespace Assets._Scripts.Game.G1ChooseBag
 
         void Start () {
          
-            if (SoundSourceCreator1.SoundSource == null) {
-            SoundSourceCreator1.CreateSoundSource(); //Генерим объект с проигрывателем музыки
+            if (SoundSourceCreator.SoundSource == null) {
+            SoundSourceCreator.CreateSoundSource(); //Генерим объект с проигрывателем музыки
             }
 
-            if (VoiceObjectCreator1.VoiseSource == null) {
-            VoiceObjectCreator1.CreateVoiceSource(); //Генерим объект с проигрывателем голоса
+            if (VoiceObjectCreator.VoiseSource == null) {
+            VoiceObjectCreator.CreateVoiceSource(); //Генерим объект с проигрывателем голоса
             }
 
             CurrentQuest = 0;

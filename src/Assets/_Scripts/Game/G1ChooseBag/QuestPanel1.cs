@@ -27,7 +27,7 @@ namespace Assets._Scripts.Game.G1ChooseBag
             //No scale bugs, by SpriteRenderer in Unity
             for (var i = 0; i < BagsRenderer.Length; i++) BagsRenderer[i].enabled = true;
             
-            if (quest.Bags[0].Color != Colors.Rainbow)
+            if (quest.Bags[0].Color != Colors.None)
             {
                 for (var i = 0; i < BagsRenderer.Length; i++)
                     BagsRenderer[i].sprite = BagsSprites[((int) quest.Bags[0].Color - 1) * 5 + i];

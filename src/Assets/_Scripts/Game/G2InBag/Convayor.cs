@@ -22,12 +22,12 @@ namespace Assets._Scripts.Game.G2InBag
         public Dictionary<string, Sprite> smallBagsDictionary { get; private set; }
         public Dictionary<string, Sprite> smallestBagsDictionary { get; private set; }
 
-        private Item itemCrutch2Plus;
+        private Item1 itemCrutch2Plus;
 
         private List<Action> actionList;
         private List<GameObject> All;
 
-        public XRay XRay;
+        public XRay1 XRay;
 
         public Transform BagParent;
 
@@ -116,7 +116,7 @@ namespace Assets._Scripts.Game.G2InBag
             _isCanAdd = true;
         }
 
-        public void ResetItems(IEnumerable<Item> items)
+        public void ResetItems(IEnumerable<Item1> items)
         {
             _items.Clear();
 
@@ -128,7 +128,7 @@ namespace Assets._Scripts.Game.G2InBag
             RevetPos();
         }
 
-        public bool AddItem(Item item)
+        public bool AddItem(Item1 item)
         {
             if (!_isCanAdd) return false;
 
@@ -177,7 +177,7 @@ namespace Assets._Scripts.Game.G2InBag
         }
 
 
-        public bool AddItemFotTwoPlus(Item item)
+        public bool AddItemFotTwoPlus(Item1 item)
         {
             if (item.IsOnConveyor) return false;
 
@@ -321,27 +321,27 @@ namespace Assets._Scripts.Game.G2InBag
 
         private void LogicOfSpritesSetting(GamesWithBags.BagOnTrack bagItem)
         {
-            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.Average)
+            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average)
             {
                 spriteOfBag.sprite = avarageBagsDictionary[bagItem.collor.ToString()];
             }
 
-            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.Largest)
+            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Large)
             {
                 spriteOfBag.sprite = largeBagsDictionary[bagItem.collor.ToString()];
             }
 
-            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.Normal)
+            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Normal)
             {
                 spriteOfBag.sprite = normalBagsDictionary[bagItem.collor.ToString()];
             }
 
-            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.Small)
+            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Small)
             {
                 spriteOfBag.sprite = smallBagsDictionary[bagItem.collor.ToString()];
             }
 
-            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.Smallest)
+            if (bagItem.typeOfBag == AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Smallest)
             {
                 spriteOfBag.sprite = smallestBagsDictionary[bagItem.collor.ToString()];
             }

@@ -20,12 +20,12 @@ namespace Assets._Scripts.Game.G2InBag
 
         private List<GamesWithBags.BagOnTrack> QuestBags;
 
-        private Item _item;
+        private Item1 _item;
 
         #region 2Plus
 
-        [SerializeField] private TwoPlusArrowController arrowController;
-        [SerializeField] private TwoPlusScaleCurrentItemController scaleController;
+        [SerializeField] private TwoPlusArrowController1 arrowController;
+        [SerializeField] private TwoPlusScaleCurrentItemController1 scaleController;
         [SerializeField] private GameObject leftArrow;
         [SerializeField] private GameObject rightArrow;
 
@@ -44,7 +44,7 @@ namespace Assets._Scripts.Game.G2InBag
         {
             playerSettings = PlayerSettings.Instance;
 
-            isTwoPlusChosen = ChosenCountryAndGameModeContainer.IsTwoPlusChosen;
+            isTwoPlusChosen = ChosenCountryAndGameModeContainer1.IsTwoPlusChosen;
             if (!isTwoPlusChosen)
             {
                 LogicOfDeletTwoPlusObjects();
@@ -221,7 +221,7 @@ namespace Assets._Scripts.Game.G2InBag
                 {
                     var bagItem = new GamesWithBags.BagOnTrack();
                     bagItem.collor = (AirportEnums.ColorEnums)UnityEngine.Random.Range(min, max);
-                    bagItem.typeOfBag = (AirportEnums.TypeOfBagsEnum)UnityEngine.Random.Range(min, max + 1);
+                    bagItem.typeOfBag = (AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum)UnityEngine.Random.Range(min, max + 1);
 
                     QuestBags.Add(bagItem);
                 }
@@ -284,7 +284,7 @@ namespace Assets._Scripts.Game.G2InBag
             }
             yield return new WaitForSeconds(length);
 
-            var countOfGame = HowManyGamesTwoWePlayed.CountOfGames;
+            var countOfGame = HowManyGamesTwoWePlayed1.CountOfGames;
 
             if (countOfGame == oneGameToEndPlayed)
             {
@@ -294,7 +294,7 @@ namespace Assets._Scripts.Game.G2InBag
 
 
             StopAllCoroutines();
-            HowManyGamesTwoWePlayed.PlayedGameIncrement();
+            HowManyGamesTwoWePlayed1.PlayedGameIncrement();
             SceneLoader.Instance.SwitchToScene(Scenes.Menu);
         }
 
@@ -327,7 +327,7 @@ namespace Assets._Scripts.Game.G2InBag
                 {
                     if (hit.collider.CompareTag("Item"))
                     {
-                        _item = hit.collider.gameObject.GetComponent<Item>();
+                        _item = hit.collider.gameObject.GetComponent<Item1>();
                         _item.Select();
                         SoundManager.Instanse.SoundPlay("TapBag");
                     }
@@ -375,7 +375,7 @@ namespace Assets._Scripts.Game.G2InBag
                     {
                         if (hit.collider.CompareTag("Item"))
                         {
-                            _item = hit.collider.gameObject.GetComponent<Item>();
+                            _item = hit.collider.gameObject.GetComponent<Item1>();
                             SoundManager.Instanse.SoundPlay("TapBag");
                             Interface.Convayor.AddItemFotTwoPlus(_item);
                             _item = null;

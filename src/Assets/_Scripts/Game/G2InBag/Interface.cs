@@ -5,11 +5,11 @@ namespace Assets._Scripts.Game.G2InBag
 {
     class Interface : MonoBehaviour
     {
-        public Choser Choser;
+        public Choser1 Choser;
         public Convayor Convayor;
         public Button ButtonLeft;
         public Button ButtonRight;
         public Button ButtonMenu;
-        public Porter Porter;
+        public Porter1 Porter;
     }
 }

@@ -14,7 +14,7 @@ namespace Assets._Scripts.Game.G2InBag
         [SerializeField] private GameObject bag;
         [SerializeField] private GameObject test;
         private IQuestMaker1 questMaker;
-        private GamesWithBags.BagOnTrack1 currentBag;
+        private GamesWithBags.BagOnTrack currentBag;
 
         public SpriteRenderer Shadow;
         public AnimationCurve Curve;
@@ -67,7 +67,7 @@ namespace Assets._Scripts.Game.G2InBag
             Shadow.color = new Color(1, 1, 1, 1);
         }
 
-        public void QuestInit(GamesWithBags.BagOnTrack1 bagItem)
+        public void QuestInit(GamesWithBags.BagOnTrack bagItem)
         {
             currentBag = bagItem;
             questMaker.QuestInit(bagItem);

@@ -7,7 +7,7 @@ using Button = UnityEngine.UI.Button;
 
 namespace Assets.Game._Airport_New.Scripts._Telvivik
 {
-    class PromptsHandlerWithScale : APromptsHandler1
+    class PromptsHandlerWithScale : APromptsHandler
     {
         private const float timeToScaleToGreen = 0.5f;
         private const float timeToScaleToBack = 0.5f;

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace AirportNew.CommonAbstractClasses
+{
+    public abstract class AInteractingElement : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace AirportNew.GamesInsidePlane.PreflightInspection
+{
+    public interface I_PI_BasePanel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AirportNew.TypeOfActionsEnumContainer
+{
+    /// <summary>
+    /// Marks a container that tells an intermediary which action to invoke.
+    /// </summary>
+    public interface ITypeOfActionsEnumContainer
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+/// <summary>
+/// State in which the character walks to the airplane.
+/// </summary>
+public class MoveToAirplaneState1:State1
+{
+	public override void Execute()
+	{
+		characherUnit.Move ();
+	}
+
+	public override void Enter(Character1 character)
+	{
+		base.Enter(character);
+		character.Animator.SetFloat ("Speed", 1);
+	}
+
+    public override void Enter()
+    {
+        characherUnit.Animator.SetFloat("Speed", 1);
+    }
+}
