@@ -31,6 +31,8 @@ namespace UnityEngine
 
         public static void Reset(string activeScene = "InitScene")
         {
+            // As at quitting, every object still alive gets OnDisable and OnDestroy before the world is cleared.
+            foreach (var g in objects.Where(g => !g.destroyed && g.tf.parentTf == null).ToList()) DestroyNow(g);
             foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
             objects = new List<GameObject>(); pendingAwake = new List<Component>(); pendingDestroy.Clear();
             coroutines = new List<Coroutine>(); invokes.Clear(); scheduled.Clear(); SceneBuilders.Clear(); Exceptions.Clear();

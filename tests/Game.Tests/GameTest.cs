@@ -20,7 +20,7 @@ namespace Game.Tests
             Debug.Output = Log.Add;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Debug.Output = Console.WriteLine;
             Engine.Reset();

@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using FenveFen;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class StartTests : GameTest
+    {
+        readonly List<string> loaded = new List<string>();
+
+        public StartTests()
+        {
+            SceneManager.sceneLoaded += OnLoaded;
+        }
+
+        void OnLoaded(Scene scene, LoadSceneMode mode) => loaded.Add(scene.name);
+
+        public override void Dispose()
+        {
+            SceneManager.sceneLoaded -= OnLoaded;
+            base.Dispose();
+        }
+
+        // InitScene's objects as the host builds them.
+        SceneLoader BuildInitScene()
+        {
+            using (Engine.BuildScene())
+            {
+                new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
+                var loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
+                loader.fadeScreen = new GameObject("FadeScreen");
+                loader.splash_scenes.Add(Scenes.OBTAVEL_Splash);
+                return loader;
+            }
+        }
+
+        bool SwitchDone(SceneLoader loader, Scenes scene) =>
+            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), 10f);
+
+        [Fact]
+        public void BootShowsTheSplashThenLoadsTheFirstScene()
+        {
+            var loader = BuildInitScene();
+
+            Assert.True(SwitchDone(loader, Scenes.MainMenu));
+            Assert.Equal(new[] { "OBTAVEL_Splash", "MainMenu" }, loaded);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void LeavingAnAdSceneTakesTheAdStepAndASwitchDuringASwitchIsRefused()
+        {
+            var loader = BuildInitScene();
+            Assert.True(SwitchDone(loader, Scenes.MainMenu));
+            int adsClosed = 0;
+            System.Action onClosed = () => adsClosed++;
+            ManagerGoogle.OnInterstitialClosed += onClosed;
+            try
+            {
+                loader.SwitchToScene(Scenes.Menu);
+                loader.SwitchToScene(Scenes.Map);
+                Assert.True(SwitchDone(loader, Scenes.Menu));
+                Assert.Equal(1, adsClosed);
+
+                // Menu is on the list of scenes left without an ad.
+                loader.SwitchToScene(Scenes.Map);
+                Assert.True(SwitchDone(loader, Scenes.Map));
+                Assert.Equal(1, adsClosed);
+                Assert.Equal(new[] { "OBTAVEL_Splash", "MainMenu", "Menu", "Map" }, loaded);
+            }
+            finally
+            {
+                ManagerGoogle.OnInterstitialClosed -= onClosed;
+            }
+        }
+
+        [Fact]
+        public void TheOldLoadingScreenFadesAndRaisesLoadMenu()
+        {
+            EventsManager.Instance.Dispose();
+            var shading = new GameObject("Shading").AddComponent<Image>();
+            shading.color = new Color(0, 0, 0, 0);
+            var loadingText = new GameObject("LoadingText").AddComponent<Text>();
+            new GameObject("Content").AddComponent<Image>();
+            new GameObject("ProgressBar");
+            var events = new List<string>();
+            EventsManager.Instance.StartListening("DestroyInit", () => events.Add("DestroyInit"));
+            EventsManager.Instance.StartListening("LoadMenu", () => events.Add("LoadMenu"));
+            CharacterManager.IsAllFamilyWasMade = true;
+            using (Engine.BuildScene())
+            {
+                var init = new GameObject("Init");
+                init.AddComponent<InitializeComponents1>();
+                init.AddComponent<ProgressBarForLoading1>();
+                init.AddComponent<Logo1>().shadingImage = shading;
+            }
+
+            Engine.Run(2.9f);
+            Assert.Empty(events);
+            Assert.False(loadingText.gameObject.activeSelf);
+
+            Engine.Run(0.2f);
+            Assert.Equal(new[] { "DestroyInit", "LoadMenu" }, events);
+            Assert.True(loadingText.gameObject.activeSelf);
+            Engine.Run(1f);
+            Assert.Equal(1f, shading.color.a, 2);
+            Assert.NotNull(VoiceObjectCreator.VoiseSource);
+            Assert.NotNull(SoundSourceCreator.SoundSource);
+        }
+    }
+}
