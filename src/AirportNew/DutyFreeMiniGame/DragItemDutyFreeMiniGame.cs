@@ -4,7 +4,7 @@ using AirportNew.CommonAbstractClasses;
 
 namespace AirportNew.DutyFreeMiniGame
 {
-    public class DragItemDutyFreeMiniGame : ADragable
+    public class DragItemDutyFreeMiniGame : ADragable1
     {
         public DragItemDutyFreeMiniGame()
         {

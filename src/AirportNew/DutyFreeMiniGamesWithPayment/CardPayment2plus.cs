@@ -131,7 +131,7 @@ namespace AirportNew.DutyFreeMiniGamesWithPayment
 				if( c.GetComponent<Collider2D>().gameObject.tag == "terminal")
 					cardInTerminal = true;
 
-			Money money = card.GetComponent< Money>();
+			Money1 money = card.GetComponent< Money1>();
 			if( cardInTerminal)
 			{
 				if( !money.isOnTable)
