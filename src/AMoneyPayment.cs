@@ -87,7 +87,7 @@ public abstract class AMoneyPayment : APaymentInstrument {
 	/// </summary>
 	protected void SetHowPassengerPaid(string country) {
 		if(country == "Mexico" || country == "Hawaii" ||
-			country == "Hollywood" || country == "Miami") {
+			country == "Holliwood" || country == "Miami") {
 			howManyPassengerPaid = 50;
 			SetTicketPrice(country);
 			return;
@@ -105,7 +105,7 @@ public abstract class AMoneyPayment : APaymentInstrument {
 			case "Hawaii":
 				ticketCosts = 35;
 			break;
-			case "Hollywood":
+			case "Holliwood":
 				ticketCosts = 30;
 			break;
 			case "Miami":

@@ -12,6 +12,7 @@ public abstract class AStrategy1
   {
     timeScaleHadnler = TimeScaleHelper.TimeScaleHadnler1.GetInstanse();
     this.animator = animator;
+    character = animator.GetComponent<Character1>();
     values = new BehaviourValuesContainer(0.0f, SceneLoader.Instance.GetCurrentScene());
   }
 }

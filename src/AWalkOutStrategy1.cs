@@ -36,6 +36,10 @@ public abstract class AWalkOutStrategy1 : AStrategy1, IBehaviour1, IStrategy1
     {
       UpdateMenuLogic();
     }
+    else if(SceneLoader.Instance.GetCurrentScene() == Scenes.PassportControl)
+    {
+      UpdatePassportControlLogic();
+    }
   }
   protected abstract void UpdateMenuLogic();
   protected abstract void UpdatePassportControlLogic();

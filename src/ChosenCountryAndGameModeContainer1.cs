@@ -7,7 +7,7 @@ public static class ChosenCountryAndGameModeContainer1
   private static bool isTwoPlusChosen;
   private static string chosenCountry;
 
-  public static void SetCountry(string country) => chosenCountry = country;
+  public static void SetCountry(string country) { chosenCountry = country; UnityEngine.PlayerPrefs.SetString("CurrentCity", country); }
   public static void SetGameMode(bool mode) => isTwoPlusChosen = mode;
 
   public static int GetIndexNumberOfChosenCountry()

@@ -434,6 +434,9 @@ public class DragGame : MonoBehaviour
         {
             float v1 = helperDelay;
             yield return new WaitForSeconds(v1);
+            if (game) OnHelperFirst();
+            yield return new WaitForSeconds(v1);
+            if (game) OnHelperSecond();
         }
     }
 

@@ -46,7 +46,7 @@ public class FivePlusStartLogic : AGameTypeStrategy, IDisposable, IGameTypeStrat
 
     public void Dispose()
     {
-        EventsManager.Instance.StartListening("IGameTypeStrategy->StartLogic", StartLogic);
+        EventsManager.Instance.StopListening("IGameTypeStrategy->StartLogic", StartLogic);
     }
 
     public void Execute()

@@ -21,7 +21,7 @@ public class HippoMama1 : Character1
 
   protected override void LogicSubscriptionListeners()
   {
-    if (SceneLoader.Instance.GetCurrentScene() == Scenes.Menu && isSubscribe == false)
+    if ((SceneLoader.Instance.GetCurrentScene() == Scenes.Menu || SceneLoader.Instance.GetCurrentScene() == Scenes.PassportControl) && isSubscribe == false)
     {
       SubscibeInMenu();
     }

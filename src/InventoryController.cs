@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AirportNew.AirportEnums;
+using FenveFen;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;

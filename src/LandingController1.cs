@@ -12,7 +12,7 @@ internal class LandingController1 : ATakeOffLanding1
         SoundManager1.Instanse.SoundPlayer.loop = true;
     }
 
-    private void OnDestroy()
+    protected override void LoadNext()
     {
         SceneLoader.Instance.SwitchToScene(FenveFen.Scenes.Menu,SceneLoader.TransitionMethod.Default,-1,0);
         SoundManager1.Instanse.SoundPlayer.loop = false;

@@ -182,8 +182,8 @@ public class LendingArea : MonoBehaviour
 	public void Test(Transform child)
 	{
 		// Tagged planes under child, including child and skipping inactive ones, are keyed by
-		// distance. Keys must be unique because Add throws on a repeat, and at least one plane
-		// must exist.
+		// distance. Keys must be unique because Add throws on a repeat. After a landing no plane
+		// may be left under child, and then there is none to rank.
 		Dictionary<float, FlightControl.PlaneController> dict = new Dictionary<float, FlightControl.PlaneController> (0);
 
 		Transform[] planes = child.GetComponentsInChildren<Transform>();
@@ -207,7 +207,7 @@ public class LendingArea : MonoBehaviour
 		keys.Sort();
 
 		// наз первый самолет ставим 3
-		dict[keys[0]].Boost = 3;
+		if (keys.Count > 0) dict[keys[0]].Boost = 3;
 
 		for (int i = 1; i < keys.Count; i++)
 		{

@@ -27,7 +27,7 @@ public class Peppa1 : Character1
 
   protected override void LogicSubscriptionListeners()
   {
-    if (SceneLoader.Instance.GetCurrentScene() == Scenes.Menu && isSubscribe == false)
+    if ((SceneLoader.Instance.GetCurrentScene() == Scenes.Menu || SceneLoader.Instance.GetCurrentScene() == Scenes.PassportControl) && isSubscribe == false)
     {
       SubscibeInMenu();
     }

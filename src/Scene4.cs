@@ -86,7 +86,7 @@ public class Scene4 : MonoBehaviour {
         SoundEffectsController.Play_By_Name_Delayed("Dad drives to the airport", false);
         while (!pepaTalk) { yield return new WaitForEndOfFrame(); }
         while (pepaController.TalkDelayed("Here we are", false)) { yield return new WaitForEndOfFrame(); }
-        pepaController.animPlayer.SetBool("idleTalking", false);
+        pepaController.animPlayer.SetBool("IdleTalking", false);
         yield return new WaitForSeconds(4f);
         SceneLoader.Instance.SwitchToScene(Scenes.DutyFree);
     }

@@ -55,6 +55,7 @@ public class Scene8 : DragGame
         OnHelperSecond += DragGame_OnHelperSecond;
         OnDropWrongNoPar += DragGame_OnDropWrongNoPar;
         OnItemTaken += DragGame_OnItemTaken;
+        InitLayers();
         if (GameSettings.IsSoundsEnabled()) {
             conveyorSound.enabled = true;
         }

@@ -164,8 +164,8 @@ public partial class ShowBagToCollectHandler : MonoBehaviour, IPointerClickHandl
     private void LogicOfSetDictionaryOfTypeOfBagsInCanvas()
     {
         bagsOnCanvas = new Dictionary<string, SpriteRenderer>();
-        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average.ToString(), images[largeBag]);
-        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Large.ToString(), images[avarageBag]);
+        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average.ToString(), images[avarageBag]);
+        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Large.ToString(), images[largeBag]);
         bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Normal.ToString(), images[normalBag]);
         bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Small.ToString(), images[smallBag]);
         bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Smallest.ToString(), images[smallestBag]);
@@ -175,12 +175,12 @@ public partial class ShowBagToCollectHandler : MonoBehaviour, IPointerClickHandl
     {
         for (int i = 0; i < allBagsCount; i++)
         {
-            images[i].gameObject.SetActive(true);
+            images[i + largeBag].gameObject.SetActive(true);
         }
 
         for (int i = bagCounAndColorInstaller.NumberOfBagsToCollect; i < allBagsCount; i++)
         {
-            images[i].gameObject.SetActive(false);
+            images[i + largeBag].gameObject.SetActive(false);
         }
     }
 

@@ -164,6 +164,26 @@ public class SoundManager : MonoBehaviour
         {
             soundsAndMusicContainer = new XRaySoundAndMusicContainer();
         }
+        if (currentScene == Scenes.PassportControl)
+        {
+            soundsAndMusicContainer = new PassportControlSoundAndMusicContainer();
+        }
+        if (currentScene == Scenes.PointOfDestination)
+        {
+            soundsAndMusicContainer = new PointOfDestanationSoundAndMusicContainer();
+        }
+        if (currentScene == Scenes.FlyAway)
+        {
+            soundsAndMusicContainer = new FlyAwaySoundAndMusicContainer();
+        }
+        if (currentScene == Scenes.PlaneLanding)
+        {
+            soundsAndMusicContainer = new PlaneLandingSoundAndMusicContainer();
+        }
+        if (currentScene == Scenes.DestanationFlyMap)
+        {
+            soundsAndMusicContainer = new DestanationFlyMapSoundAndMusicContainer();
+        }
     }
 
     public void ChangeLanguage(Language language)

@@ -63,7 +63,6 @@ public class TriggerControl : MonoBehaviour
             takenBags.Add(other.GetComponent<DragGame_Child>());
             other.GetComponent<Bag>().moveSpeed = 4f;
             other.GetComponent<Bag>().wait = true;
-            takenBags.Add(other.GetComponent<DragGame_Child>());
             other.GetComponent<Bag>().Move(transform);
             if (GameSettings.IsSoundsEnabled())
                 AudioSource.PlayClipAtPoint(Scene8.instance.winBaggage, Scene8.instance.transform.position);

@@ -44,6 +44,11 @@ internal class WorldMapController1 : ANGSController1
         base.Update();
     }
 
+    protected override void LoadNext()
+    {
+        SceneLoader.Instance.SwitchToScene(Scenes.Menu,SceneLoader.TransitionMethod.Default,-1f,0);
+    }
+
     private IEnumerator _MovingToPoint(Transform transform, Vector3 position, float speed)
     {
         while (transform && transform.position != position)

@@ -249,8 +249,13 @@ namespace FenveFen
         Map,
         MainScene,
         /// <summary>
-        /// Last member, value 42; new scenes appended after it leave all existing values unchanged.
+        /// Value 42; new scenes appended after it leave all existing values unchanged.
         /// </summary>
-        FlightControl
+        FlightControl,
+        PassportControl,
+        PointOfDestination,
+        FlyAway,
+        PlaneLanding,
+        DestanationFlyMap
     }
 }

@@ -392,7 +392,7 @@ namespace FlightControl
         {
             MyMap map = FlightEnterScript.Instance.Tutorial.Map;
 
-            if (CurrentState == TypeLand.Big)
+            if (CurrentState == TypeLand.Small)
             {
                 for (int i = 0; i < map.lendingSmall.Count; i++)
                 {
@@ -402,7 +402,7 @@ namespace FlightControl
                         map.lendingSmall[i].HideLendingLights();
                 }
             }
-            else if (CurrentState == TypeLand.Small)
+            else if (CurrentState == TypeLand.Big)
             {
                 for (int i = 0; i < map.lendingBig.Count; i++)
                 {

@@ -117,6 +117,9 @@ namespace FlightControl
         {
             SetRandomPosition();
 
+            // Every pooled aircraft is flying or waiting to be freed: none is added this time.
+            if (PlanesObjectInstances.TrueForAll(p => p.InstanceObject.GetComponent<PlaneController>().UsingInPool))
+                return;
             GameObject plane = PlanesObjectInstances[Random.Range(0, PlanesObjectInstances.Count)].InstanceObject;
             while (plane.GetComponent<PlaneController>().UsingInPool)
                 plane = PlanesObjectInstances[Random.Range(0, PlanesObjectInstances.Count)].InstanceObject;

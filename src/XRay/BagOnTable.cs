@@ -16,6 +16,7 @@ namespace XRay
         {
             this.eventsHandelr = new EventsHandler();
             this.animator = GetComponent<Animator>();
+            Subscribe();
         }
 
         private void Subscribe()

@@ -123,9 +123,9 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
-        /// <summary>Not Unity API: what the host or a test puts under a path; folders searched for text assets.</summary>
+        /// <summary>Not Unity API: what the host or a test puts under a path; folders searched for text assets (the build copies src/Resources beside the program).</summary>
         public static readonly Dictionary<string, Object> Assets = new Dictionary<string, Object>();
-        public static readonly List<string> Folders = new List<string>();
+        public static readonly List<string> Folders = new List<string> { Path.Combine(AppContext.BaseDirectory, "Resources") };
         internal static void Reset() { loaded.Clear(); Assets.Clear(); }
 
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));

@@ -17,7 +17,6 @@ namespace AirportNew.DutyFreeCharacterBoughtItem
         private void Awake()
         {
             _dialogContainer = new Dictionary<DutyFreeCharacterBoughtItemEnum, ADialog>();
-            SetDialogsInContainer();
         }
 
         public void SetPeppa(ACharacter peppa)
@@ -31,6 +30,8 @@ namespace AirportNew.DutyFreeCharacterBoughtItem
 
         sealed public override float StartDialog(ITypeOfDialogEnumContainer dialogEnumContainer)
         {
+            if (_dialogContainer.Count == 0)
+                SetDialogsInContainer();
             _dialog = GetDialog(dialogEnumContainer);
             StartCoroutine(DialogCoroutine());
             return _dialog.GetTimeOfDialog();

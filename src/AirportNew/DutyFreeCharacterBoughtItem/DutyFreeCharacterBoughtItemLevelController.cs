@@ -42,6 +42,7 @@ namespace AirportNew.DutyFreeCharacterBoughtItem
         private void Awake()
         {
             InitChainAndAddedFuctionsInIt();
+            ExtractInputBetweenScenesParams();
             _soundManager.LoadSoundResources();
             _dialogController.SetSoundManager(_soundManager);
             ACharacter peppa = _characterController.GetCharacter(DialogsDutyFreeEnum.FamilyEnum.PEPPA);
@@ -120,6 +121,7 @@ namespace AirportNew.DutyFreeCharacterBoughtItem
 
         private void OnDestroy()
         {
+            SaveBetweenScenesParams();
         }
     }
 }

@@ -16,11 +16,12 @@ namespace AirportNew.DutyFreeGoToShop
 		protected override void Start()
 		{
 			_dialogContainer = new Dictionary< DialogsDutyFreeEnum, ADialog>();
-			SetDialogsInContainer();
 		}
 		
 		public override float StartDialog( ITypeOfDialogEnumContainer dialogEnumContainer)
 		{
+			if( _dialogContainer.Count == 0)
+				SetDialogsInContainer();
 			_dialog = GetDialog( dialogEnumContainer);
 			
 			StartCoroutine( DialogCoroutine());

@@ -7,6 +7,15 @@ namespace AirportNew.DutyFreeMiniGame
     {
         public ItemToBuySetterHandlerTwoPlus(List<Sprite> listOfSprites, List<SpriteRenderer> listOfSpriteRenderers,string nameOfItemNeedToBuy) : base(listOfSprites, listOfSpriteRenderers,nameOfItemNeedToBuy)
         {
+            // Only the first half of the shelf is clickable: the wanted item is moved there.
+            int wanted = listOfSprites.FindIndex(sprite => sprite.name == nameOfItemNeedToBuy);
+            int countOfClickable = listOfSpriteRenderers.Count / 2 + 1;
+            if (wanted >= countOfClickable)
+            {
+                Sprite moved = listOfSprites[wanted - countOfClickable];
+                listOfSprites[wanted - countOfClickable] = listOfSprites[wanted];
+                listOfSprites[wanted] = moved;
+            }
         }
 
         sealed protected override void SetClassTypeToGameItem()

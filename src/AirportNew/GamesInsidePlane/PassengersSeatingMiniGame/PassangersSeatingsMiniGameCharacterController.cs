@@ -346,7 +346,6 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
 
         public void SetColors(ColorsEnum[] colors)
         {
-            colors.Shuffle();
             
 
             for (int i = 0; i < _passengers.Count; i++)

@@ -110,6 +110,8 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
             InitUserTypesVariables();
             DataTransferTocontrollers();
             ColorAndRowsSetOperations();
+            ExtractInputBetweenScenesParams();
+            SaveExportParams();
             InitIntermidiateAndGetItToTapController();
             InitCollectionsVariables();
             SetTapControllerToTapElem();
@@ -171,7 +173,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
 
         protected override void ExtractInputBetweenScenesParams()
         {
-            _parametrs = (ParamsBetween_PassSeat_And_SecMeas)_parametersBetweenScenesManager.DeSerializeFromMemory();
+            _parametrs = (ParamsBetween_PassSeat_And_SecMeas)_parametersBetweenScenesManager.DeSerializeFromMemory() ?? new ParamsBetween_PassSeat_And_SecMeas();
             _parametersBetweenScenesManager.ClearMemory();
         }
 

@@ -99,11 +99,6 @@ namespace AirportNew.GamesInsidePlane.PreflightInspection
 
         }
 
-        private void OnDestroy()
-        {
-            PlayerPrefs.SetInt(Airport3Parameters.PREFLIGHT_SCENE_ENTERED_SECOND_TIME, 1);
-        }
-
         private void InitVariables()
         {
             _chainOfFunctSectionOne = new InsidePlaneChain();
@@ -328,8 +323,8 @@ namespace AirportNew.GamesInsidePlane.PreflightInspection
             _intermediary.InvokeLoadLevelAndOtherActions(_actionsEnumContainer);
 
             Vector3 centerPanelPosition = _cameraParametersContainer.GetCenterPanelPosition();
-            float dispatcherPanelOrthoSize = _cameraParametersContainer.GetDispatcherPanelOrthoSize();
-            _cameraHandler.MakeTransition(centerPanelPosition, dispatcherPanelOrthoSize);
+            float centerPanelOrthoSize = _cameraParametersContainer.GetCenterPanelOrthoSize();
+            _cameraHandler.MakeTransition(centerPanelPosition, centerPanelOrthoSize);
             return 0.5f;
         }
 
@@ -382,6 +377,7 @@ namespace AirportNew.GamesInsidePlane.PreflightInspection
 
         private float AfterSectionFourIsDoneNextLevel()
         {
+            PlayerPrefs.SetInt(Airport3Parameters.PREFLIGHT_SCENE_ENTERED_SECOND_TIME, 1);
             FenveFen.SceneLoader.Instance.SwitchToScene(FenveFen.Scenes.PreflightInspectionPlaneGeneralView);
             return 0;
         }
@@ -449,6 +445,7 @@ namespace AirportNew.GamesInsidePlane.PreflightInspection
 
         private float AfterAllCompleteNextLevel()
         {
+            PlayerPrefs.SetInt(Airport3Parameters.PREFLIGHT_SCENE_ENTERED_SECOND_TIME, 0);
             FenveFen.SceneLoader.Instance.SwitchToScene(FenveFen.Scenes.Scene6_2);
             return 0.8f;
         }

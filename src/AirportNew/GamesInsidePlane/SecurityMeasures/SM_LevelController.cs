@@ -54,7 +54,7 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures
         #endregion
 
         #region UNITY INSPECTOR VARIABLES
-        [SerializeField] private List<MyPassanger>     _pessengers = new List<MyPassanger>();
+        [SerializeField] private List<MyPassangerBase> _pessengers = new List<MyPassangerBase>();
         [SerializeField] private List<MyChair>         _chairs = new List<MyChair>();
         #endregion
 

@@ -120,8 +120,6 @@ namespace Assets._Scripts.Menu
             InitializeHelpfulObjects();
 
 			InitializeObjectsToDelete();
-
-			PlayButton_Click(0);
 		}
 
 		void FamilyChangeStatus(bool switcher)
@@ -215,7 +213,7 @@ namespace Assets._Scripts.Menu
 		{
 		    if (!isCliked)
 		    {
-		        ChosenCountryAndGameModeContainer1.SetGameMode(true);
+		        ChosenCountryAndGameModeContainer1.SetGameMode(choose == 0);
 		        isCliked = !isCliked;
 		        rack.AddComponent<HexColorSetter>();
 

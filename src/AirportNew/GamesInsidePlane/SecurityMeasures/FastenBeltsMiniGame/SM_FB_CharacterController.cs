@@ -90,6 +90,8 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures.FastenBeltsMiniGame
                 }
             }
 
+            // The seating game names the six it seated; the passengers it did not name keep their places, after them.
+            tempPassangerList.AddRange(_passengers.FindAll(p => !tempPassangerList.Contains(p)));
             RearrangePassengers(tempPassangerList);
             RearrangeAnimatorsPassengers();
         }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using AirportNew.ParametersBetweenScenesManager;
 using AirportNew.SoundManager;
 using FenveFen;
+using Assets.Game._Airport_New.Scripts._Telvivik;
 using AirportNew.TypeOfActionsEnumContainer;
 using AirportNew.CommonInterfaces;
 using AirportNew.TypeOfDialogEnumContainer.GamesInsidePlane.SecurityMeasures.FastenBeltsMiniGame;
@@ -29,6 +30,7 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures.FastenBeltsMiniGame
         private SM_FB_Intermediary _intermediary;
         private bool _isTwoPlusChosen;
         private bool _isAllPassengersFasten;
+        private int _currentLvl = 6;
 
         I_SM_FB_DialogControllerInitData _dialogControllerInitData;
         I_SM_FB_TapControllerInitData _tapControllerInitData;
@@ -431,6 +433,15 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures.FastenBeltsMiniGame
             yield return new WaitForSeconds(timeDelay);
 
             Debug.Log("---> LOAD NEXT LEVEL !");
+
+            // Hands on as the seating level before it does: the progress raised to this level, then the map.
+            if (PlayerPrefs.GetInt(Airport3Parameters.SCENES_GAMES_COMPLETE) < _currentLvl)
+                PlayerPrefs.SetInt(Airport3Parameters.SCENES_GAMES_COMPLETE, _currentLvl);
+
+            if (PlayerPrefs.GetInt(Airport3Parameters.SCENES_GAMES_COMPLETE) == MinigamesLoader.CurrentGamesAmount)
+                PlayerPrefs.SetInt(Airport3Parameters.SCENES_AFTER_COMPLETE, PlayerPrefs.GetInt(Airport3Parameters.SCENES_AFTER_COMPLETE) + 1);
+
+            SceneLoader.Instance.SwitchToScene(Scenes.Map, SceneLoader.TransitionMethod.Default);
         }
     }
 }

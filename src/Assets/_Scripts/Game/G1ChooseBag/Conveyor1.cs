@@ -1,6 +1,7 @@
 /*
- * The belt: a bag let go over its BoxCollider is put on it (AddItem), ConveyorGo carries the tape and
- * the bags on it away, and ConveyorStop puts them back and raises OnStopConveyor.
+ * The belt: an asked bag let go over its BoxCollider is put on it (AddItem; any other bag is refused
+ * and goes back), ConveyorGo carries the tape and the bags on it away, and ConveyorStop puts them
+ * back and raises OnStopConveyor.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -30,7 +31,7 @@ namespace Assets._Scripts.Game.G1ChooseBag
 
         public bool AddItem(Item1 item)
         {
-            if (_isMoving || item.IsOnConveyor) return false;
+            if (_isMoving || item.IsOnConveyor || !item.IsCorrectItem) return false;
 
             var box = GetComponent<BoxCollider>();
             var local = transform.InverseTransformPoint(item.transform.position);

@@ -45,7 +45,10 @@ namespace Assets._Scripts.Game.G1ChooseBag
                     //Check items in conveyor
 			        if (Interface.Conveyor.Items.Count(i => i.IsCorrectItem) != _curentQuest.Count ||//right item's count
 			            Interface.Conveyor.Items.Count(i => !i.IsCorrectItem) != 0) //And all of them is right
+			        {
+			            StartCoroutine(Interface._SubmitButtonEnabled(1));
 			            return;
+			        }
 
 
 

@@ -61,7 +61,7 @@ namespace Assets._Scripts.Game.G2InBag
 
         void Start()
         {
-            QuestBags = GameOneServiceContainer.ChosenBags;
+            QuestBags = GameOneServiceContainer.ChosenBags ?? new List<GamesWithBags.BagOnTrack>();
             CheckingOfListCount();
             GameOneServiceContainer.Nullable();
             ShuffleList(QuestBags);
@@ -191,6 +191,7 @@ namespace Assets._Scripts.Game.G2InBag
             {
                 QuestBags[i].SetRandomIndexes();
             }
+            QuestBags.RemoveRange(numbersOfPlayedGames, QuestBags.Count - numbersOfPlayedGames);
         }
 
         private void ShuffleList(List<GamesWithBags.BagOnTrack> list)

@@ -1,0 +1,546 @@
+using System;
+using System.Reflection;
+using Pointer = UnityEngine.Pointer;
+using Assets._Scripts.Menu;
+using Assets.Game._Airport_New.Scripts._Telvivik;
+using FenveFen;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The main menu and its settings, the menu hall with the map and the ticket, passport control, the point of
+    // destination and the pause menu.
+    public class MenuTests : GameTest
+    {
+        SceneLoader loader;
+
+        public MenuTests()
+        {
+            EventsManager.Instance.Dispose();
+            PlayerSettings.Instance.Dispose();
+            DogTalkIdleBehaviour.crutch = false;
+            DogTalkIdleBehaviour.crutchIndex = 0;
+        }
+
+
+        // No job may end with an exception the engine caught and logged.
+        public override void Dispose()
+        {
+            var caught = new System.Collections.Generic.List<Exception>(Engine.Exceptions);
+            base.Dispose();
+            Assert.Empty(caught);
+        }
+
+        static void Set(object target, string field, object value)
+        {
+            for (var t = target.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) { f.SetValue(target, value); return; }
+            }
+            throw new MissingFieldException(target.GetType().Name, field);
+        }
+
+        static GameObject Go(string name, Transform parent = null, string tag = null)
+        {
+            var go = new GameObject(name);
+            if (parent != null) go.transform.SetParent(parent, false);
+            if (tag != null) go.tag = tag;
+            return go;
+        }
+
+        static T Make<T>(string name, Transform parent = null) where T : Component => Go(name, parent).AddComponent<T>();
+
+        // The game starts from the loader, whose first scene is the one under test; the scene's objects are built
+        // when it loads.
+        void Boot(Scenes scene, Action build)
+        {
+            Engine.SceneBuilders[scene.ToString()] = build;
+            using (Engine.BuildScene())
+            {
+                loader = Make<SceneLoader>("SceneLoader");
+                loader.fadeScreen = Go("FadeScreen");
+                loader.first_scene = scene;
+            }
+            Assert.True(Reached(scene));
+        }
+
+        bool Reached(Scenes scene, float seconds = 20f) =>
+            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), seconds);
+
+        // The per-scene sound manager of the old scenes, with the voice and sound sources the loading screen makes.
+        static SoundManager Sounds()
+        {
+            SoundSourceCreator.CreateSoundSource();
+            VoiceObjectCreator.CreateVoiceSource();
+            var go = Go("SoundManager");
+            go.AddComponent<AudioSource>();
+            return go.AddComponent<SoundManager>();
+        }
+
+        static string Voice() => VoiceObjectCreator.VoiseSource.isPlaying ? VoiceObjectCreator.VoiseSource.clip.name : null;
+
+        // ---- the menu hall ----
+
+        MenuController1 menu;
+        GameObject playButton2, playButton5, map, dog;
+        Transform room;
+
+        static T Character<T>(string name, string tag) where T : Character1
+        {
+            var go = Go(name, null, tag);
+            go.AddComponent<Animator>();
+            go.AddComponent<BoxCollider2D>();
+            go.AddComponent<Rigidbody2D>();
+            return go.AddComponent<T>();
+        }
+
+        // The PIN terminal prefab under Resources, as PaymentInstrumentController loads it.
+        static void TerminalPrefab()
+        {
+            var prefab = Resources.Load<GameObject>("Prefabs/Terminal");
+            var terminal = prefab.AddComponent<CardPayment>();
+            terminal.sprite = prefab.AddComponent<SpriteRenderer>();
+            terminal.cardText = Make<Text>("CardText", prefab.transform);
+            terminal.cardTextBg = Make<Image>("CardTextBg", prefab.transform);
+            terminal.pinOnTableText = Make<Text>("Pin", prefab.transform);
+            Resources.Assets["Prefabs/Terminal"] = prefab;
+        }
+
+        // The 2+ card terminal prefab: the card is dragged onto the terminal, then OK is pressed.
+        static void CardTerminalPrefab()
+        {
+            var prefab = Resources.Load<GameObject>("Prefabs/TerminalTwoPlus");
+            var terminal = prefab.AddComponent<CardPayment2plus1>();
+            terminal.sprite = prefab.AddComponent<SpriteRenderer>();
+            terminal.cardText = Make<Text>("CardText", prefab.transform);
+            terminal.cardTextBg = Make<Image>("CardTextBg", prefab.transform);
+            terminal.CardDublicat = Make<SpriteRenderer>("CardDublicat", prefab.transform);
+            terminal.ok_anim = Make<Animation>("Ok", prefab.transform);
+            var card = Go("Card", prefab.transform, "card");
+            card.transform.localPosition = new Vector3(-3, 0, 0);
+            card.AddComponent<BoxCollider2D>();
+            card.AddComponent<Money1>();
+            var slot = Go("Reader", prefab.transform, "terminal");
+            slot.transform.localPosition = new Vector3(2, 0, 0);
+            slot.AddComponent<BoxCollider2D>();
+            Resources.Assets["Prefabs/TerminalTwoPlus"] = prefab;
+        }
+
+        static void MouseDrag(Vector3 from, Vector3 to)
+        {
+            Engine.SetPointer(Camera.main.WorldToScreenPoint(from), true);
+            Engine.Frame();
+            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), true);
+            Engine.Frame();
+            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), false);
+            Engine.Frame();
+        }
+
+        void BuildMenuHall()
+        {
+            TerminalPrefab();
+            CardTerminalPrefab();
+            Sounds().gameObject.AddComponent<LoadingNextLevelControlller1>();
+            Make<TimeScaleHelper.TimeScaleHadnler1>("TimeScale");
+            var camera = MainCamera().transform;
+            var window = Make<SpriteRenderer>("Window");
+            window.transform.position = new Vector3(2, 1, 0);
+            var background = Go("Background").transform;
+            room = Make<SpriteRenderer>("EnterRoom").transform;
+            room.localScale = new Vector3(0.5f, 0.5f, 1);
+            Go("Plane").AddComponent<SmallPlane>();
+            Go("left").AddComponent<BoxCollider2D>();
+            Go("right").AddComponent<BoxCollider2D>();
+            Go("Filters", null, "Filter");
+            Go("plate");
+            Go("screen");
+            var rack = Go("rack");
+            rack.transform.position = new Vector3(3, 0, 0);
+            dog = Go("Dog", rack.transform);
+            Make<SpriteRenderer>("mouth 1");
+            Go("Fon", null, "fonMenu");
+            Go("clouds");
+            map = Go("map");
+            var bigMap = Go("BigMap");
+            bigMap.AddComponent<Animator>();
+            bigMap.AddComponent<MapController1>();
+            var canvas = Go("CanvasForPlays");
+            playButton2 = Go("Play2+", canvas.transform);
+            playButton5 = Go("Play5+", canvas.transform);
+            var goToMenu = Go("GoToMenu");
+            goToMenu.AddComponent<Image>();
+
+            menu = Go("MenuController").AddComponent<MenuController1>();
+            menu.AudioSource = menu.gameObject.AddComponent<AudioSource>();
+            menu.Steps = menu.gameObject.AddComponent<AudioStepsCrutch>();
+            menu.CanvasForPlays = canvas;
+            menu.Play2_plus = playButton2;
+            menu.Play4_plus = playButton5;
+            menu.Camera = camera;
+            menu.Window = window.transform;
+            menu.Background = background;
+            menu.EnterRoom = room;
+            menu.Logo = Make<SpriteRenderer>("Logo");
+            var peppa = Character<Peppa1>("Peppa", "Peppa");
+            peppa.FacingRight = true;
+            Set(menu, "Peppa", peppa);
+            Set(menu, "George", Character<George1>("George", "George"));
+            Set(menu, "HippoMama", Character<HippoMama1>("HippoMama", "HippoMama"));
+            Set(menu, "HippoPapa", Character<HippoPapa1>("HippoPapa", "HippoPapa"));
+            Set(menu, "goToMenu", goToMenu);
+            // The play buttons call PlayButton_Click with their age group: 0 for 2+, 1 for 5+.
+            playButton2.AddComponent<Button>().onClick.AddListener(() => menu.PlayButton_Click(0));
+            playButton5.AddComponent<Button>().onClick.AddListener(() => menu.PlayButton_Click(1));
+        }
+
+        static void PressPin(CardPayment terminal, string pin)
+        {
+            foreach (char digit in pin)
+                terminal.TerminalButton(digit - '0');
+        }
+
+        [Fact]
+        public void InTheMenuHallThePlayerPicksACountryPaysByPinAndTheTicketLeadsToTheMap()
+        {
+            Boot(Scenes.Menu, BuildMenuHall);
+            // The first draw of PaymentInstrumentController picks the card terminal.
+            int seed = 0;
+            while (new System.Random(seed).Next(0, 2) != 0) seed++;
+            UnityEngine.Random.InitState(seed);
+
+            Pointer.Click(playButton5);
+            Assert.False(ChosenCountryAndGameModeContainer1.IsTwoPlusChosen);
+            Assert.True(Engine.RunUntil(() => menu.GoToMenuComponent.activeSelf, 30f));
+            Assert.Equal(Vector3.one, room.localScale);
+            Assert.Null(GameObject.Find("clouds"));
+            // Peppa runs in and stops at the ticket desk.
+            var peppa = GameObject.Find("Peppa").transform;
+            Assert.True(Engine.RunUntil(() => peppa.position.x > 1f, 5f));
+            Engine.Run(0.5f);
+            float stop = peppa.position.x;
+            Engine.Run(1f);
+            Assert.Equal(stop, peppa.position.x);
+            Assert.True(stop < 3f);
+
+            // The dog's first talk ends by tapping the little map for the family: the big map opens.
+            map.AddComponent<OnLittleMapClick>();
+            EventsManager.Instance.TriggerEvent("OnLittleMapClick->OnMouseUpAsButton");
+            Assert.True(MapController1.Instanse.gameObject.activeSelf);
+            Assert.Equal("hp-2", Voice());
+            MapController1.Instanse.OnClick("Mexico");
+            Assert.Equal("Mexico", ChosenCountryAndGameModeContainer1.ChosenCountry);
+            Assert.Equal(5, ChosenCountryAndGameModeContainer1.GetIndexNumberOfChosenCountry());
+            Assert.False(TypeOfPaimentContainer.IsMoneyChosen());
+
+            // The dog asks for the fare: the terminal shows and the hall's people and objects hide.
+            EventsManager.Instance.TriggerEvent("TerminalChangeStatus", true);
+            Engine.Frame();
+            var terminal = UnityEngine.Object.FindObjectOfType<CardPayment>();
+            Assert.False(GameObject.Find("plate"));
+            string pin = terminal.pinOnTableText.text;
+            string wrong = pin == "123" ? "124" : "123";
+            PressPin(terminal, wrong);
+            Assert.Equal("error", terminal.cardText.text);
+            Engine.Run(2.1f);
+            Assert.Equal(string.Empty, terminal.cardText.text);
+            PressPin(terminal, pin);
+            Assert.Equal(pin, terminal.cardText.text);
+            Engine.Run(2.1f);
+            Assert.False(terminal);
+            Assert.Equal("csh-6", Voice());
+            Assert.True(GameObject.Find("plate"));
+
+            // The dog shows the ticket: the progress rises and the map of levels loads.
+            dog.AddComponent<Animator>().AddBehaviour<DogShowTicketBehaviour1>("ShowTicket");
+            dog.GetComponent<Animator>().Play("ShowTicket");
+            Assert.True(Reached(Scenes.Map));
+            Assert.Equal(1, PlayerPrefs.GetInt(Airport3Parameters.SCENES_GAMES_COMPLETE));
+        }
+
+        [Fact]
+        public void TheTwoPlusTicketIsPaidByDraggingTheCardToTheTerminalBeforeOk()
+        {
+            Boot(Scenes.Menu, BuildMenuHall);
+            int seed = 0;
+            while (new System.Random(seed).Next(0, 2) != 0) seed++;
+            UnityEngine.Random.InitState(seed);
+            Pointer.Click(playButton2);
+            Assert.True(ChosenCountryAndGameModeContainer1.IsTwoPlusChosen);
+            Assert.True(Engine.RunUntil(() => menu.GoToMenuComponent.activeSelf, 30f));
+            map.AddComponent<OnLittleMapClick>();
+            EventsManager.Instance.TriggerEvent("OnLittleMapClick->OnMouseUpAsButton");
+            MapController1.Instanse.OnClick("Hawaii");
+            EventsManager.Instance.TriggerEvent("TerminalChangeStatus", true);
+            Engine.Frame();
+            var terminal = UnityEngine.Object.FindObjectOfType<CardPayment2plus1>();
+
+            // OK before the card is refused.
+            terminal.OkButton();
+            Assert.Equal(string.Empty, terminal.cardText.text);
+            MouseDrag(GameObject.Find("Card").transform.position, GameObject.Find("Reader").transform.position);
+            Assert.Equal("35$", terminal.cardText.text);
+            terminal.OkButton();
+            Assert.Equal("OK", terminal.cardText.text);
+            Engine.Run(3.2f);
+            Assert.False(terminal);
+            Assert.Equal("csh-6", Voice());
+        }
+
+        // ---- the main menu and the settings ----
+
+        [Fact]
+        public void TheMainMenuIntroRunsTheFamilyToTheirPlacesAndThenPlaysTheMenuAnimation()
+        {
+            Animator canvas = null;
+            MainMenu intro = null;
+            Boot(Scenes.MainMenu, () =>
+            {
+                foreach (var (name, point, x) in new[] { ("Pepa", "PepaWayPoint", 1f), ("George", "GeorgeWayPoint", 2f), ("Hippo_papa", "PapaWayPoint", 3f), ("Hippo_mama", "MamaWayPoint", 4f) })
+                {
+                    var member = Go(name);
+                    member.transform.position = new Vector3(-8, 0, 0);
+                    member.AddComponent<Animator>();
+                    member.AddComponent<PlayerController>();
+                    Go(point).transform.position = new Vector3(x, -1, 0);
+                }
+                canvas = Go("Canvas").AddComponent<Animator>();
+                intro = Go("MainMenu").AddComponent<MainMenu>();
+                intro.transform.position = new Vector3(0, 5, -10);
+                intro.speed = 2f;
+                intro.canvas = canvas.gameObject;
+                Go("MainMenuController").AddComponent<MainMenuController>();
+            });
+
+            Engine.Run(1f);
+            Assert.False(canvas.GetCurrentAnimatorStateInfo(0).IsName("MenuAnimationNew"));
+            Assert.True(Engine.RunUntil(() => canvas.GetCurrentAnimatorStateInfo(0).IsName("MenuAnimationNew"), 10f));
+            Assert.True(intro.transform.position == new Vector3(0, 0, -10));
+            Assert.True(GameObject.Find("Pepa").transform.position == new Vector3(1, -1, 0));
+            Assert.Equal(0.6f, GameObject.Find("Pepa").GetComponent<Animator>().GetFloat("RunSpeed"));
+        }
+
+        [Fact]
+        public void TheSettingsSwitchSoundMusicAndLanguageAndTheLabelsReadTheStringsTable()
+        {
+            OnClickSoundPrefs sound = null;
+            OnClickMusicPrefs music = null;
+            OnClickLanguageIcon english = null;
+            Image[] marks = null;
+            GameObject label = null;
+            Boot(Scenes.Menu, () =>
+            {
+                Sounds();
+                sound = Go("Sound").AddComponent<OnClickSoundPrefs>();
+                music = Go("Music").AddComponent<OnClickMusicPrefs>();
+                foreach (AOnClickPreferense1 button in new AOnClickPreferense1[] { sound, music })
+                {
+                    button.gameObject.AddComponent<Animator>();
+                    Set(button, "image", Make<Image>("CrossOut", button.transform));
+                }
+                marks = new[] { Make<Image>("RussianMark"), Make<Image>("EnglishMark") };
+                var container = Go("Checkmarks").AddComponent<CheckmarkContainer>();
+                Set(container, "images", marks);
+                var icon = Go("English");
+                icon.SetActive(false);
+                english = icon.AddComponent<OnClickLanguageIcon>();
+                Set(english, "language", Languages.Language.English);
+                Set(english, "image", marks[1]);
+                Set(english, "index", 1);
+                Set(english, "checkmarkContainer", container);
+                icon.SetActive(true);
+                label = Go("PlayLabel");
+                label.AddComponent<Text>();
+                label.AddComponent<LanguageText>().alias = LanguageText.AliasNames.play_btn;
+            });
+            // The first start's language is Russian.
+            Assert.Equal("Играть", label.GetComponent<Text>().text);
+            Assert.False(marks[1].enabled);
+
+            Pointer.Click(sound.gameObject);
+            Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+            Assert.False(SoundManager.Instanse.IsCanPlaySound);
+            Assert.True(GameObject.Find("CrossOut").GetComponent<Image>().enabled);
+            Pointer.Click(music.gameObject);
+            Assert.Equal(0, PlayerPrefs.GetInt("Music"));
+            Assert.False(SoundManager.Instanse.IsCanMusicPlay);
+            Pointer.Click(sound.gameObject);
+            Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
+            Assert.True(SoundManager.Instanse.IsCanPlaySound);
+
+            Pointer.Click(english.gameObject);
+            Assert.Equal((int)SystemLanguage.English, PlayerPrefs.GetInt("Language"));
+            Assert.Equal(Languages.Language.English, PlayerSettings.Instance.GetLanguage());
+            Assert.Equal(SystemLanguage.English, SoundManager.Instanse.CurrentLanguage);
+            Assert.True(marks[1].enabled);
+            Assert.False(marks[0].enabled);
+            label.SetActive(false);
+            label.SetActive(true);
+            Assert.Equal("Play", label.GetComponent<Text>().text);
+        }
+
+        // ---- passport control, the point of destination and the pause menu ----
+
+        Animator mama, papa, giraffe;
+        GameObject slot, passports;
+        CanvasController1 passportCanvas;
+
+        static GameObject Ui(string name, Transform parent = null, string tag = null)
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            if (parent != null) go.transform.SetParent(parent, false);
+            if (tag != null) go.tag = tag;
+            return go;
+        }
+
+        static Animator Member<T>(string name, float x) where T : Character1
+        {
+            var member = Character<T>(name, name);
+            member.FacingRight = true;
+            member.transform.position = new Vector3(x, 0, 0);
+            return member.Animator;
+        }
+
+        // Five-plus passport control with the passports to drag to the table.
+        void BuildPassportControl()
+        {
+            Sounds();
+            Make<TimeScaleHelper.TimeScaleHadnler1>("TimeScale");
+            Ui("Canvas", null, "Canvas_").AddComponent<GraphicRaycaster>();
+            var table = passports = Ui("PassportDragToTable", null, "passportCommon");
+            slot = Ui("Slot", table.transform);
+            slot.AddComponent<SlotToPutPassport1>();
+            foreach (var owner in new[] { "HippoMama", "George", "Peppa", "HippoPapa" })
+            {
+                var passport = Ui("Passport-" + owner, table.transform);
+                passport.AddComponent<CanvasGroup>();
+                passport.AddComponent<DraggableCommonPaspFivePlus1>();
+            }
+            Ui("PassportDragToTableTwoPlus", null, "passportTwoPlus");
+            Ui("StampFivePlus", null, "stampPasportFivePlus");
+            Ui("StampTwoPlus", null, "stampPasportTwoPlus");
+            Ui("Table", null, "tableCanvas");
+            mama = Member<HippoMama1>("HippoMama", -6f);
+            // Mama's walk carries the walk-out behaviour named after Peppa: the two are swapped, as in the menu.
+            mama.AddBehaviour<PeppaWalkOutBehaviour1>("walk");
+            papa = Member<HippoPapa1>("HippoPapa", -9f);
+            papa.AddBehaviour<HyppoPapaWalkOutBehaviour>("walk");
+            Member<Peppa1>("Peppa", -7f);
+            Member<George1>("George", -8f);
+            giraffe = Character<Giraffe1>("Giraffe", "Giraffe").Animator;
+            giraffe.AddBehaviour<GiraffeTalkIdleBehaviour>("talk");
+            var controller = Go("PassportControl");
+            passportCanvas = controller.AddComponent<CanvasController1>();
+            Set(passportCanvas, "goToMenu", Go("GoToMenu"));
+            controller.AddComponent<PassportControlController1>();
+        }
+
+        [Fact]
+        public void AtPassportControlOnlyThePassportOfTheMemberAtTheDeskIsTakenAndTheLastOneLeadsOn()
+        {
+            ChosenCountryAndGameModeContainer1.SetGameMode(false);
+            // CanvasController1 draws the passports-to-the-table game.
+            int seed = 0;
+            while (new System.Random(seed).Next(0, 2) != 0) seed++;
+            Boot(Scenes.PassportControl, () => { UnityEngine.Random.InitState(seed); BuildPassportControl(); });
+            Assert.False(passports.activeSelf);
+            Assert.Null(GameObject.Find("StampFivePlus"));
+
+            // The family sets off; the animator's walk state runs mama's strategy, whose second exit brings her
+            // to the desk.
+            Assert.True(Engine.RunUntil(() => mama.GetFloat("Speed") == 1f, 3f));
+            foreach (var state in new[] { "walk", "idle", "walk", "idle" })
+            {
+                mama.Play(state);
+                Engine.Frame();
+                Engine.Frame();
+            }
+            Assert.Equal("gf-2", Voice());
+            // The giraffe talks, and the end of her talk puts the passports on the desk.
+            giraffe.Play("talk");
+            Assert.True(Engine.RunUntil(() => Voice() == null, 5f));
+            giraffe.Play("idle");
+            Engine.Frame();
+            Assert.True(passports.activeSelf);
+
+            Pointer.Drag(GameObject.Find("Passport-George"), slot);
+            Assert.Equal("gf-3", Voice());
+            Assert.False(mama.GetBool("GivePassport"));
+            Assert.True(Engine.RunUntil(() => Voice() == null, 5f));
+            Pointer.Drag(GameObject.Find("Passport-HippoMama"), slot);
+            Assert.True(mama.GetBool("GivePassport"));
+            Assert.False(GameObject.Find("Canvas").GetComponent<GraphicRaycaster>().enabled);
+
+            // Papa, the last, walks past the desk: the scene hands on to the menu.
+            papa.transform.position = new Vector3(10, 0, 0);
+            papa.Play("walk");
+            Assert.True(Reached(Scenes.Menu));
+        }
+
+        [Fact]
+        public void ThePointOfDestinationShowsTheChosenCountryWithItsLineAndFireworks()
+        {
+            ChosenCountryAndGameModeContainer1.SetCountry("Hawaii");
+            SpriteRenderer picture = null;
+            GameObject fireworks = null;
+            Boot(Scenes.PointOfDestination, () =>
+            {
+                Sounds();
+                picture = Go("Country", null, "countryImage").AddComponent<SpriteRenderer>();
+                fireworks = Go("Fireworks", null, "lastEffects");
+                Go("PointOfDestination").AddComponent<PointOfDestinationController1>();
+            });
+            Assert.Equal("BigHawaii", picture.sprite.name);
+            Assert.Equal("hp-18", VoiceObjectCreator.VoiseSource.clip.name);
+            Assert.False(fireworks.activeSelf);
+
+            // The scene's animation raises the fireworks.
+            EventsManager.Instance.TriggerEvent("StartFireWorks");
+            Assert.True(fireworks.activeSelf);
+            Assert.Equal("fireworks2", SoundManager.Instanse.SoundPlayer.clip.name);
+        }
+
+        [Fact]
+        public void ThePauseMenuStopsTimeAndSoundsMutesAndGoesBackToTheMenu()
+        {
+            GameObject menuButton = null;
+            ButtonMenu.PanelMenuHandler1 panel = null;
+            Image soundCross = null;
+            ChosenCountryAndGameModeContainer1.SetGameMode(false);
+            Boot(Scenes.PassportControl, () =>
+            {
+                BuildPassportControl();
+                var buttons = Ui("PanelWithButtons");
+                menuButton = Ui("MenuButton");
+                var button = menuButton.AddComponent<Button>();
+                var pause = menuButton.AddComponent<ButtonMenu.ClickOnMenu>();
+                Set(pause, "panelWithButtons", buttons.GetComponent<RectTransform>());
+                button.onClick.AddListener(pause.ClickOnMenuButton);
+                panel = buttons.AddComponent<ButtonMenu.PanelMenuHandler1>();
+                soundCross = Make<Image>("SoundCross", buttons.transform);
+                Set(panel, "crossOutSound", soundCross);
+                Set(panel, "crossOutNote", Make<Image>("NoteCross", buttons.transform));
+            });
+            SoundManager.Instanse.Play("GoThroughPassportControl");
+
+            Pointer.Click(menuButton);
+            Engine.Run(0.6f);
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Null(Voice());
+            Assert.Equal(new Vector2(1.75f, -213.1f), GameObject.Find("PanelWithButtons").GetComponent<RectTransform>().anchoredPosition);
+
+            panel.ClickOnSoundButton();
+            Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+            Assert.True(soundCross.enabled);
+
+            Pointer.Click(menuButton);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal("gf-1", Voice());
+
+            panel.GoToMenuClick();
+            Assert.True(Reached(Scenes.Menu));
+        }
+    }
+}
