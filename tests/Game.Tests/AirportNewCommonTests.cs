@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using AirportNew.AirportEnums;
 using AirportNew.ContainersOfSendParametersBetweenScenes;
 using AirportNew.GamesInsidePlane.SecurityMeasures;
@@ -24,8 +23,6 @@ namespace Game.Tests
             Resources.Load<GameObject>("ProjectContext").AddComponent<ProjectInstaller>();
         }
 
-        static void Set(object target, string field, object value) =>
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 
         [Fact]
         public void TheTvClipChainWaitsTheDelayOfItsFirstLinkBeforeTheFirstLine()

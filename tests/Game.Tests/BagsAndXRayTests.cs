@@ -20,15 +20,6 @@ namespace Game.Tests
             EventsManager.Instance.Dispose();
         }
 
-        static void Set(object target, string field, object value)
-        {
-            for (var t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) { f.SetValue(target, value); return; }
-            }
-            throw new MissingFieldException(target.GetType().Name, field);
-        }
 
         static T Make<T>(string name, Vector3 position = default, Transform parent = null) where T : Component
         {
@@ -41,17 +32,9 @@ namespace Game.Tests
         void Boot(Scenes scene, Action build)
         {
             Engine.SceneBuilders[scene.ToString()] = build;
-            using (Engine.BuildScene())
-            {
-                loader = Make<SceneLoader>("SceneLoader");
-                loader.fadeScreen = new GameObject("FadeScreen");
-                loader.first_scene = scene;
-            }
-            Assert.True(ReachedScene(scene));
+            loader = StartLoader(scene);
+            Assert.True(Reached(loader, scene));
         }
-
-        bool ReachedScene(Scenes scene, float seconds = 20f) =>
-            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), seconds);
 
         static string Voice() => VoiceObjectCreator.VoiseSource.clip?.name ?? "";
 
@@ -191,7 +174,7 @@ namespace Game.Tests
             }
 
             Assert.True(mistakeMade);
-            Assert.True(ReachedScene(Scenes.Map));
+            Assert.True(Reached(loader, Scenes.Map));
             Assert.Equal(2, PlayerPrefs.GetInt("scenes_games_complete"));
             Assert.Empty(Engine.Exceptions);
         }
@@ -388,7 +371,7 @@ namespace Game.Tests
                 unpacked++;
             }
             Assert.Equal(2, unpacked);
-            Assert.True(ReachedScene(Scenes.Map, 60f));
+            Assert.True(Reached(loader, Scenes.Map, 60f));
             Assert.Equal(3, PlayerPrefs.GetInt("scenes_games_complete"));
             Assert.EndsWith("hp-38", Voice());
             Assert.Empty(Engine.Exceptions);
@@ -488,7 +471,7 @@ namespace Game.Tests
                 Assert.True(Engine.RunUntil(() => !right[0].IsOnConveyor || loader.GetCurrentScene() == Scenes.Menu, 10f));
                 Engine.Run(0.5f);
             }
-            Assert.True(ReachedScene(Scenes.Menu));
+            Assert.True(Reached(loader, Scenes.Menu));
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -593,7 +576,7 @@ namespace Game.Tests
             }
 
             Assert.Equal(3, bags);
-            Assert.True(ReachedScene(Scenes.Menu));
+            Assert.True(Reached(loader, Scenes.Menu));
             Assert.Equal(4, PlayerPrefs.GetInt("CountOfBagsInGame2"));
             Assert.Empty(Engine.Exceptions);
         }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Pointer = UnityEngine.Pointer;
 using AirportNew.AirportEnums.DialogsDutyFreeEnum;
 using AirportNew.Character;
@@ -54,8 +53,6 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        static void Set(object target, string field, object value) =>
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 
         static IParametersBetweenScenesManager Saved => ProjectContext.Instance.Container.Resolve<IParametersBetweenScenesManager>();
 
@@ -65,10 +62,7 @@ namespace Game.Tests
             Saved.SerializeInMemory(stored);
             using (Engine.BuildScene())
             {
-                new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
-                var loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
-                loader.fadeScreen = new GameObject("FadeScreen");
-                loader.first_scene = first;
+                StartLoader(first);
                 Object.DontDestroyOnLoad(MainCamera());
             }
             voice = GameObject.Find("LevelSoundManager").GetComponents<AudioSource>()[1];

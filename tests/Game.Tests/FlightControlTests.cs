@@ -105,14 +105,7 @@ namespace Game.Tests
                 enter.Game = root;
                 enter.TutorialObjects = new GameObject[0];
             };
-            SceneLoader loader;
-            using (Engine.BuildScene())
-            {
-                new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
-                loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
-                loader.fadeScreen = new GameObject("FadeScreen");
-                loader.first_scene = Scenes.FlightControl;
-            }
+            var loader = StartLoader(Scenes.FlightControl);
             Assert.True(Engine.RunUntil(() => game != null && !loader.IsLoadingLevel(), 10f));
 
             // The player taps the aircraft, then the blue zone: refused; then the red zone of its colour.

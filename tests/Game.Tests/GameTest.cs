@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using FenveFen;
 using UnityEngine;
 
 namespace Game.Tests
@@ -33,6 +35,34 @@ namespace Game.Tests
             camera.transform.position = new Vector3(0, 0, -10);
             return camera;
         }
+
+        // Sets a serialized field by name, private ones and those of base classes too, as a scene's data would.
+        protected static void Set(object target, string field, object value)
+        {
+            for (var t = target.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) { f.SetValue(target, value); return; }
+            }
+            throw new MissingFieldException(target.GetType().Name, field);
+        }
+
+        // InitScene's objects: the ad manager and the scene loader, whose first scene is the given one.
+        protected static SceneLoader StartLoader(Scenes first)
+        {
+            using (Engine.BuildScene())
+            {
+                new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
+                var loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
+                loader.fadeScreen = new GameObject("FadeScreen");
+                loader.first_scene = first;
+                return loader;
+            }
+        }
+
+        // Runs frames until the loader has switched to the scene and finished the switch.
+        protected static bool Reached(SceneLoader loader, Scenes scene, float seconds = 20f) =>
+            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), seconds);
 
         // A press and release of the mouse at a world point, as Input sees it across frames.
         protected static void ClickAt(Vector3 world)

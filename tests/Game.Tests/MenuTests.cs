@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Pointer = UnityEngine.Pointer;
 using Assets._Scripts.Menu;
 using Assets.Game._Airport_New.Scripts._Telvivik;
@@ -33,15 +32,6 @@ namespace Game.Tests
             Assert.Empty(caught);
         }
 
-        static void Set(object target, string field, object value)
-        {
-            for (var t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) { f.SetValue(target, value); return; }
-            }
-            throw new MissingFieldException(target.GetType().Name, field);
-        }
 
         static GameObject Go(string name, Transform parent = null, string tag = null)
         {
@@ -58,17 +48,9 @@ namespace Game.Tests
         void Boot(Scenes scene, Action build)
         {
             Engine.SceneBuilders[scene.ToString()] = build;
-            using (Engine.BuildScene())
-            {
-                loader = Make<SceneLoader>("SceneLoader");
-                loader.fadeScreen = Go("FadeScreen");
-                loader.first_scene = scene;
-            }
-            Assert.True(Reached(scene));
+            loader = StartLoader(scene);
+            Assert.True(Reached(loader, scene));
         }
-
-        bool Reached(Scenes scene, float seconds = 20f) =>
-            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), seconds);
 
         // The per-scene sound manager of the old scenes, with the voice and sound sources the loading screen makes.
         static SoundManager Sounds()
@@ -256,7 +238,7 @@ namespace Game.Tests
             // The dog shows the ticket: the progress rises and the map of levels loads.
             dog.AddComponent<Animator>().AddBehaviour<DogShowTicketBehaviour1>("ShowTicket");
             dog.GetComponent<Animator>().Play("ShowTicket");
-            Assert.True(Reached(Scenes.Map));
+            Assert.True(Reached(loader, Scenes.Map));
             Assert.Equal(1, PlayerPrefs.GetInt(Airport3Parameters.SCENES_GAMES_COMPLETE));
         }
 
@@ -476,7 +458,7 @@ namespace Game.Tests
             // Papa, the last, walks past the desk: the scene hands on to the menu.
             papa.transform.position = new Vector3(10, 0, 0);
             papa.Play("walk");
-            Assert.True(Reached(Scenes.Menu));
+            Assert.True(Reached(loader, Scenes.Menu));
         }
 
         [Fact]
@@ -540,7 +522,7 @@ namespace Game.Tests
             Assert.Equal("gf-1", Voice());
 
             panel.GoToMenuClick();
-            Assert.True(Reached(Scenes.Menu));
+            Assert.True(Reached(loader, Scenes.Menu));
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using AirportNew.DutyFreeGoToShop;
 using AirportNew.InitializerOnInit;
 using AirportNew.ParametersBetweenScenesManager;
@@ -19,8 +18,6 @@ namespace Game.Tests
     // Each test boots the loader straight into the scene under test, whose objects its SceneBuilder makes.
     public class OldScenesTests : GameTest
     {
-        static void Set(object target, string field, object value) =>
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 
         // No message of the game's code may have thrown on the way.
         public override void Dispose() { var e = string.Join("\n", Engine.Exceptions); base.Dispose(); Assert.Equal("", e); }
@@ -30,18 +27,12 @@ namespace Game.Tests
             PlayerSettings.Instance.Dispose(); // a fresh start writes the default settings again
             using (Engine.BuildScene())
             {
-                new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
                 new GameObject("Init").AddComponent<InitializeComponents1>();
-                var loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
-                loader.fadeScreen = new GameObject("FadeScreen");
+                var loader = StartLoader(first);
                 loader.fadeScreen.transform.SetParent(loader.transform);
-                loader.first_scene = first;
                 return loader;
             }
         }
-
-        static bool Reached(SceneLoader loader, Scenes scene, float seconds = 40f) =>
-            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), seconds);
 
         static GameObject At(string name, float x, float y)
         {
@@ -86,7 +77,7 @@ namespace Game.Tests
             };
             var loader = Boot(Scenes.Scene1);
 
-            Assert.True(Reached(loader, Scenes.Scene2));
+            Assert.True(Reached(loader, Scenes.Scene2, 40f));
             Assert.Equal(new Vector3(5, -3), papa.transform.position);
         }
 
@@ -127,7 +118,7 @@ namespace Game.Tests
             };
             Voice("Put the sunglasses in dad's bag");
             var loader = Boot(Scenes.Scene3);
-            Assert.True(Reached(loader, Scenes.Scene3));
+            Assert.True(Reached(loader, Scenes.Scene3, 40f));
             Engine.Run(6f);
             Assert.Contains(new[] { papaBag, pepaBag }, b => b.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("BagAnimation"));
 
@@ -141,7 +132,7 @@ namespace Game.Tests
             Assert.False(glasses.gameObject.activeSelf);
             Pointer.Drag(bear.gameObject, pepaBag.gameObject);
             Assert.False(bear.gameObject.activeSelf);
-            Assert.True(Reached(loader, Scenes.Scene4));
+            Assert.True(Reached(loader, Scenes.Scene4, 40f));
         }
 
         [Fact]
@@ -158,12 +149,12 @@ namespace Game.Tests
                 ride.carSound = new GameObject("car").AddComponent<AudioSource>();
             };
             var loader = Boot(Scenes.Scene4);
-            Assert.True(Reached(loader, Scenes.Scene4));
+            Assert.True(Reached(loader, Scenes.Scene4, 40f));
 
             Engine.Run(6f);
             Assert.Equal(Scenes.Scene4, loader.GetCurrentScene());
             ride.StopRoad(); // the road animation's event
-            Assert.True(Reached(loader, Scenes.DutyFree));
+            Assert.True(Reached(loader, Scenes.DutyFree, 40f));
 
             var stored = ProjectContext.Instance.Container.Resolve<IParametersBetweenScenesManager>().DeSerializeFromMemory();
             Assert.Equal("hp-40", Assert.IsType<ParametrsBetweenDutyFreeAndDutyFreeMiniGame>(stored).GetPhrase());
@@ -215,7 +206,7 @@ namespace Game.Tests
                 }).ToArray();
             };
             var loader = Boot(Scenes.Scene5);
-            Assert.True(Reached(loader, Scenes.Scene5));
+            Assert.True(Reached(loader, Scenes.Scene5, 40f));
 
             for (int round = 0; round < 4; round++)
             {
@@ -235,7 +226,7 @@ namespace Game.Tests
                 Engine.Frame();
                 Assert.False(xray.game);
             }
-            Assert.True(Reached(loader, Scenes.Scene6_1));
+            Assert.True(Reached(loader, Scenes.Scene6_1, 40f));
         }
 
         // The baggage hall: the family (where the bags go), the pandas, the carousel's way and four conveyors on it, and
@@ -293,7 +284,7 @@ namespace Game.Tests
             PlayerController[] family = null;
             Engine.SceneBuilders["Scene8"] = () => family = BaggageHall(false);
             var loader = Boot(Scenes.Scene8);
-            Assert.True(Reached(loader, Scenes.Scene8));
+            Assert.True(Reached(loader, Scenes.Scene8, 40f));
             var onBelt = Object.FindObjectsOfType<Bag>();
             Assert.True(Engine.RunUntil(() => onBelt.All(b => b.moveIt), 20f));
             Bag Of(PlayerType t) => onBelt.Single(b => b.type == t);
@@ -309,7 +300,7 @@ namespace Game.Tests
                 Pointer.Drag(Of(pc.playerType).gameObject, pc.gameObject);
                 Assert.True(Of(pc.playerType).wait);
             }
-            Assert.True(Reached(loader, Scenes.Map));
+            Assert.True(Reached(loader, Scenes.Map, 40f));
             Assert.Equal(10, PlayerPrefs.GetInt(Airport3Parameters.SCENES_GAMES_COMPLETE));
             Assert.Equal(1, PlayerPrefs.GetInt(Airport3Parameters.SCENES_AFTER_COMPLETE));
         }
@@ -320,7 +311,7 @@ namespace Game.Tests
             PlayerController[] family = null;
             Engine.SceneBuilders["Scene8"] = () => family = BaggageHall(true);
             var loader = Boot(Scenes.Scene8);
-            Assert.True(Reached(loader, Scenes.Scene8));
+            Assert.True(Reached(loader, Scenes.Scene8, 40f));
             var bags = Object.FindObjectsOfType<Bag>();
 
             Assert.True(Engine.RunUntil(() => bags.Any(b => b.taken), 300f));
@@ -356,14 +347,14 @@ namespace Game.Tests
                 photo.mexico.SetActive(false);
             };
             var loader = Boot(Scenes.Scene9);
-            Assert.True(Reached(loader, Scenes.Scene9));
+            Assert.True(Reached(loader, Scenes.Scene9, 40f));
 
             Assert.Equal("Mexico", photo.cityText.text);
             Assert.False(photo.cities[0].activeSelf);
             Assert.True(photo.cities[1].activeSelf);
             Engine.Run(3f);
             Assert.True(photo.mexico.activeSelf);
-            Assert.True(Reached(loader, Scenes.MainMenu));
+            Assert.True(Reached(loader, Scenes.MainMenu, 40f));
         }
 
         // The cut-scenes' objects: the sound manager, the animated plane (tagged "flyAnimation") and the controller.
@@ -382,7 +373,7 @@ namespace Game.Tests
         {
             Engine.SceneBuilders["FlyAway"] = () => CutScene("AircraftController1", 3f);
             var loader = Boot(Scenes.FlyAway);
-            Assert.True(Reached(loader, Scenes.FlyAway));
+            Assert.True(Reached(loader, Scenes.FlyAway, 40f));
 
             Assert.Equal("plane_sound", SoundManager.Instanse.SoundPlayer.clip.name);
             Assert.True(Reached(loader, Scenes.Menu, 5f));
@@ -393,7 +384,7 @@ namespace Game.Tests
         {
             Engine.SceneBuilders["PlaneLanding"] = () => CutScene("LandingController1", 60f);
             var loader = Boot(Scenes.PlaneLanding);
-            Assert.True(Reached(loader, Scenes.PlaneLanding));
+            Assert.True(Reached(loader, Scenes.PlaneLanding, 40f));
             Assert.True(SoundManager.Instanse.SoundPlayer.loop);
 
             for (int i = 0; i < 3; i++) ClickAt(Vector3.zero);
@@ -421,7 +412,7 @@ namespace Game.Tests
                 Set(map.AddComponent(Type.GetType("WorldMapController1, Game")), "Container", container);
             };
             var loader = Boot(Scenes.DestanationFlyMap);
-            Assert.True(Reached(loader, Scenes.DestanationFlyMap));
+            Assert.True(Reached(loader, Scenes.DestanationFlyMap, 40f));
             Assert.True(plane.position.x > -4);
 
             for (int i = 0; i < 4; i++) ClickAt(Vector3.zero);
@@ -447,7 +438,7 @@ namespace Game.Tests
                 new GameObject("Cleaning").AddComponent<Cleaning>();
             };
             var loader = Boot(Scenes.Scene2);
-            Assert.True(Reached(loader, Scenes.Scene2));
+            Assert.True(Reached(loader, Scenes.Scene2, 40f));
 
             void Rub(float y, float toX)
             {

@@ -36,13 +36,6 @@ namespace Game.Tests
             Resources.Load<GameObject>("ProjectContext").AddComponent<ProjectInstaller>();
         }
 
-        static void Set(object target, string field, object value)
-        {
-            FieldInfo f = null;
-            for (var t = target.GetType(); f == null; t = t.BaseType)
-                f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            f.SetValue(target, value);
-        }
 
         static T Add<T>(string name, Transform parent = null) where T : Component
         {
@@ -74,17 +67,11 @@ namespace Game.Tests
         // The boot scene: the ad manager and the scene loader, which opens the given scene first.
         SceneLoader Boot(Scenes first)
         {
-            using (Engine.BuildScene())
-            {
-                new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
-                var loader = Add<SceneLoader>("SceneLoader");
-                loader.fadeScreen = new GameObject("FadeScreen");
-                loader.first_scene = first;
-                return loader;
-            }
+            return StartLoader(first);
         }
 
-        bool Reached(SceneLoader loader, Scenes scene, float max = 60f) =>
+        // Like GameTest.Reached, noting the clips heard on the way.
+        new bool Reached(SceneLoader loader, Scenes scene, float max = 60f) =>
             RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), max);
 
         // Runs frames and notes every clip that starts playing (voices and sounds; music loops).

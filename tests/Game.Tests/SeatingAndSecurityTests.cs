@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Pointer = UnityEngine.Pointer;
 using AirportNew.Character;
 using AirportNew.AirportEnums;
@@ -31,15 +30,6 @@ namespace Game.Tests
             CroossSceneData.Clear();
         }
 
-        static void Set(object target, string field, object value)
-        {
-            for (var t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) { f.SetValue(target, value); return; }
-            }
-            throw new MissingFieldException(target.GetType().Name, field);
-        }
 
         static T Make<T>(string name, Vector3 position = default) where T : Component
         {
@@ -53,17 +43,9 @@ namespace Game.Tests
         void Boot(Scenes scene, Action build)
         {
             Engine.SceneBuilders[scene.ToString()] = build;
-            using (Engine.BuildScene())
-            {
-                loader = Make<SceneLoader>("SceneLoader");
-                loader.fadeScreen = new GameObject("FadeScreen");
-                loader.first_scene = scene;
-            }
-            Assert.True(ReachedScene(scene));
+            loader = StartLoader(scene);
+            Assert.True(Reached(loader, scene));
         }
-
-        bool ReachedScene(Scenes scene, float seconds = 20f) =>
-            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), seconds);
 
         static void Tap()
         {
@@ -134,14 +116,14 @@ namespace Game.Tests
             var papa = GameObject.Find("Papa").transform;
             Assert.Equal("SitPoint0", papa.parent.name);
 
-            Assert.True(ReachedScene(Scenes.SecurityMeasuresTvClip));
+            Assert.True(Reached(loader, Scenes.SecurityMeasuresTvClip));
             Assert.Equal(1, PlayerPrefs.GetInt("_isSMEnteredSecondTime"));
 
             // The clip's end brings the player back (its own test follows it there).
             loader.SwitchToScene(Scenes.SecurityMeasures);
-            Assert.True(ReachedScene(Scenes.SecurityMeasures));
+            Assert.True(Reached(loader, Scenes.SecurityMeasures));
             Assert.True(Engine.RunUntil(() => Voice() == "sds-25", 10f));
-            Assert.True(ReachedScene(Scenes.SecurityMeasuresFastenBeltsMiniGame));
+            Assert.True(Reached(loader, Scenes.SecurityMeasuresFastenBeltsMiniGame));
             Assert.Equal(0, PlayerPrefs.GetInt("_isSMEnteredSecondTime"));
             Assert.Empty(Engine.Exceptions);
         }
@@ -193,7 +175,7 @@ namespace Game.Tests
             Assert.Equal(Scenes.SecurityMeasuresTvClip, loader.GetCurrentScene());
 
             Tap();
-            Assert.True(ReachedScene(Scenes.SecurityMeasures));
+            Assert.True(Reached(loader, Scenes.SecurityMeasures));
             Assert.Empty(Engine.Exceptions);
         }
     
@@ -279,7 +261,7 @@ namespace Game.Tests
             Assert.Equal("sds-30", Voice());
             Assert.False(buttons[0].GetComponent<Collider2D>().enabled);
 
-            Assert.True(ReachedScene(Scenes.Map));
+            Assert.True(Reached(loader, Scenes.Map));
             Assert.Equal(6, PlayerPrefs.GetInt("scenes_games_complete"));
             Assert.Empty(Engine.Exceptions);
         }
@@ -402,7 +384,7 @@ namespace Game.Tests
             }
 
             Assert.True(Engine.RunUntil(() => Voice() == "sds-15", 10f));
-            Assert.True(ReachedScene(Scenes.Map));
+            Assert.True(Reached(loader, Scenes.Map));
             Assert.Equal(5, PlayerPrefs.GetInt("scenes_games_complete"));
             // The games after it read the passengers by seat and the seats' colours.
             var stored = (ParamsBetween_PassSeat_And_SecMeas)ProjectContext.Instance.Container

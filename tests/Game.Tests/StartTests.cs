@@ -25,27 +25,19 @@ namespace Game.Tests
         }
 
         // InitScene's objects as the host builds them.
-        SceneLoader BuildInitScene()
+        static SceneLoader BuildInitScene()
         {
-            using (Engine.BuildScene())
-            {
-                new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
-                var loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
-                loader.fadeScreen = new GameObject("FadeScreen");
-                loader.splash_scenes.Add(Scenes.OBTAVEL_Splash);
-                return loader;
-            }
+            var loader = StartLoader(Scenes.MainMenu);
+            loader.splash_scenes.Add(Scenes.OBTAVEL_Splash);
+            return loader;
         }
-
-        bool SwitchDone(SceneLoader loader, Scenes scene) =>
-            Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), 10f);
 
         [Fact]
         public void BootShowsTheSplashThenLoadsTheFirstScene()
         {
             var loader = BuildInitScene();
 
-            Assert.True(SwitchDone(loader, Scenes.MainMenu));
+            Assert.True(Reached(loader, Scenes.MainMenu, 10f));
             Assert.Equal(new[] { "OBTAVEL_Splash", "MainMenu" }, loaded);
             Assert.Empty(Engine.Exceptions);
         }
@@ -54,7 +46,7 @@ namespace Game.Tests
         public void LeavingAnAdSceneTakesTheAdStepAndASwitchDuringASwitchIsRefused()
         {
             var loader = BuildInitScene();
-            Assert.True(SwitchDone(loader, Scenes.MainMenu));
+            Assert.True(Reached(loader, Scenes.MainMenu, 10f));
             int adsClosed = 0;
             System.Action onClosed = () => adsClosed++;
             ManagerGoogle.OnInterstitialClosed += onClosed;
@@ -62,12 +54,12 @@ namespace Game.Tests
             {
                 loader.SwitchToScene(Scenes.Menu);
                 loader.SwitchToScene(Scenes.Map);
-                Assert.True(SwitchDone(loader, Scenes.Menu));
+                Assert.True(Reached(loader, Scenes.Menu, 10f));
                 Assert.Equal(1, adsClosed);
 
                 // Menu is on the list of scenes left without an ad.
                 loader.SwitchToScene(Scenes.Map);
-                Assert.True(SwitchDone(loader, Scenes.Map));
+                Assert.True(Reached(loader, Scenes.Map, 10f));
                 Assert.Equal(1, adsClosed);
                 Assert.Equal(new[] { "OBTAVEL_Splash", "MainMenu", "Menu", "Map" }, loaded);
             }
