@@ -27,7 +27,7 @@ public class ATalkIdleStrategy1 : AStrategy1, IStrategy1
   {
     if (SceneLoader.Instance.GetCurrentScene() == Scenes.Game1Remade && IsNotRightSound())
     {
-      Invoker1.Instance.InVoke("PeppaChangeState", "IdleTalkState", 0.1f);
+      Invoker.Instance.InVoke("PeppaChangeState", "IdleTalkState", 0.1f);
       EventsManager1.Instance.TriggerEvent("ControllerOfSounds->AdvertOfBagsForStupid");
     }
     

@@ -1,5 +1,5 @@
 /*
- * Raises a named event of EventsManager after a delay. The one instance lives on an object of its
+ * Raises a named event of EventsManager after a delay, with or without a string argument. The one instance lives on an object of its
  * own, made on first use in the current scene.
  */
 using System.Collections;
@@ -30,5 +30,16 @@ public class Invoker : MonoBehaviour
 	{
 		yield return new WaitForSeconds(time);
 		EventsManager.Instance.TriggerEvent(nameOfEvent);
+	}
+
+	public void InVoke(string nameOfEvent, string arg, float time)
+	{
+		StartCoroutine(InVokeAfter(nameOfEvent, arg, time));
+	}
+
+	private IEnumerator InVokeAfter(string nameOfEvent, string arg, float time)
+	{
+		yield return new WaitForSeconds(time);
+		EventsManager.Instance.TriggerEvent(nameOfEvent, arg);
 	}
 }

@@ -1,22 +1,6 @@
-using UnityEngine;
 /// <summary>
-/// State in which the character walks to the airplane.
+/// State in which the character walks to the airplane, as it walks on in MoveState1.
 /// </summary>
-public class MoveToAirplaneState1:State1
+public class MoveToAirplaneState1 : MoveState1
 {
-	public override void Execute()
-	{
-		characherUnit.Move ();
-	}
-
-	public override void Enter(Character1 character)
-	{
-		base.Enter(character);
-		character.Animator.SetFloat ("Speed", 1);
-	}
-
-    public override void Enter()
-    {
-        characherUnit.Animator.SetFloat("Speed", 1);
-    }
 }

@@ -13,15 +13,7 @@ namespace FenveFen
 	{
 		public static List<T> Shuffle<T>(this List<T> list)
 		{
-			List<T> shuffled = new List<T>(list);
-			for (int n = shuffled.Count; n > 1; n--)
-			{
-				int k = Random.Range(0, n);
-				T value = shuffled[n - 1];
-				shuffled[n - 1] = shuffled[k];
-				shuffled[k] = value;
-			}
-			return shuffled;
+			return new List<T>(list.ToArray().Shuffle());
 		}
 
 		public static T[] Shuffle<T>(this T[] array)
