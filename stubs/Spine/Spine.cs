@@ -37,10 +37,7 @@ namespace Spine
         public bool Loop { get; internal set; }
         public float Delay { get; internal set; }
         public float TrackTime { get; set; }
-        public bool IsComplete => TrackTime >= Animation.Duration;
     }
-
-    public delegate void TrackEntryDelegate(TrackEntry entry);
 
     public class AnimationState
     {
@@ -49,17 +46,13 @@ namespace Spine
 
         public AnimationState(SkeletonData data) { _data = data; }
 
-        public event TrackEntryDelegate Start, Complete, End;
-
         public TrackEntry GetCurrent(int track) => track < _tracks.Count ? _tracks[track] : null;
 
         public TrackEntry SetAnimation(int track, string name, bool loop)
         {
             while (_tracks.Count <= track) _tracks.Add(null);
-            if (_tracks[track] != null) End?.Invoke(_tracks[track]);
             var e = NewEntry(name, loop);
             _tracks[track] = e;
-            Start?.Invoke(e);
             return e;
         }
 
@@ -78,29 +71,18 @@ namespace Spine
             return e;
         }
 
-        public void ClearTracks()
-        {
-            for (int i = 0; i < _tracks.Count; i++)
-                if (_tracks[i] != null) { var e = _tracks[i]; _tracks[i] = null; End?.Invoke(e); }
-        }
-
         public void Update(float delta)
         {
             for (int i = 0; i < _tracks.Count; i++)
             {
                 var e = _tracks[i];
                 if (e == null) continue;
-                float before = e.TrackTime, d = e.Animation.Duration;
                 e.TrackTime += delta;
-                bool completed = e.Loop && d > 0 ? (int)(e.TrackTime / d) > (int)(before / d) : before < d && e.TrackTime >= d;
-                if (completed) Complete?.Invoke(e);
                 var next = e.Next;
                 if (next != null && e.TrackTime >= next.Delay)
                 {
                     next.TrackTime = e.TrackTime - next.Delay;
                     _tracks[i] = next;
-                    End?.Invoke(e);
-                    Start?.Invoke(next);
                 }
             }
         }

@@ -245,9 +245,6 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour mb, string method, float time, float rate) => invokes.Add((mb, method, Time.time + time, rate));
         internal static void CancelInvoke(MonoBehaviour mb, string method) =>
             invokes.RemoveAll(i => ReferenceEquals(i.mb, mb) && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour mb, string method) =>
-            invokes.Any(i => ReferenceEquals(i.mb, mb) && (method == null || i.method == method));
-
         // ---- coroutines ----
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {

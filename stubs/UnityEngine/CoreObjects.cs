@@ -8,7 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public class Object
@@ -17,7 +16,6 @@ namespace UnityEngine
         [NonSerialized] internal bool destroyed;
         [NonSerialized] int id = ++nextId;
         [NonSerialized] string objectName;
-        public HideFlags hideFlags;
 
         public virtual string name { get => objectName; set => objectName = value; }
         public int GetInstanceID() => id;
@@ -127,7 +125,6 @@ namespace UnityEngine
         }
         internal List<(Component, bool)> Snapshot() =>
             tf.GetComponentsInChildren<Component>(true).Select(c => (c, Engine.IsLive(c))).ToList();
-        [Obsolete] public void SetActiveRecursively(bool state) => SetActive(state);
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
@@ -143,7 +140,7 @@ namespace UnityEngine
                 return nt;
             }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
                     if (req != null && GetComponent(req) == null) AddComponent(req);
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = this;
@@ -165,10 +162,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
             Engine.SendMessage(this, methodName, value, options);
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (var t in tf.GetComponentsInChildren<Transform>(true)) Engine.SendMessage(t.gameObject, methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
 
         public static GameObject Find(string name)
         {
@@ -206,8 +199,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
             go.SendMessage(methodName, value, options);
         public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, null, options);
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-            go.BroadcastMessage(methodName, value, options);
 
         // Engine hooks for the stand-in's built-in components (not Unity API).
         protected internal virtual void EngineAwake() { }
@@ -262,8 +253,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke() => Engine.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-        public bool IsInvoking() => Engine.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
     }
 
     public sealed class Coroutine : YieldInstruction

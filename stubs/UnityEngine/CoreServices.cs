@@ -11,12 +11,12 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, unscaledTime, unscaledDeltaTime, realtimeSinceStartup, timeSinceLevelLoad;
+        public static float time, deltaTime, unscaledTime, unscaledDeltaTime, realtimeSinceStartup;
         public static float timeScale = 1f, fixedDeltaTime = 0.02f;
         public static int frameCount;
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = timeSinceLevelLoad = 0;
+            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = 0;
             timeScale = 1f; frameCount = 0;
         }
         internal static void Advance(float dt)
@@ -25,7 +25,6 @@ namespace UnityEngine
             unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
-            timeSinceLevelLoad += deltaTime;
             unscaledTime += dt;
             realtimeSinceStartup += dt;
         }
@@ -46,7 +45,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) => button == 0 && !pressed && wasPressed;
         public static bool GetKey(KeyCode key) => keys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !keysBefore.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => !keys.Contains(key) && keysBefore.Contains(key);
     }
 
     public static class Application
@@ -54,12 +52,9 @@ namespace UnityEngine
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static int targetFrameRate = -1;
-        public static bool isPlaying = true, isEditor, isMobilePlatform;
-        public static bool QuitRequested { get; private set; }
-        public static void Quit() { QuitRequested = true; Debug.Log("Application.Quit"); }
+        public static void Quit() => Debug.Log("Application.Quit");
         [Obsolete] public static void LoadLevel(string name) => SceneManagement.SceneManager.LoadScene(name);
         [Obsolete] public static void CaptureScreenshot(string filename, int superSize = 1) => Debug.Log("CaptureScreenshot " + filename);
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
     public static class Screen
@@ -73,7 +68,6 @@ namespace UnityEngine
         public static Action<string> Output = Console.WriteLine;
         public static void Log(object message) => Output(message?.ToString() ?? "Null");
         public static void Log(object message, Object context) => Log(message);
-        public static void LogWarning(object message) => Output("Warning: " + message);
         public static void LogError(object message) => Output("Error: " + message);
         public static void LogException(Exception e) => Output("Exception: " + e);
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
@@ -116,7 +110,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue);
         public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
         public static bool HasKey(string key) => Store.ContainsKey(key);
-        public static void DeleteKey(string key) { Store.Remove(key); Save(); }
         public static void DeleteAll() { Store.Clear(); Save(); }
     }
 
@@ -229,7 +222,6 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
         public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation = true;
         public event Action<AsyncOperation> completed;
         internal void Complete() { isDone = true; completed?.Invoke(this); }
     }
@@ -247,7 +239,7 @@ namespace UnityEngine
     }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0, m_Type1;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
         public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
     }
@@ -262,14 +254,7 @@ namespace UnityEngine.SceneManagement
         readonly string sceneName;
         internal Scene(string name) { sceneName = name; }
         public string name => sceneName;
-        public int buildIndex => Enum.TryParse(typeof(FenveFen.Scenes), sceneName ?? "", out var v) ? (int)v : -1;
         public bool isLoaded => SceneManager.loaded.Contains(sceneName);
-        public bool IsValid() => sceneName != null;
-        public GameObject[] GetRootGameObjects()
-        {
-            string own = sceneName;
-            return Engine.AllObjects().Where(g => !g.destroyed && !g.isAsset && g.tf.parentTf == null && g.scene.name == own).ToArray();
-        }
         public override string ToString() => sceneName;
     }
 
@@ -278,14 +263,11 @@ namespace UnityEngine.SceneManagement
         internal static readonly List<string> loaded = new List<string>();
         static string active;
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-        public static event UnityAction<Scene> sceneUnloaded;
-        public static event UnityAction<Scene, Scene> activeSceneChanged;
 
         internal static void Reset(string scene) { loaded.Clear(); loaded.Add(scene); active = scene; }
         public static int sceneCount => loaded.Count;
         public static Scene GetActiveScene() => new Scene(active);
         public static Scene GetSceneAt(int index) => new Scene(loaded[index]);
-        public static Scene GetSceneByName(string name) => new Scene(loaded.Contains(name) ? name : null);
 
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) =>
             LoadScene(((FenveFen.Scenes)sceneBuildIndex).ToString(), mode);
@@ -303,20 +285,16 @@ namespace UnityEngine.SceneManagement
         internal static void DoLoad(string name, LoadSceneMode mode, AsyncOperation op)
         {
             Debug.Log("[scene] load " + name);
-            var old = GetActiveScene();
             if (mode == LoadSceneMode.Single)
             {
                 foreach (var g in Engine.AllObjects().Where(g => !g.destroyed && !g.isAsset && g.tf.parentTf == null && !g.keepOnLoad).ToList())
                     Engine.DestroyNow(g);
-                foreach (var s in loaded.ToList()) sceneUnloaded?.Invoke(new Scene(s));
                 loaded.Clear();
                 active = name;
-                Time.timeSinceLevelLoad = 0;
             }
             loaded.Add(name);
             if (Engine.SceneBuilders.TryGetValue(name, out var build))
                 using (Engine.BuildScene()) build();
-            if (mode == LoadSceneMode.Single) activeSceneChanged?.Invoke(old, GetActiveScene());
             sceneLoaded?.Invoke(new Scene(name), mode);
             op?.Complete();
         }

@@ -86,7 +86,6 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         [SerializeField] float m_Value;
-        public float minValue, maxValue = 1;
-        public float value { get => m_Value; set => m_Value = Math.Min(Math.Max(value, minValue), maxValue); }
+        public float value { get => m_Value; set => m_Value = Mathf.Clamp01(value); }
     }
 }
