@@ -168,11 +168,12 @@ namespace UnityEngine
             if (o == null) return;
             if (o is GameObject g)
             {
-                var all = g.tf.SelfAndDescendants(true).SelectMany(t => t.go.components).ToList();
+                var tree = g.tf.SelfAndDescendants(true).ToList();
+                var all = tree.SelectMany(t => t.go.components).ToList();
                 foreach (var c in all) if (IsLive(c)) Message(c, "OnDisable");
                 foreach (var c in all) if (c.awoken && !c.destroyed) Message(c, "OnDestroy");
                 foreach (var c in all) Kill(c);
-                foreach (var t in g.tf.SelfAndDescendants(true).ToList()) t.go.destroyed = true;
+                foreach (var t in tree) t.go.destroyed = true;
                 g.tf.parentTf?.children.Remove(g.tf);
                 objects.RemoveAll(x => x.destroyed);
             }
