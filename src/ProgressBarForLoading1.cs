@@ -26,6 +26,18 @@ public class ProgressBarForLoading1 : MonoBehaviour
         progressBar.SetActive(false);
     }
 
+    private void Update()
+    {
+        if (asyncs == null)
+            return;
+        curValue = asyncs.progress;
+        if (curValue != oldValue)
+        {
+            content.fillAmount = curValue;
+            oldValue = curValue;
+        }
+    }
+
 
     #endregion
 
@@ -38,6 +50,8 @@ public class ProgressBarForLoading1 : MonoBehaviour
 
     private void LoadingInprocessLevel()
     {
+        progressBar.SetActive(true);
+        asyncs = SceneManager.LoadSceneAsync(Scenes.Menu.ToString());
     }
 
 

@@ -68,7 +68,9 @@ namespace UnityEngine
             ResumeCoroutines(true);
             foreach (var o in pendingDestroy.ToList()) DestroyNow(o);
             pendingDestroy.Clear();
-            if (pendingLoad is { } load) { pendingLoad = null; SceneManager.DoLoad(load.name, load.mode, load.op); }
+            // An async load reads the scene over a few frames (progress up to 0.9), then activates it.
+            if (pendingLoad is { } load && load.op != null && load.op.progress < 0.9f) load.op.progress = Math.Min(0.9f, load.op.progress + 0.1f);
+            else if (pendingLoad is { } next) { pendingLoad = null; SceneManager.DoLoad(next.name, next.mode, next.op); }
             Input.EndFrame();
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using FenveFen;
 using UnityEngine;
 
@@ -19,6 +20,12 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_PLAYERPREFS_DIR", prefs);
             PlayerPrefs.DeleteAll();
             Engine.Reset(scene);
+            // The tests share one process: the family pool's static constructor runs again, as at a new launch.
+            var relaunch = new DynamicMethod("Relaunch", null, Type.EmptyTypes, typeof(CharacterManager).Module, true);
+            var il = relaunch.GetILGenerator();
+            il.Emit(OpCodes.Call, typeof(CharacterManager).TypeInitializer);
+            il.Emit(OpCodes.Ret);
+            relaunch.Invoke(null, null);
             Debug.Output = Log.Add;
         }
 

@@ -70,18 +70,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheOldLoadingScreenFadesAndRaisesLoadMenu()
+        public void TheOldLoadingScreenFadesShowsTheBarAndLoadsTheMenu()
         {
             EventsManager.Instance.Dispose();
             var shading = new GameObject("Shading").AddComponent<Image>();
             shading.color = new Color(0, 0, 0, 0);
             var loadingText = new GameObject("LoadingText").AddComponent<Text>();
-            new GameObject("Content").AddComponent<Image>();
-            new GameObject("ProgressBar");
+            var content = new GameObject("Content").AddComponent<Image>();
+            var bar = new GameObject("ProgressBar");
             var events = new List<string>();
             EventsManager.Instance.StartListening("DestroyInit", () => events.Add("DestroyInit"));
             EventsManager.Instance.StartListening("LoadMenu", () => events.Add("LoadMenu"));
-            CharacterManager.IsAllFamilyWasMade = true;
             using (Engine.BuildScene())
             {
                 var init = new GameObject("Init");
@@ -93,14 +92,22 @@ namespace Game.Tests
             Engine.Run(2.9f);
             Assert.Empty(events);
             Assert.False(loadingText.gameObject.activeSelf);
-
-            Engine.Run(0.2f);
-            Assert.Equal(new[] { "DestroyInit", "LoadMenu" }, events);
-            Assert.True(loadingText.gameObject.activeSelf);
-            Engine.Run(1f);
-            Assert.Equal(1f, shading.color.a, 2);
+            Assert.False(bar.activeSelf);
             Assert.NotNull(VoiceObjectCreator.VoiseSource);
             Assert.NotNull(SoundSourceCreator.SoundSource);
+
+            Assert.True(Engine.RunUntil(() => events.Count == 2, 0.3f));
+            Assert.Equal(new[] { "DestroyInit", "LoadMenu" }, events);
+            Assert.Equal(1f, shading.color.a, 1);
+            Assert.True(loadingText.gameObject.activeSelf);
+            Assert.True(bar.activeSelf);
+            Engine.Run(0.05f);
+            Assert.Equal("InitScene", SceneManager.GetActiveScene().name);
+            Assert.InRange(content.fillAmount, 0.1f, 0.9f);
+
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 1f));
+            Assert.Equal(new[] { "Menu" }, loaded);
+            Assert.True(bar == null);
         }
     }
 }
