@@ -168,7 +168,7 @@ public class HarmfulGameController : MonoBehaviour {
             gmo.transform.localScale = _allItemSets.First(it => it.type == item.type).scale * 0.65f;
             gmo.transform.DOMove(_currenPassengerService.transform.position, 0.5f)
                 .OnComplete(() => {
-                    gmo.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
+                    gmo.GetComponent<SpriteRenderer>().sortingLayerName = "Dafault";
                     _currenPassengerService.Complete();
                     _currenPassengerService.SwitchAnimation(PersAnim.Joy);
                     if(!dictor.isPlaying)

@@ -333,8 +333,9 @@ namespace Game.Tests
             string item = wanted.GetComponent<SpriteRenderer>().sprite.name;
             Assert.Contains(item, new[] { "doll", "ball" });
 
-            Assert.True(RunUntil(() => voices.Contains("csh-7"), 10f));
-            Assert.Equal(new[] { "hp-40", item, "csh-7" }, voices);
+            // 5+ gives no sign that the shelf can be tapped: the shopper's line, heard to its end, is the cue.
+            Assert.True(RunUntil(() => voices.Contains(item) && !voice.isPlaying, 10f));
+            Assert.Equal(new[] { "hp-40", item }, voices);
             Pointer.Click(Shelf.First(e => !e.IsThisElementNeedToBuy()).gameObject);
             Assert.True(RunUntil(() => voices.Contains("csh-8"), 1f));
             Assert.Equal("DutyFreeMiniGame", loaded.Last());
@@ -413,10 +414,11 @@ namespace Game.Tests
                 var asked = SavedVisit;
                 visits.Add((asked.GetTypeOfCurentCharater(), asked.GetTypeLastVisitSceneCharater(), asked.GetPhrase(), asked.GetCountOfEntrancesToMiniGameInShopScene()));
                 if (visit == 4) break;
-                int heard = voices.Count(v => v == "csh-7");
-                Assert.True(RunUntil(() => voices.Count(v => v == "csh-7") > heard, 20f));
-                // In 2+ only the first half of the shelf can be tapped: the wanted souvenir is there.
-                Pointer.Click(Shelf.Single(e => e.IsThisElementNeedToBuy()).gameObject);
+                // In 2+ only the first half of the shelf can be tapped: the wanted souvenir is there, and pulses once it can be.
+                var wanted = Shelf.Single(e => e.IsThisElementNeedToBuy()).transform;
+                Assert.True(RunUntil(() => wanted.localScale != Vector3.one && !voice.isPlaying, 20f));
+                Assert.Equal(new[] { asked.GetPhrase(), wanted.GetComponent<SpriteRenderer>().sprite.name }, voices.TakeLast(2));
+                Pointer.Click(wanted.gameObject);
                 Assert.True(RunUntil(() => loaded.Last().EndsWith("TwoPlus") && !SceneLoader.Instance.IsLoadingLevel(), 10f));
                 Pay();
             }

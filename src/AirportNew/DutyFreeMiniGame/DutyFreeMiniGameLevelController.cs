@@ -155,7 +155,6 @@ namespace AirportNew.DutyFreeMiniGame
         private float PlayCommonPhraseOfSeller()
         {
             _enumContainer.SetDutyFreeDialogEnum(AirportEnums.DialogsDutyFreeMiniGameEnum.DialogsDutyFreeMiniGameEnum.GOOD_CHOICE);
-            _dialogController.StartDialog(_enumContainer);
             return 0f; //play when second phrase on level end - don't need offset
         }
         private float StartPrompts()

@@ -323,8 +323,8 @@ namespace AirportNew.GamesInsidePlane.PreflightInspection
             _intermediary.InvokeLoadLevelAndOtherActions(_actionsEnumContainer);
 
             Vector3 centerPanelPosition = _cameraParametersContainer.GetCenterPanelPosition();
-            float centerPanelOrthoSize = _cameraParametersContainer.GetCenterPanelOrthoSize();
-            _cameraHandler.MakeTransition(centerPanelPosition, centerPanelOrthoSize);
+            float dispatcherPanelOrthoSize = _cameraParametersContainer.GetDispatcherPanelOrthoSize();
+            _cameraHandler.MakeTransition(centerPanelPosition, dispatcherPanelOrthoSize);
             return 0.5f;
         }
 

@@ -69,12 +69,6 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures.TV_Clip
 
         protected override void SetDialogsInContainer()
         {
-            _dialogContainer.Add(AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum.GLAD_TO_SEE_YOU, new SM_TV_StewardeGladToSeeYouDialog(_soundManager, _stewardess));
-            _dialogContainer.Add(AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum.CLOSE_BELTS, new SM_TV_StewardessCloseBelts(_soundManager, _stewardess, _iconsController));
-            _dialogContainer.Add(AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum.DISABLE_CELL_PHONES, new SM_TV_StewardessDisableCellPhones(_soundManager, _stewardess, _iconsController));
-            _dialogContainer.Add(AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum.NO_SMOKING, new SM_TV_StewardessNoSmoking(_soundManager, _stewardess, _iconsController));
-            _dialogContainer.Add(AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum.OBEY_THE_STEWARDESS, new SM_TV_StewardessObeyTheStewardess(_soundManager, _stewardess, _iconsController));
-            _dialogContainer.Add(AirportEnums.SecurityMeasuresEnum.SM_DialogsEnum.HAPPY_FLYING, new SM_TV_StewardessHappyFlying(_soundManager, _stewardess, _iconsController));
         }
 
         #endregion
