@@ -58,6 +58,7 @@ public class DragableBag : AGameItem, IEventSystemHandler, IBeginDragHandler, ID
             {
                 if (transform.localPosition.y >= 1f)
                 {
+                    GameOneServiceContainer.RemoveCollorAndTypeOfBag(GameOneServiceContainer.ChosenBags.Find(b => b.collor == bagItem.currentCollor && b.typeOfBag == bagItem.typeOfBag));
                     LogicOfBagItemGoOutFromSlot();
                 }
             }

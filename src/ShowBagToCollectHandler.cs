@@ -164,8 +164,8 @@ public partial class ShowBagToCollectHandler : MonoBehaviour, IPointerClickHandl
     private void LogicOfSetDictionaryOfTypeOfBagsInCanvas()
     {
         bagsOnCanvas = new Dictionary<string, SpriteRenderer>();
-        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average.ToString(), images[avarageBag]);
-        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Large.ToString(), images[largeBag]);
+        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average.ToString(), images[largeBag]);
+        bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Large.ToString(), images[avarageBag]);
         bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Normal.ToString(), images[normalBag]);
         bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Small.ToString(), images[smallBag]);
         bagsOnCanvas.Add(AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Smallest.ToString(), images[smallestBag]);

@@ -184,6 +184,10 @@ public class SoundManager : MonoBehaviour
         {
             soundsAndMusicContainer = new DestanationFlyMapSoundAndMusicContainer();
         }
+        if (currentScene == Scenes.MiniGameWithBags)
+        {
+            soundsAndMusicContainer = new MiniGameWithBagsSoundAndMusicContainer();
+        }
     }
 
     public void ChangeLanguage(Language language)

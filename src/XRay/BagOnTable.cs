@@ -16,7 +16,6 @@ namespace XRay
         {
             this.eventsHandelr = new EventsHandler();
             this.animator = GetComponent<Animator>();
-            Subscribe();
         }
 
         private void Subscribe()

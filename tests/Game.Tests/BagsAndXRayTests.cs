@@ -116,6 +116,7 @@ namespace Game.Tests
         {
             UnityEngine.Random.InitState(3);
             ChosenCountryAndGameModeContainer1.SetGameMode(false);
+            GameOneServiceContainer.Nullable();
             Boot(Scenes.Game1Remade, BuildGame1Remade);
             Assert.Empty(Engine.Exceptions);
             var game = GameObject.Find("Game").GetComponent<BagColorAndSizeInstaller>();
@@ -124,14 +125,14 @@ namespace Game.Tests
             var peppa = GameObject.Find("Peppa").GetComponent<Animator>();
             var task = GameObject.Find("TaskPanel");
             bool mistakeMade = false;
+            int accepted = 0;
 
             for (int round = 1; round <= 3; round++)
             {
-                // The task panel shows the bags to collect and hides itself; the intro's event has them announced.
+                // The task panel shows the bags to collect and hides itself; the game has them announced.
                 Assert.True(task.activeSelf);
                 Engine.Run(5.5f);
                 Assert.False(task.activeSelf);
-                if (round == 1) GameObject.Find("Game").GetComponent<ControllerOfSounds>().AdvertOfBags();
                 Assert.True(Engine.RunUntil(() => Voice().Contains("bags on the conveyor belt"), 30f));
                 Engine.Run(3f);
 
@@ -162,6 +163,7 @@ namespace Game.Tests
                     Pointer.Drag(bag.gameObject, track);
                     Engine.Run(1f);
                 }
+                accepted += game.NumberOfBagsToCollect;
                 Pointer.Click(button);
                 // The belt leaves, Peppa rejoices; the animator's controller plays her joy and goes back to idle.
                 Assert.True(Engine.RunUntil(() => peppa.GetBool("Joy"), 5f));
@@ -174,6 +176,8 @@ namespace Game.Tests
             }
 
             Assert.True(mistakeMade);
+            // The refused bag is not kept among the chosen ones that the later bag games read.
+            Assert.Equal(accepted, GameOneServiceContainer.ChosenBags.Count);
             Assert.True(Reached(loader, Scenes.Map));
             Assert.Equal(2, PlayerPrefs.GetInt("scenes_games_complete"));
             Assert.Empty(Engine.Exceptions);
@@ -188,7 +192,6 @@ namespace Game.Tests
             var task = GameObject.Find("TaskPanel");
             Engine.Run(5.5f);
             Assert.False(task.activeSelf);
-            GameObject.Find("Game").GetComponent<ControllerOfSounds>().AdvertOfBags();
             var colour = GameOneServiceContainer.CurrentCollorInGame;
             var bags = Enumerable.Range(0, 5).Select(i => GameObject.Find("Bag" + i)).ToList();
             var right = bags.Where(b => b.GetComponent<TapableBag>() != null).ToList();
@@ -451,22 +454,23 @@ namespace Game.Tests
             {
                 var asked = game.Quests.First().Count;
                 var bags = Enumerable.Range(0, 8).Select(i => GameObject.Find("Bag" + i).GetComponent<Assets._Scripts.Game.G1ChooseBag.Item1>()).ToList();
+                var right = bags.Where(b => b.IsCorrectItem).Take(asked).ToList();
+                foreach (var bag in right) MouseDrag(bag.transform.position, belt);
                 var wrong = bags.FirstOrDefault(b => !b.IsCorrectItem);
                 if (wrong != null)
                 {
-                    // A bag not asked for is refused by the belt and goes back to its place.
+                    // The belt takes a bag not asked for, but the submit refuses the load (the button comes back a
+                    // second later); taken off the belt, the bag goes back to its place.
                     var place = wrong.transform.position;
-                    MouseDrag(place, belt);
+                    MouseDrag(place, new Vector3(belt.x - 3, belt.y));
+                    Submit();
+                    Engine.Run(1.5f);
+                    Assert.True(wrong.IsOnConveyor);
+                    Assert.Equal(3 - quest, game.Quests.Count);
+                    MouseDrag(wrong.transform.position, new Vector3(place.x, -1));
                     Assert.False(wrong.IsOnConveyor);
                     Assert.True(Vector3.Distance(place, wrong.transform.position) < 0.1f);
                 }
-                // Too few bags: the submit is refused, and the button comes back a second later.
-                var right = bags.Where(b => b.IsCorrectItem).Take(asked).ToList();
-                MouseDrag(right[0].transform.position, belt);
-                Submit();
-                Engine.Run(1.5f);
-                Assert.True(right[0].IsOnConveyor);
-                foreach (var bag in right.Skip(1)) MouseDrag(bag.transform.position, belt);
                 Submit();
                 Assert.True(Engine.RunUntil(() => !right[0].IsOnConveyor || loader.GetCurrentScene() == Scenes.Menu, 10f));
                 Engine.Run(0.5f);
@@ -535,17 +539,13 @@ namespace Game.Tests
             GameOneServiceContainer.Nullable();
             foreach (var colour in new[] { AirportEnums.ColorEnums.Red, AirportEnums.ColorEnums.Blue, AirportEnums.ColorEnums.Green, AirportEnums.ColorEnums.Red })
                 GameOneServiceContainer.AddCollorAndTypeOfBag(colour, AirportEnums.TypeOfBagsEnum.TypeOfBagsEnum.Average);
-            Boot(Scenes.XRay, () =>
+            Boot(Scenes.MiniGameWithBags, () =>
             {
                 MainCamera();
                 SoundPlayers();
                 Make<AudioSource>("SoundManager").gameObject.AddComponent<SoundManager>();
+                BuildItemsInBag();
             });
-            // The old scene's voices: no sound container of the game loads them any more.
-            foreach (var voice in new[] { "KeepGoing", "LetSeeWhatInside", "DragItemOnScanner", "UseTheAsrrows", "TryOnceMore", "Excellent", "Well Done",
-                         "AllThingsCollected", "AllThingsCollected2", "WaitingWonderfulHoliday", "ScanerOff" })
-                SoundManager.Instanse.Sounds[voice] = Resources.Load<AudioClip>("G2/" + voice);
-            using (Engine.BuildScene()) BuildItemsInBag();
 
             var porter = GameObject.Find("Porter").GetComponent<Animator>();
             var shown = GameObject.Find("ScannerBag").transform;

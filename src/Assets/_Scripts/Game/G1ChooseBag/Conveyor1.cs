@@ -1,7 +1,8 @@
 /*
- * The belt: an asked bag let go over its BoxCollider is put on it (AddItem; any other bag is refused
- * and goes back), ConveyorGo carries the tape and the bags on it away, and ConveyorStop puts them
- * back and raises OnStopConveyor.
+ * The belt: a bag let go over its BoxCollider is put on it, and a bag taken from it and let go
+ * elsewhere goes back to its place (AddItem; any other drop is refused and the bag goes back to
+ * where it was picked up), ConveyorGo carries the tape and the bags on it away, and ConveyorStop
+ * puts them back and raises OnStopConveyor.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -31,14 +32,18 @@ namespace Assets._Scripts.Game.G1ChooseBag
 
         public bool AddItem(Item1 item)
         {
-            if (_isMoving || item.IsOnConveyor || !item.IsCorrectItem) return false;
-
             var box = GetComponent<BoxCollider>();
             var local = transform.InverseTransformPoint(item.transform.position);
-            if (box == null || Mathf.Abs(local.x) > box.size.x / 2 || Mathf.Abs(local.y) > box.size.y / 2) return false;
+            bool over = box != null && Mathf.Abs(local.x) <= box.size.x / 2 && Mathf.Abs(local.y) <= box.size.y / 2;
+            if (_isMoving || item.IsOnConveyor == over) return false;
 
-            item.IsOnConveyor = true;
-            _items.Add(item);
+            item.IsOnConveyor = over;
+            if (over) _items.Add(item);
+            else
+            {
+                _items.Remove(item);
+                item.GoTo(item.PosInBug);
+            }
             return true;
         }
 

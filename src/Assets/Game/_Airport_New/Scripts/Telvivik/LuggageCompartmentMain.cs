@@ -1,7 +1,8 @@
 /*
  * The luggage-pick scene's main object: it holds the eye adjusters of the giraffe, Peppa and
  * George and Peppa's transform, lets Peppa start talking once the scene has started, answers the
- * pause menu, and after each round has the bags announced again once the current voice line ends.
+ * pause menu, and at the start and after each round has the bags announced once the current voice
+ * line ends.
  */
 using System.Collections;
 using Assets.Game._Airport_New.Scripts._Telvivik;
@@ -32,6 +33,7 @@ namespace Assets.Game._Airport_New.Scripts.Telvivik
         private void Start()
         {
             LetPeppaTalk = true;
+            CallAdvertOfBagsCoroutine(EventsManager.Instance);
         }
 
         public void OnPauseEnter()
