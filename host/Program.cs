@@ -17,9 +17,9 @@ static class Program
         using (Engine.BuildScene())
         {
             new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
-            var fadeScreen = new GameObject("FadeScreen");
             loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
-            loader.fadeScreen = fadeScreen;
+            loader.fadeScreen = new GameObject("FadeScreen");
+            loader.fadeScreen.transform.SetParent(loader.transform);
             loader.splash_scenes.Add(Scenes.OBTAVEL_Splash);
         }
 

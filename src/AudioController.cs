@@ -134,6 +134,12 @@ public static class AudioController
 			music.volume = GameSettings.IsMusicEnabled() ? volume : 0f;
 	}
 
+	// The music switch was flipped: the music playing follows it.
+	public static void MusicSwitched()
+	{
+		SetMusicVolume(musicVolume);
+	}
+
 	// Stops and drops every sound, and the music too unless soundsOnly.
 	public static void Release(bool soundsOnly)
 	{

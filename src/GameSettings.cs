@@ -1,7 +1,7 @@
 /*
  * Sound, music and vibration switches and the chosen language, kept in PlayerPrefs under the keys
  * PlayerSettings uses ("Sound", "Music", "Language"; vibration under "Vibro"). A switch that was
- * never set counts as on; a language never chosen is the device's.
+ * never set counts as on; a language never chosen is PlayerSettings' default.
  */
 using UnityEngine;
 
@@ -39,6 +39,8 @@ public static class GameSettings
 
 	public static int GetCurrentLang()
 	{
-		return PlayerPrefs.GetInt("Language", (int)Application.systemLanguage);
+		// The first use of PlayerSettings writes the project's defaults, the language among them.
+		PlayerSettings settings = PlayerSettings.Instance;
+		return PlayerPrefs.GetInt("Language");
 	}
 }

@@ -123,6 +123,7 @@ public class SoundManager : MonoBehaviour
     public void MusicSwithc(bool trigger)
     {
         IsCanMusicPlay = trigger;
+        AudioController.MusicSwitched();
         if (musicSource != null)
         {
             if (trigger)

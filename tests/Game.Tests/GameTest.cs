@@ -62,6 +62,7 @@ namespace Game.Tests
                 new GameObject("ManagerGoogle").AddComponent<ManagerGoogle>();
                 var loader = new GameObject("SceneLoader").AddComponent<SceneLoader>();
                 loader.fadeScreen = new GameObject("FadeScreen");
+                loader.fadeScreen.transform.SetParent(loader.transform);
                 loader.first_scene = first;
                 return loader;
             }

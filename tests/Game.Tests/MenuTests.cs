@@ -19,6 +19,7 @@ namespace Game.Tests
         {
             EventsManager.Instance.Dispose();
             PlayerSettings.Instance.Dispose();
+            PlayerPrefs.DeleteAll();
             DogTalkIdleBehaviour.crutch = false;
             DogTalkIdleBehaviour.crutchIndex = 0;
         }
@@ -312,7 +313,7 @@ namespace Game.Tests
             OnClickLanguageIcon english = null;
             Image[] marks = null;
             GameObject label = null;
-            Boot(Scenes.Menu, () =>
+            Engine.SceneBuilders[Scenes.Menu.ToString()] = () =>
             {
                 Sounds();
                 sound = Go("Sound").AddComponent<OnClickSoundPrefs>();
@@ -336,8 +337,18 @@ namespace Game.Tests
                 label = Go("PlayLabel");
                 label.AddComponent<Text>();
                 label.AddComponent<LanguageText>().alias = LanguageText.AliasNames.play_btn;
+            };
+            // The main menu starts the music; its labels come in the first start's language, Russian.
+            Boot(Scenes.MainMenu, () =>
+            {
+                Go("MainMenuController").AddComponent<MainMenuController>();
+                Go("PlayLabel").AddComponent<Text>().gameObject.AddComponent<LanguageText>().alias = LanguageText.AliasNames.play_btn;
             });
-            // The first start's language is Russian.
+            Assert.Equal("Играть", GameObject.Find("PlayLabel").GetComponent<Text>().text);
+            var backMusic = GameObject.Find("AudioController").GetComponent<AudioSource>();
+            Assert.True(backMusic.isPlaying && backMusic.volume > 0f);
+            loader.SwitchToScene(Scenes.Menu);
+            Assert.True(Reached(loader, Scenes.Menu));
             Assert.Equal("Играть", label.GetComponent<Text>().text);
             Assert.False(marks[1].enabled);
 
@@ -348,6 +359,7 @@ namespace Game.Tests
             Pointer.Click(music.gameObject);
             Assert.Equal(0, PlayerPrefs.GetInt("Music"));
             Assert.False(SoundManager.Instanse.IsCanMusicPlay);
+            Assert.Equal(0f, backMusic.volume);
             Pointer.Click(sound.gameObject);
             Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
             Assert.True(SoundManager.Instanse.IsCanPlaySound);

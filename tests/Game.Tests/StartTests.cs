@@ -62,6 +62,7 @@ namespace Game.Tests
                 Assert.True(Reached(loader, Scenes.Map, 10f));
                 Assert.Equal(1, adsClosed);
                 Assert.Equal(new[] { "OBTAVEL_Splash", "MainMenu", "Menu", "Map" }, loaded);
+                Assert.True(loader.fadeScreen);
             }
             finally
             {
