@@ -168,7 +168,7 @@ public class Scene5 : DragGame {
             for (int j = 0; j < gamesCount; j++) {
                 targetItem = items[j].GetComponent<DragGame_Child>().item;
                 bag.GetComponent<Bag>().ShowTip(targetItem);
-                StartCoroutine(SayItem(targetItem));
+                StartCoroutine("SayItem", targetItem);
 
                 OverrideLevelParams(1, false, string.Empty, pepaController);
                 StartGame();
@@ -194,6 +194,7 @@ if (i != playerControllers.Count - 1) {
     Debug.Log("Bug");
     game = false;
     gameFinished = true;
+    StopCoroutine("SayItem");
     FindObjectOfType<Officer>().anim.Play("bug_out");
     SoundEffectsController.StopAll();
     soundHash = 0;

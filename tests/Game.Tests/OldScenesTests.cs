@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using AirportNew.DutyFreeGoToShop;
 using AirportNew.InitializerOnInit;
@@ -226,6 +227,16 @@ namespace Game.Tests
                 Engine.Frame();
                 Assert.False(xray.game);
             }
+            // The last thing went down while the officer was still on it: he finds the stowaway and stays at it.
+            var officer = Object.FindObjectOfType<Officer>().anim;
+            var seen = new List<string>();
+            Engine.RunUntil(() =>
+            {
+                var now = officer ? new[] { "idle", "bug_out", "bug_detected" }.FirstOrDefault(officer.GetCurrentAnimatorStateInfo(0).IsName) : null;
+                if (now != null && now != seen.LastOrDefault()) seen.Add(now);
+                return !officer;
+            }, 40f);
+            Assert.Equal(new[] { "bug_out" }, seen.SkipWhile(state => state != "bug_out"));
             Assert.True(Reached(loader, Scenes.Scene6_1, 40f));
         }
 

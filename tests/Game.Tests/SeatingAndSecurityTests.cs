@@ -82,7 +82,9 @@ namespace Game.Tests
             {
                 var passenger = Make<SM_Passenger>(type.ToString());
                 passenger.gameObject.AddComponent<Animator>();
-                passenger.gameObject.AddComponent<EyesAdjuster>();
+                var pupil = new GameObject("Pupil").transform;
+                pupil.SetParent(passenger.transform, false);
+                passenger.gameObject.AddComponent<EyesAdjuster>().Pupils = new[] { pupil };
                 Set(passenger, "_spriteRendererContainer", new List<SpriteRenderer> { passenger.gameObject.AddComponent<SpriteRenderer>() });
                 var my = passenger.gameObject.AddComponent<MyPassangerBase>();
                 Set(my, "_passanger", type);
@@ -115,6 +117,8 @@ namespace Game.Tests
             Boot(Scenes.SecurityMeasures, BuildSecurityMeasures);
             var papa = GameObject.Find("Papa").transform;
             Assert.Equal("SitPoint0", papa.parent.name);
+            // The TV shows above the passengers, and they look up at it.
+            Assert.True(Engine.RunUntil(() => papa.Find("Pupil").localPosition.y > 0, 5f));
 
             Assert.True(Reached(loader, Scenes.SecurityMeasuresTvClip));
             Assert.Equal(1, PlayerPrefs.GetInt("_isSMEnteredSecondTime"));
@@ -199,6 +203,7 @@ namespace Game.Tests
                 seats.Add(Make<Animator>("Seat" + i));
                 backs.Add(seats[i].gameObject.AddComponent<SpriteRenderer>());
                 var button = Make<SM_FB_BeltButton>("Belt" + i);
+                button.transform.localScale = Vector3.zero; // hidden until the game shows it
                 button.gameObject.AddComponent<BoxCollider2D>();
                 Set(button, "_spriteRendererButton", button.gameObject.AddComponent<SpriteRenderer>());
                 Set(button, "_indexOfPassenger", i);
@@ -242,7 +247,7 @@ namespace Game.Tests
             Assert.Equal(3, green.Count);
             Assert.Equal(5, red.Count);
             Assert.True(Engine.RunUntil(() => Voice() == "sds-27", 10f));
-            Assert.True(Engine.RunUntil(() => buttons[0].transform.localScale == Vector3.one, 10f));
+            Assert.True(Engine.RunUntil(() => buttons.All(b => (Vector2)b.transform.localScale == Vector2.one), 10f));
 
             // Left alone, the stewardess reminds the player to tap the red buttons.
             Assert.True(Engine.RunUntil(() => Voice() == "sds-28", 15f));

@@ -281,7 +281,7 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures
             for(int i = 0; i < _pessengers.Count; i++)
             {
                 var adjuster = _pessengers[i].gameObject.GetComponent<EyesAdjuster>();
-                adjuster.Target = tempTarget;
+                adjuster.SetTarget(tempTarget);
             }
         }
         #endregion
