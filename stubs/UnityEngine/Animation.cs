@@ -89,6 +89,21 @@ namespace UnityEngine
         }
         public bool IsInTransition(int layerIndex) => false;
 
+        // As in Unity, an animator switched off drops its behaviour instances (their OnDestroy runs) and makes
+        // new ones from the controller's data when it is switched on again.
+        [NonSerialized] bool dropped;
+        void OnDisable()
+        {
+            foreach (var (_, b) in behaviours) DestroyImmediate(b);
+            dropped = true;
+        }
+        void OnEnable()
+        {
+            if (!dropped) return;
+            dropped = false;
+            for (int i = 0; i < behaviours.Count; i++) behaviours[i] = (behaviours[i].state, Engine.Remake(behaviours[i].b));
+        }
+
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state, Length(state), elapsed / Length(state));
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) => state == null ? new AnimatorClipInfo[0] :
             new[] { new AnimatorClipInfo { clip = new AnimationClip { name = state, length = Length(state) } } };
@@ -115,7 +130,7 @@ namespace UnityEngine
         void Notify(string s, Action<StateMachineBehaviour, AnimatorStateInfo> call)
         {
             var info = GetCurrentAnimatorStateInfo(0);
-            foreach (var (state, b) in behaviours.ToArray()) if (state == s) call(b, info);
+            if (!dropped) foreach (var (state, b) in behaviours.ToArray()) if (state == s) call(b, info);
         }
 
         protected internal override void EngineUpdate()

@@ -201,6 +201,14 @@ namespace UnityEngine
 
         internal static void Schedule(float at, Action action) => scheduled.Add((at, action));
 
+        // A new instance of a ScriptableObject with the serialized fields of the given one, as made from an asset.
+        internal static T Remake<T>(T original) where T : ScriptableObject
+        {
+            var copy = (T)ScriptableObject.CreateInstance(original.GetType());
+            CopyFields(original, copy, new Dictionary<object, object>(), false, 0);
+            return copy;
+        }
+
         // ---- messages ----
         internal static MethodInfo FindMethod(Type type, string name, int argc)
         {
