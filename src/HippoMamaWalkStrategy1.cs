@@ -18,10 +18,14 @@ public class HippoMamaWalkStrategy1 : AWalkOutStrategy1
     {
       UpdateMenuLogic();
     }
+    else base.OnStateUpdate();
   }
 
   public override void OnStateExit()
-  { }
+  {
+    if (SceneLoader.Instance.GetCurrentScene() == Scenes.PassportControl)
+      base.OnStateExit();
+  }
 
   protected override void UpdateMenuLogic()
   {

@@ -44,7 +44,7 @@ public class HippoPapaWalkStrategy1 : AWalkOutStrategy1
 
   protected override void UpdatePassportControlLogic()
   {
-    if (character.transform.position.x >= values.DestanationX)
+    if (character.transform.position.x >= values.DestanationX && isNearTable == false)
       EventsManager1.Instance.TriggerEvent("PapaChangeState", "IdleState");
 
     if (character.transform.position.x >= 10f && isNexSceneStartLoad == false)

@@ -26,8 +26,10 @@ public class PointOfDestinationController1 : MonoBehaviour
 
     private void Start()
     {
-        SoundManager1.Instanse.Play("VacationAwaits"); 
+        Invoke("RaiseFireWorks", SoundManager1.Instanse.Play("VacationAwaits"));
     }
+
+    private void RaiseFireWorks() => manager.TriggerEvent("StartFireWorks");
 
     private void StartFirework()
     {

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine (Unity engine): Animator, AnimatorStateInfo, AnimatorClipInfo, AnimationClip,
-// StateMachineBehaviour, legacy Animation. There is no controller data: a state is entered
-// by Play, its length (default 1 s) and behaviours are given by the host or a test (AddBehaviour,
-// SetStateLength, not Unity API). Play takes effect at the animator's next update, as in Unity.
+// StateMachineBehaviour, legacy Animation. There is no controller asset: a state is entered
+// by Play or a transition; its length (default 1 s), behaviours and transitions are given by the host or a
+// test (AddBehaviour, SetStateLength, AddTransition, not Unity API). Play takes effect at the animator's next
+// update, as in Unity.
 using System;
 using System.Collections.Generic;
 
@@ -47,6 +48,8 @@ namespace UnityEngine
         // Controller data kept in lists of pairs so that Instantiate copies it (clones share the behaviours).
         List<(string state, float length)> lengths = new List<(string, float)>();
         List<(string state, StateMachineBehaviour b)> behaviours = new List<(string, StateMachineBehaviour)>();
+        List<(string from, string to, string parameter, bool when)> transitions = new List<(string, string, string, bool)>();
+        [NonSerialized] HashSet<int> triggers = new HashSet<int>();
         [NonSerialized] string state, pending;
         [NonSerialized] float elapsed, pendingTime;
         [NonSerialized] bool stopped;
@@ -63,7 +66,7 @@ namespace UnityEngine
             }
         }
 
-        public void SetTrigger(string name) => parameters[StringToHash(name)] = true;
+        public void SetTrigger(string name) { parameters[StringToHash(name)] = true; triggers.Add(StringToHash(name)); }
         public void ResetTrigger(string name) => parameters[StringToHash(name)] = false;
         public void SetBool(string name, bool value) => parameters[StringToHash(name)] = value;
         public void SetInteger(string name, int value) => parameters[StringToHash(name)] = value;
@@ -106,6 +109,20 @@ namespace UnityEngine
             lengths.Add((stateName, seconds));
         }
 
+        // Not Unity API: a transition of the controller from a state (null: any state, or the entry before the
+        // first state) to another, taken at the animator's update when the parameter is above 0 or set (as
+        // `when` asks; a trigger is used up), or with no parameter at the end of the state (the entry: at once).
+        public void AddTransition(string from, string to, string parameter = null, bool when = true) =>
+            transitions.Add((from, to, parameter, when));
+
+        bool Ready((string from, string to, string parameter, bool when) t)
+        {
+            if (t.to == state || (t.from != null && t.from != state)) return false;
+            if (t.parameter == null) return t.from == null ? state == null : elapsed >= Length(state);
+            object v = Get(t.parameter);
+            return (v is float f ? f > 0 : v is int i ? i > 0 : v is bool b && b) == t.when;
+        }
+
         float Length(string s)
         {
             float l = lengths.FindLast(x => x.state == s).length;
@@ -120,6 +137,13 @@ namespace UnityEngine
 
         protected internal override void EngineUpdate()
         {
+            var t = pending == null && !stopped ? transitions.Find(Ready) : default;
+            if (t.to != null)
+            {
+                pending = t.to;
+                pendingTime = 0f;
+                if (t.parameter != null && triggers.Remove(StringToHash(t.parameter))) ResetTrigger(t.parameter);
+            }
             if (pending != null)
             {
                 string next = pending;

@@ -365,7 +365,6 @@ namespace Game.Tests
 
         // ---- passport control, the point of destination and the pause menu ----
 
-        Animator mama, papa, giraffe;
         GameObject slot, passports;
         CanvasController1 passportCanvas;
 
@@ -377,12 +376,26 @@ namespace Game.Tests
             return go;
         }
 
-        static Animator Member<T>(string name, float x) where T : Character1
+        // A member as its animator controller holds it: the walk state, entered first (and left at once: the exit
+        // AWalkOutStrategy1 passes over), carries the walk-out behaviour and follows the speed parameter; the
+        // passport is handed over and taken back on its triggers.
+        static void Member<T, TWalk, TGive, TTake>(string name, float x, string walk = "walk", string speed = "Speed")
+            where T : Character1 where TWalk : StateMachineBehaviour where TGive : StateMachineBehaviour where TTake : StateMachineBehaviour
         {
             var member = Character<T>(name, name);
             member.FacingRight = true;
             member.transform.position = new Vector3(x, 0, 0);
-            return member.Animator;
+            var animator = member.Animator;
+            animator.AddBehaviour<TWalk>(walk);
+            animator.AddBehaviour<TGive>("give");
+            animator.AddBehaviour<TTake>("take");
+            animator.AddTransition(null, walk);
+            animator.AddTransition(walk, "idle", speed, false);
+            animator.AddTransition("idle", walk, speed);
+            animator.AddTransition(null, "give", "GivePassport");
+            animator.AddTransition("give", "idle");
+            animator.AddTransition(null, "take", "TakePassport");
+            animator.AddTransition("take", "idle");
         }
 
         // Five-plus passport control with the passports to drag to the table.
@@ -404,15 +417,20 @@ namespace Game.Tests
             Ui("StampFivePlus", null, "stampPasportFivePlus");
             Ui("StampTwoPlus", null, "stampPasportTwoPlus");
             Ui("Table", null, "tableCanvas");
-            mama = Member<HippoMama1>("HippoMama", -6f);
-            // Mama's walk carries the walk-out behaviour named after Peppa: the two are swapped, as in the menu.
-            mama.AddBehaviour<PeppaWalkOutBehaviour1>("walk");
-            papa = Member<HippoPapa1>("HippoPapa", -9f);
-            papa.AddBehaviour<HyppoPapaWalkOutBehaviour>("walk");
-            Member<Peppa1>("Peppa", -7f);
-            Member<George1>("George", -8f);
-            giraffe = Character<Giraffe1>("Giraffe", "Giraffe").Animator;
+            // The desk is at x = 0. PassportControlController1 sends the whole family off within 3 s and each one
+            // stops at the desk, so they stand far enough apart to reach it one after the other.
+            Member<HippoMama1, HyppoMamaWalkOutBehaviour, HyppoMamaGivePassport, HyppoMamaTakePassportBackBahaviour>("HippoMama", -3f);
+            Member<George1, GeorgeWalkOutBehaviour, GeorgeGivePassportBehaviour, GeorgeTakePassportBackBehaviour>("George", -25f, "spec_run", "JoySpeed");
+            Member<Peppa1, PeppaWalkOutBehaviour1, PeppaGivePassportBehaviour, PeppaTakePassportBehaviour>("Peppa", -50f, "spec_run", "JoySpeed");
+            Member<HippoPapa1, HyppoPapaWalkOutBehaviour, PappaGivePassportBehaviour, PappaTakePassportBehaviour>("HippoPapa", -75f);
+            var giraffe = Character<Giraffe1>("Giraffe", "Giraffe").Animator;
             giraffe.AddBehaviour<GiraffeTalkIdleBehaviour>("talk");
+            giraffe.AddBehaviour<GirafeStampBehaviour>("stamp");
+            giraffe.AddTransition(null, "idle");
+            giraffe.AddTransition("idle", "talk", "IsTalking");
+            giraffe.AddTransition("talk", "idle", "IsTalking", false);
+            giraffe.AddTransition("idle", "stamp", "StampPassport");
+            giraffe.AddTransition("stamp", "idle");
             var controller = Go("PassportControl");
             passportCanvas = controller.AddComponent<CanvasController1>();
             Set(passportCanvas, "goToMenu", Go("GoToMenu"));
@@ -420,44 +438,32 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AtPassportControlOnlyThePassportOfTheMemberAtTheDeskIsTakenAndTheLastOneLeadsOn()
+        public void AtPassportControlEachMemberAtTheDeskIsStampedInTurnAndPapaWalksOnToTheMenu()
         {
             ChosenCountryAndGameModeContainer1.SetGameMode(false);
             // CanvasController1 draws the passports-to-the-table game.
             int seed = 0;
             while (new System.Random(seed).Next(0, 2) != 0) seed++;
             Boot(Scenes.PassportControl, () => { UnityEngine.Random.InitState(seed); BuildPassportControl(); });
+            var raycaster = GameObject.Find("Canvas").GetComponent<GraphicRaycaster>();
             Assert.False(passports.activeSelf);
             Assert.Null(GameObject.Find("StampFivePlus"));
 
-            // The family sets off; the animator's walk state runs mama's strategy, whose second exit brings her
-            // to the desk.
-            Assert.True(Engine.RunUntil(() => mama.GetFloat("Speed") == 1f, 3f));
-            foreach (var state in new[] { "walk", "idle", "walk", "idle" })
-            {
-                mama.Play(state);
-                Engine.Frame();
-                Engine.Frame();
-            }
-            Assert.Equal("gf-2", Voice());
-            // The giraffe talks, and the end of her talk puts the passports on the desk.
-            giraffe.Play("talk");
-            Assert.True(Engine.RunUntil(() => Voice() == null, 5f));
-            giraffe.Play("idle");
-            Engine.Frame();
-            Assert.True(passports.activeSelf);
-
+            // Mama comes to the desk first and is asked for her passport; George's is refused.
+            Assert.True(Engine.RunUntil(() => passports.activeSelf && Voice() == null, 10f));
             Pointer.Drag(GameObject.Find("Passport-George"), slot);
             Assert.Equal("gf-3", Voice());
-            Assert.False(mama.GetBool("GivePassport"));
-            Assert.True(Engine.RunUntil(() => Voice() == null, 5f));
-            Pointer.Drag(GameObject.Find("Passport-HippoMama"), slot);
-            Assert.True(mama.GetBool("GivePassport"));
-            Assert.False(GameObject.Find("Canvas").GetComponent<GraphicRaycaster>().enabled);
 
-            // Papa, the last, walks past the desk: the scene hands on to the menu.
-            papa.transform.position = new Vector3(10, 0, 0);
-            papa.Play("walk");
+            // Each member in turn walks up to the desk and is asked for the passport, which the giraffe stamps
+            // and the member takes back.
+            foreach (var member in new[] { "HippoMama", "George", "Peppa", "HippoPapa" })
+            {
+                Assert.True(Engine.RunUntil(() => raycaster.enabled && Voice() == null, 30f));
+                Assert.InRange(GameObject.Find(member).transform.position.x, 0f, 0.1f);
+                Pointer.Drag(GameObject.Find("Passport-" + member), slot);
+                Assert.True(Engine.RunUntil(() => Voice() == "gf-4", 5f));
+            }
+            // Papa, the last, walks on past the desk: the scene hands on to the menu.
             Assert.True(Reached(loader, Scenes.Menu));
         }
 
@@ -467,6 +473,8 @@ namespace Game.Tests
             ChosenCountryAndGameModeContainer1.SetCountry("Hawaii");
             SpriteRenderer picture = null;
             GameObject fireworks = null;
+            // The line lasts 5 s (the first start's voices are the Russian ones).
+            Resources.Assets["RUS/PointOfDestination/hp-18"] = AudioClip.Create("hp-18", 5 * 44100, 1, 44100, false);
             Boot(Scenes.PointOfDestination, () =>
             {
                 Sounds();
@@ -475,12 +483,12 @@ namespace Game.Tests
                 Go("PointOfDestination").AddComponent<PointOfDestinationController1>();
             });
             Assert.Equal("BigHawaii", picture.sprite.name);
-            Assert.Equal("hp-18", VoiceObjectCreator.VoiseSource.clip.name);
+            Assert.Equal("hp-18", Voice());
             Assert.False(fireworks.activeSelf);
 
-            // The scene's animation raises the fireworks.
-            EventsManager.Instance.TriggerEvent("StartFireWorks");
-            Assert.True(fireworks.activeSelf);
+            // Once the line has been said, the scene starts the fireworks.
+            Assert.True(Engine.RunUntil(() => fireworks.activeSelf, 15f));
+            Assert.Null(Voice());
             Assert.Equal("fireworks2", SoundManager.Instanse.SoundPlayer.clip.name);
         }
 
