@@ -122,6 +122,26 @@ namespace Game.Tests
             Engine.Frame();
         }
 
+        // A controller that starts in idle and walks while the speed parameter is above 0.
+        static void Walks<TWalk>(Character1 member, string walk, string speed) where TWalk : StateMachineBehaviour
+        {
+            var animator = member.Animator;
+            animator.AddBehaviour<TWalk>(walk);
+            animator.AddTransition(null, "idle");
+            animator.AddTransition("idle", walk, speed);
+            animator.AddTransition(walk, "idle", speed, false);
+        }
+
+        // Idle and talk states that go back and forth on IsTalking.
+        static void Talks<TIdle, TTalk>(Animator animator) where TIdle : StateMachineBehaviour where TTalk : StateMachineBehaviour
+        {
+            if (typeof(TIdle) != typeof(StateMachineBehaviour)) animator.AddBehaviour<TIdle>("idle");
+            animator.AddBehaviour<TTalk>("talk");
+            animator.AddTransition(null, "idle");
+            animator.AddTransition("idle", "talk", "IsTalking");
+            animator.AddTransition("talk", "idle", "IsTalking", false);
+        }
+
         void BuildMenuHall()
         {
             TerminalPrefab();
@@ -142,13 +162,23 @@ namespace Game.Tests
             Go("screen");
             var rack = Go("rack");
             rack.transform.position = new Vector3(3, 0, 0);
+            // The dog's controller: idle, talk on IsTalking, and the ticket from any state on its trigger.
             dog = Go("Dog", rack.transform);
+            var dogAnimator = dog.AddComponent<Animator>();
+            dog.AddComponent<Dog1>();
+            dog.AddComponent<DogTalkController1>();
+            Talks<DogIdleBehaviour1, DogTalkIdleBehaviour>(dogAnimator);
+            dogAnimator.AddBehaviour<DogShowTicketBehaviour1>("ShowTicket");
+            dogAnimator.AddTransition(null, "ShowTicket", "ShowTicket");
             Make<SpriteRenderer>("mouth 1");
             Go("Fon", null, "fonMenu");
             Go("clouds");
             map = Go("map");
             var bigMap = Go("BigMap");
-            bigMap.AddComponent<Animator>();
+            var mapAnimator = bigMap.AddComponent<Animator>();
+            mapAnimator.AddBehaviour<MapHideBehaviour>("HideMap");
+            mapAnimator.AddTransition(null, "HideMap", "HideMap");
+            mapAnimator.AddTransition("HideMap", "hidden");
             bigMap.AddComponent<MapController1>();
             var canvas = Go("CanvasForPlays");
             playButton2 = Go("Play2+", canvas.transform);
@@ -167,12 +197,23 @@ namespace Game.Tests
             menu.Background = background;
             menu.EnterRoom = room;
             menu.Logo = Make<SpriteRenderer>("Logo");
+            // The family's controllers in the hall: Peppa's run starts the others off, and the one who stops last
+            // hands the talk to the dog. Peppa runs in from the left to the rack.
             var peppa = Character<Peppa1>("Peppa", "Peppa");
             peppa.FacingRight = true;
+            peppa.transform.position = new Vector3(-4, 0, 0);
+            Walks<PeppaWalkOutBehaviour1>(peppa, "spec_run", "JoySpeed");
+            Talks<StateMachineBehaviour, PeppaTalkIdleBehaviour>(peppa.Animator);
+            var george = Character<George1>("George", "George");
+            Walks<GeorgeWalkOutBehaviour>(george, "spec_run", "JoySpeed");
+            var mama = Character<HippoMama1>("HippoMama", "HippoMama");
+            Walks<HyppoMamaWalkOutBehaviour>(mama, "walk", "Speed");
+            var papa = Character<HippoPapa1>("HippoPapa", "HippoPapa");
+            Walks<HyppoPapaWalkOutBehaviour>(papa, "walk", "Speed");
             Set(menu, "Peppa", peppa);
-            Set(menu, "George", Character<George1>("George", "George"));
-            Set(menu, "HippoMama", Character<HippoMama1>("HippoMama", "HippoMama"));
-            Set(menu, "HippoPapa", Character<HippoPapa1>("HippoPapa", "HippoPapa"));
+            Set(menu, "George", george);
+            Set(menu, "HippoMama", mama);
+            Set(menu, "HippoPapa", papa);
             Set(menu, "goToMenu", goToMenu);
             // The play buttons call PlayButton_Click with their age group: 0 for 2+, 1 for 5+.
             playButton2.AddComponent<Button>().onClick.AddListener(() => menu.PlayButton_Click(0));
@@ -208,21 +249,22 @@ namespace Game.Tests
             Assert.Equal(stop, peppa.position.x);
             Assert.True(stop < 3f);
 
-            // The dog's first talk ends by tapping the little map for the family: the big map opens.
-            map.AddComponent<OnLittleMapClick>();
-            EventsManager.Instance.TriggerEvent("OnLittleMapClick->OnMouseUpAsButton");
-            Assert.True(MapController1.Instanse.gameObject.activeSelf);
+            // The family stops one after the other and the dog offers the tickets; its talk ends by tapping the
+            // little map for the family: the big map opens.
+            Assert.True(Engine.RunUntil(() => MapController1.Instanse.gameObject.activeSelf, 30f));
             Assert.Equal("hp-2", Voice());
             MapController1.Instanse.OnClick("Mexico");
             Assert.Equal("Mexico", ChosenCountryAndGameModeContainer1.ChosenCountry);
             Assert.Equal(5, ChosenCountryAndGameModeContainer1.GetIndexNumberOfChosenCountry());
             Assert.False(TypeOfPaimentContainer.IsMoneyChosen());
 
-            // The dog asks for the fare: the terminal shows and the hall's people and objects hide.
-            EventsManager.Instance.TriggerEvent("TerminalChangeStatus", true);
+            // Peppa says how they pay and the dog asks for the fare: the terminal shows and the hall's people and
+            // objects hide.
+            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<CardPayment>() != null, 30f));
             Engine.Frame();
             var terminal = UnityEngine.Object.FindObjectOfType<CardPayment>();
             Assert.False(GameObject.Find("plate"));
+            Assert.False(dog.activeSelf);
             string pin = terminal.pinOnTableText.text;
             string wrong = pin == "123" ? "124" : "123";
             PressPin(terminal, wrong);
@@ -236,9 +278,8 @@ namespace Game.Tests
             Assert.Equal("csh-6", Voice());
             Assert.True(GameObject.Find("plate"));
 
-            // The dog shows the ticket: the progress rises and the map of levels loads.
-            dog.AddComponent<Animator>().AddBehaviour<DogShowTicketBehaviour1>("ShowTicket");
-            dog.GetComponent<Animator>().Play("ShowTicket");
+            // The dog comes back and shows the ticket: the progress rises and the map of levels loads.
+            Assert.True(dog.activeSelf);
             Assert.True(Reached(loader, Scenes.Map));
             Assert.Equal(1, PlayerPrefs.GetInt(Airport3Parameters.SCENES_GAMES_COMPLETE));
         }
@@ -253,11 +294,9 @@ namespace Game.Tests
             Pointer.Click(playButton2);
             Assert.True(ChosenCountryAndGameModeContainer1.IsTwoPlusChosen);
             Assert.True(Engine.RunUntil(() => menu.GoToMenuComponent.activeSelf, 30f));
-            map.AddComponent<OnLittleMapClick>();
-            EventsManager.Instance.TriggerEvent("OnLittleMapClick->OnMouseUpAsButton");
+            Assert.True(Engine.RunUntil(() => MapController1.Instanse.gameObject.activeSelf, 30f));
             MapController1.Instanse.OnClick("Hawaii");
-            EventsManager.Instance.TriggerEvent("TerminalChangeStatus", true);
-            Engine.Frame();
+            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<CardPayment2plus1>() != null, 30f));
             var terminal = UnityEngine.Object.FindObjectOfType<CardPayment2plus1>();
 
             // OK before the card is refused.
