@@ -244,17 +244,6 @@ namespace Game.Tests
             Set(new GameObject("Payment").AddComponent<DutyFreeMiniGamesWithPaymentController>(), "_paymentInstrument", money);
         }
 
-        // The player's pointer pressed at one world point and released at another, a frame each.
-        static void PressAndRelease(Vector3 from, Vector3 to)
-        {
-            Engine.SetPointer(Camera.main.WorldToScreenPoint(from), true);
-            Engine.Frame();
-            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), true);
-            Engine.Frame();
-            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), false);
-            Engine.Frame();
-        }
-
         static int Change(AirportNew.DutyFreeMiniGamesWithPayment.AMoneyPayment money) => int.Parse(money.moneyText.text.Split(' ').Last());
 
         // Pays in whichever pay scene the game chose: the PIN shown, the card into the terminal and OK, or the change.

@@ -72,6 +72,17 @@ namespace Game.Tests
         protected static bool Reached(SceneLoader loader, Scenes scene, float seconds = 20f) =>
             Engine.RunUntil(() => loader.GetCurrentScene() == scene && !loader.IsLoadingLevel(), seconds);
 
+        // The player's pointer pressed at one world point and released at another, a frame each.
+        protected static void PressAndRelease(Vector3 from, Vector3 to)
+        {
+            Engine.SetPointer(Camera.main.WorldToScreenPoint(from), true);
+            Engine.Frame();
+            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), true);
+            Engine.Frame();
+            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), false);
+            Engine.Frame();
+        }
+
         // A press and release of the mouse at a world point, as Input sees it across frames.
         protected static void ClickAt(Vector3 world)
         {

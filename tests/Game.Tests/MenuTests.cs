@@ -112,16 +112,6 @@ namespace Game.Tests
             Resources.Assets["Prefabs/TerminalTwoPlus"] = prefab;
         }
 
-        static void MouseDrag(Vector3 from, Vector3 to)
-        {
-            Engine.SetPointer(Camera.main.WorldToScreenPoint(from), true);
-            Engine.Frame();
-            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), true);
-            Engine.Frame();
-            Engine.SetPointer(Camera.main.WorldToScreenPoint(to), false);
-            Engine.Frame();
-        }
-
         // A controller that starts in idle and walks while the speed parameter is above 0.
         static void Walks<TWalk>(Character1 member, string walk, string speed) where TWalk : StateMachineBehaviour
         {
@@ -302,7 +292,7 @@ namespace Game.Tests
             // OK before the card is refused.
             terminal.OkButton();
             Assert.Equal(string.Empty, terminal.cardText.text);
-            MouseDrag(GameObject.Find("Card").transform.position, GameObject.Find("Reader").transform.position);
+            PressAndRelease(GameObject.Find("Card").transform.position, GameObject.Find("Reader").transform.position);
             Assert.Equal("35$", terminal.cardText.text);
             terminal.OkButton();
             Assert.Equal("OK", terminal.cardText.text);
