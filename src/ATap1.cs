@@ -15,7 +15,6 @@ public abstract class ATap1 : AUIInteactiveObj1
         nameOfEvent.AppendLine(Name);
         nameOfEvent.AppendLine("Shaking");
         EventsManager1.Instance.StartListening(nameOfEvent.ToString(), SetIsShaking);
-        EventsManager1.Instance.StartListening(nameOfEvent.ToString(), SetIsShaking);
     }
 
     public void SetIsShaking() => isShaking = !isShaking;
