@@ -128,7 +128,7 @@ namespace AirportNew.DutyFreeGoToShop
 			{
 				LaughSource.clip = LaughClips[ nums[i]];
 				LaughSource.Play();
-				yield return new WaitForSeconds( Random.Range( LaughSource.time + 0.5f, LaughSource.time + 2.5f));
+				yield return new WaitForSeconds( Random.Range( LaughSource.clip.length + 0.5f, LaughSource.clip.length + 2.5f));
 			}
 		}
 	}
