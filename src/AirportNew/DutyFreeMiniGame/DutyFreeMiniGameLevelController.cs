@@ -178,7 +178,7 @@ namespace AirportNew.DutyFreeMiniGame
             CanNotTapNow();
             _enumContainer.SetDutyFreeDialogEnum(AirportEnums.DialogsDutyFreeMiniGameEnum.DialogsDutyFreeMiniGameEnum.PAY_FOR_PRODUCT);
             float timeOfPhrase = _dialogController.StartDialog(_enumContainer);
-            this.Invoke("StartLoadinNextLevelProcess", 0f);
+            this.Invoke("StartLoadinNextLevelProcess", timeOfPhrase);
         }
 
         private float CanTapNow()
