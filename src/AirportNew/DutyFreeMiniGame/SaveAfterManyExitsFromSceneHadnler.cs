@@ -32,7 +32,7 @@ namespace AirportNew.DutyFreeMiniGame
         public void SaveBetweenScenesParams()
         {
             KeyValuePair<FamilyEnum, FamilyEnum> characterPair= _containerOfCharacterPairs[++_countOfSceneExit];
-            ParametrsBetweenDutyFreeAndDutyFreeMiniGame parametrs = new ParametrsBetweenDutyFreeAndDutyFreeMiniGame(characterPair.Value, characterPair.Key, _containerOfPhrases[_countOfSceneExit],_isTwoPlusChosen,_countOfSceneExit++);
+            ParametrsBetweenDutyFreeAndDutyFreeMiniGame parametrs = new ParametrsBetweenDutyFreeAndDutyFreeMiniGame(characterPair.Value, characterPair.Key, _containerOfPhrases[_countOfSceneExit],_isTwoPlusChosen,_countOfSceneExit);
             _saveManager.SerializeInMemory(parametrs);
         }
 
