@@ -21,7 +21,7 @@ namespace AirportNew.DutyFreeMiniGamesWithPayment
 			_soundManager.PlaySound( "terminal_button");
 			if( !disabled)
 				cardText.text = "" + cardText.text + "" + number;
-			if( cardText.text.Length == 3)
+			if( !disabled && cardText.text.Length == 3)
 			{
 				disabled = true;
 				int mumber = int.Parse( cardText.text);
