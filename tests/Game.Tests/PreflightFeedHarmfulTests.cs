@@ -450,7 +450,7 @@ namespace Game.Tests
                     Tap(e);
                 fill = c.Bar.fillAmount;
             }
-            Assert.Equal(15 * 0.066f, fill, 3);
+            Assert.Equal(1f, fill, 3);
 
             Assert.True(Reached(loader, Scenes.HarmfulClient));
             Assert.True(Reached(loader, Scenes.Map));

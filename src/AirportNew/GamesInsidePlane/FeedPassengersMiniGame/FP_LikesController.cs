@@ -48,7 +48,7 @@ namespace AirportNew.GamesInsidePlane.FeedPassengersMiniGame
                 _disLikes[i].gameObject.SetActive(false);
             }
 
-            _valueOfSegmentation = 0.066f;
+            _valueOfSegmentation = (float)_fillAmaunt / _maxValue;
         }
 
         public void Like()
