@@ -61,6 +61,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
                 _tweener.Kill();
             }
 
+            _pathBehaviourObject.DOKill();
             ScaleToZerro();
 
             _tweener = null;
