@@ -379,7 +379,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
         private void LogicOfSettingCharactersToChairs(RowsEnum[] rows, List<Vector2> places)
         {
             random = 2;
-            _passengers.RemoveRange(_passengers.Count-1 - random , random);
+            _passengers.RemoveRange(_passengers.Count - random , random);
         
             for (int i = 0; i < _passengers.Count; i++)
             {
