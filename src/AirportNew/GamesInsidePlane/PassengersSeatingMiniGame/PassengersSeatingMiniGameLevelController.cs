@@ -150,7 +150,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
 
             InsidePlaneChain p_secondChainContainer = new InsidePlaneChain();
             p_secondChainContainer.AddFunction(TurnOfClikElem);
-            p_firstChainContainer.AddFunction(ExchangeDataBetweenControllers);
+            p_secondChainContainer.AddFunction(ExchangeDataBetweenControllers);
             p_secondChainContainer.AddFunction(PlayTakeYorPlacePhrase);
             p_secondChainContainer.AddFunction(_characterController.FadeTicketFromCurrentCharacter);
             p_secondChainContainer.AddFunction(_characterController.MovePassengerToThrowPlace);
