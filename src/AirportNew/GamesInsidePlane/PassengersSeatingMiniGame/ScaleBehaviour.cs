@@ -71,7 +71,7 @@ namespace AirportNew.GamesInsidePlane.PassengersSeatingMiniGame
         {
             if (!_detector)
             {
-                _scaleBehaviourObject.DOScale(_startScale, _timeToScale).
+                _tweener = _scaleBehaviourObject.DOScale(_startScale, _timeToScale).
                     OnComplete(ScalingBehaviourProcess);
             }
             else
