@@ -91,7 +91,7 @@ namespace AirportNew.GamesInsidePlane.SecurityMeasures.TV_Clip
 
         private void Update()
         {
-            if (Input.GetMouseButtonDown(0) && state != 6)
+            if (Input.GetMouseButtonDown(0) && state >= 0 && state < 6)
             {
                 StartPhrazes();
             }
