@@ -30,7 +30,10 @@ public class AssetBundleLoader : MonoBehaviour
 
         if (www.error != null)
         {
-            throw new System.Exception("WWW download had an error: " + www.error);
+            string error = www.error;
+            www.Dispose();
+            www = null;
+            throw new System.Exception("WWW download had an error: " + error);
         }
 
         AssetBundle bundle = www.assetBundle;
@@ -43,6 +46,8 @@ public class AssetBundleLoader : MonoBehaviour
         }
 
         bundle.Unload(false);
+        www.Dispose();
+        www = null;
         Destroy(this.gameObject);
     }
 

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IDisposable
     {
         public string url { get; private set; }
         public string error { get; private set; }
@@ -14,6 +14,8 @@ namespace UnityEngine
 
         public static WWW LoadFromCacheOrDownload(string url, int version) =>
             new WWW { url = url, error = "no asset server is reachable: " + url };
+
+        public void Dispose() { }
     }
 
     public static class Caching
