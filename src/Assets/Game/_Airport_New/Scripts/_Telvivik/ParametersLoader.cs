@@ -41,6 +41,11 @@ namespace Assets.Game._Airport_New.Scripts._Telvivik
         {
             int AmountOfCharacters = 6;
             ColorsEnum[] colors = new ColorsEnum[AmountOfCharacters];
+            System.Array values = System.Enum.GetValues(typeof(ColorsEnum));
+            for (int i = 0; i < AmountOfCharacters; i++)
+            {
+                colors[i] = (ColorsEnum)values.GetValue(i % values.Length);
+            }
             SetColors(colors);
         }
 
