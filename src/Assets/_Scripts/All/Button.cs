@@ -70,8 +70,8 @@ namespace Assets._Scripts.All
 
 		private IEnumerator _OnMouseExit()
 		{
-			// Heads to 110% of the start scale, not back to 100%.
-			var target = _startScale + _scleOffset;
+			// Heads back to 100% of the start scale.
+			var target = _startScale;
 			while (Vector3.Distance (transform.localScale, target) > 0.01f)
 			{
 				if (_mouseOverLock)
