@@ -51,7 +51,7 @@ namespace Assets._Scripts.All
 
         private IEnumerator _OnMouseExit()
         {
-            var target = _startScale + _scleOffset;
+            var target = _startScale;
 
             while (Vector3.Distance(transform.localScale, target) > 0.01f)
             {
