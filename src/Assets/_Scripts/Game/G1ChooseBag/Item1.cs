@@ -11,6 +11,8 @@ namespace Assets._Scripts.Game.G1ChooseBag
         public bool IsOnConveyor = false;
         public bool IsCorrectItem = false;
         private Vector3 _deltaScale;
+        private Vector3 _startScale;
+        private Coroutine _scaling;
         protected BoxCollider ButtonCollider;
         protected readonly int Speed = 5;
         public Vector3 PosInBug { get; set; }
@@ -19,18 +21,20 @@ namespace Assets._Scripts.Game.G1ChooseBag
         {
             ButtonCollider = gameObject.GetComponent<BoxCollider>();
             _deltaScale = transform.localScale * .1f;
+            _startScale = transform.localScale;
         }
         
         public virtual void Select()
         {
-            StartCoroutine(_Select());
+            if (_scaling != null) StopCoroutine(_scaling);
+            _scaling = StartCoroutine(_Select());
         }
 
         protected virtual IEnumerator _Select()
         {
-            var targetScale = transform.localScale + _deltaScale;
+            var targetScale = _startScale + _deltaScale;
 
-            while (Vector3.Distance(transform.localScale, targetScale) < 0.01f)
+            while (Vector3.Distance(transform.localScale, targetScale) > 0.01f)
             {
                 transform.localScale =
                     Vector3.LerpUnclamped(transform.localScale, targetScale, Speed * Time.deltaTime);
@@ -42,14 +46,15 @@ namespace Assets._Scripts.Game.G1ChooseBag
 
         public virtual void UnSelect()
         {
-            StartCoroutine(_UnSelect());
+            if (_scaling != null) StopCoroutine(_scaling);
+            _scaling = StartCoroutine(_UnSelect());
         }
 
         protected virtual IEnumerator _UnSelect()
         {
-            var targetScale = transform.localScale - _deltaScale;
+            var targetScale = _startScale;
 
-            while (Vector3.Distance(transform.localScale, targetScale) < 0.01f)
+            while (Vector3.Distance(transform.localScale, targetScale) > 0.01f)
             {
                 transform.localScale =
                     Vector3.LerpUnclamped(transform.localScale, targetScale, Speed * Time.deltaTime);
