@@ -189,10 +189,13 @@ namespace Assets._Scripts.Game.G2InBag
                 return false;
             }
 
-            if (processedValue == 0&&!SoundManager.Instanse.IsPlaying())
+            if (processedValue == 0)
             {
-                EventsManager1.Instance.TriggerEvent("PeppaChangeState", "IdleTalkState");
-                SoundManager.Instanse.Play("TryOnceMore");
+                if (!SoundManager.Instanse.IsPlaying())
+                {
+                    EventsManager1.Instance.TriggerEvent("PeppaChangeState", "IdleTalkState");
+                    SoundManager.Instanse.Play("TryOnceMore");
+                }
                 return false;
             }
 
