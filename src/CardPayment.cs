@@ -24,7 +24,7 @@ public class CardPayment : ACardPayment {
 		if(!disabled) {
 			cardText.text = string.Empty + cardText.text + string.Empty + number;
 		}
-		if(cardText.text.Length == 3) {
+		if(!disabled && cardText.text.Length == 3) {
 			disabled = true;
 			int textNum = int.Parse(cardText.text);
 			if(textNum == pin) {
