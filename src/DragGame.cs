@@ -117,6 +117,7 @@ public class DragGame : MonoBehaviour
                 if (Input.GetMouseButtonDown(0))
                 {
                     _tapped = true;
+                    pressed = false;
 
                     RaycastHit2D _hit = new RaycastHit2D();
                     Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
@@ -160,6 +161,11 @@ public class DragGame : MonoBehaviour
                         }
                     }
 
+                }
+
+                if (Input.GetMouseButtonDown(0) && !pressed)
+                {
+                    hit = null;
                 }
 
                 // Drag
