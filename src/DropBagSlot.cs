@@ -56,7 +56,7 @@ public class DropBagSlot : MonoBehaviour, IDropHandler
             if (timer >= timeNeedToTalkPeppaAbouCheck && isCanSpeakNowWeCheck)
             {
                 EventOfStayWithoutActionCalling();
-                buttonToScale.transform.DOShakeScale(1f, 1f, 1, 90f).WaitForElapsedLoops(2);
+                buttonToScale.transform.DOShakeScale(1f, 1f, 1, 90f).SetLoops(2);
                 SetTimerToZerro();
             }
         }
