@@ -425,8 +425,8 @@ namespace FenveFen
         /// <summary>
         /// Each splash scene gets splash_duration seconds from the start of its switch. Because
         /// SwitchToScene drops calls during a transition, a splash whose ad wait or fades take
-        /// longer than that makes the next switch a no-op. On mobile, the push scene replaces
-        /// first_scene when news is available.
+        /// longer than that holds the next switch until the transition ends. On mobile, the push
+        /// scene replaces first_scene when news is available.
         /// </summary>
         private IEnumerator SplashSequence()
 		{
@@ -434,6 +434,9 @@ namespace FenveFen
 			{
 				SwitchToScene(splash_scenes[i]);
 				yield return new WaitForSeconds(splash_duration);
+
+				while (IsLoadingLevel())
+					yield return null;
 			}
 
 			if (Utils.IsMobilePlatform())
