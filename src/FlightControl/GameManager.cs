@@ -120,6 +120,8 @@ namespace FlightControl
                         Object.Destroy(star);
                     });
 
+                    if (IsOver)
+                        return;
                     _currentScore++;
                     // Each landing adds an equal share: with TargetLandPlane 5 the bar gains 0.2,
                     // so it is full exactly at the target.
