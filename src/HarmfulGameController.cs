@@ -157,7 +157,7 @@ public class HarmfulGameController : MonoBehaviour {
     private void CheckTypeItem(MyItem item) {
         if (item.type == _currenPassengerService.GetWish().type) {
             ActivateItems(false);
-            var gmo = Instantiate(new GameObject());
+            var gmo = new GameObject();
 
             gmo.AddComponent<SpriteRenderer>();
 
@@ -302,7 +302,7 @@ public class HarmfulGameController : MonoBehaviour {
     }
 
     private IEnumerator LoadNextAfterEndPhrase() {
-        float delay = dictor.time;
+        float delay = dictor.isPlaying && dictor.clip != null ? dictor.clip.length - dictor.time : 0f;
 
         yield return new WaitForSeconds(delay);
 
