@@ -65,9 +65,9 @@ namespace IxlaLia
 				if (delay)
 				{
 					// With delay set, waits a random time between delayFrom and delayTo, then
-					// calls itself again without a delay, passing only the two clip names.
+					// calls itself again without a delay, passing the two clip names and the loop flag.
 					DOVirtual.DelayedCall(Random.Range(delayFrom, delayTo),
-						delegate { SetSpineAnimation(anim, clip1, clip2); });
+						delegate { SetSpineAnimation(anim, clip1, clip2, false, 0, 0, loop); });
 				}
 				else
 				{
