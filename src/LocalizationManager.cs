@@ -39,7 +39,7 @@ public class LocalizationManager
 					language.Add(pair.Key.Trim(), pair.Value.ToString().Trim());
 			}
 
-			languages.Add(lines[i][KEY].ToString(), language);
+			languages.Add(key_name, language);
 		}
 		is_ready = true;
 	}
