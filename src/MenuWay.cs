@@ -58,6 +58,7 @@ public class MenuWay : MonoBehaviour
 		{
 			StopCoroutine(curIeOpen);
 		}
+		isUnlockingNow = false;
 		foreach (GameObject item in list_Way)
 		{
 			item.SetActive(value: false);
