@@ -41,7 +41,7 @@ public class MoneyPayment2plus1 : AMoneyPayment
 		balance = shortСhange;
 		isForJuniorCategory = true;
 
-		if (balance > 10) {
+		if (balance >= 10) {
 			LogicWhenBalanceMoreTen ();
 		}
 
