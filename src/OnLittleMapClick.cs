@@ -36,6 +36,8 @@ public class OnLittleMapClick : MonoBehaviour {
 	
 	void OnDestroy() {
 		EventsManager.Instance.StopListening("OnLittleMapClick->OnMouseUpAsButton",OnMouseUpAsButton);
-		Instanse = null;
+		if(Instanse == this) {
+			Instanse = null;
+		}
 	}
 }
