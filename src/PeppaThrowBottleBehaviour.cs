@@ -13,6 +13,7 @@ public class PeppaThrowBottleBehaviour : StateMachineBehaviour
 
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
+        time = 0f;
         if (eventsHandler == null)
         {
             eventsHandler = new EventsHandler();
