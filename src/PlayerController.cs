@@ -258,7 +258,7 @@ public class PlayerController : MonoBehaviour
 	{
 		if (soundHash == 0)
 		{
-			soundHash = SoundEffectsController.Play_By_Name_Delayed(_clipName, true);
+			soundHash = SoundEffectsController.Play_By_Name_Delayed(_clipName, isStrongNameEqual);
 		}
 		if (SoundEffectsController.IsThisClipEnded(soundHash))
 		{
