@@ -37,6 +37,7 @@ public class PromptCommonPassportTwoPlus1 : IDisposable
 
                 if(timer >= 6f)
                 {
+                    ATap1 shakingSubject = currentSubject;
                     currentSubject.SetIsShaking();
 
                     myTween =
@@ -44,7 +45,7 @@ public class PromptCommonPassportTwoPlus1 : IDisposable
                     .SetLoops(1)
                     .OnComplete(() =>
                     {
-                        currentSubject.SetIsShaking();
+                        shakingSubject.SetIsShaking();
                     });
 
                     myTween.timeScale = 0.3f;
@@ -85,5 +86,7 @@ public class PromptCommonPassportTwoPlus1 : IDisposable
         events.StopListening("SetCurrentPassport", SetSubject);
         events.StopListening("CurrentSubjectToNull", AnnulCurrentSubject);
         events.StopListening("StartTimer", ChangeIsCanTimer);
+        if (myTween != null && myTween.IsActive())
+            myTween.Kill();
     }
 }
