@@ -29,7 +29,7 @@ public class SlotToPutPassport1 : ASlot1
     {
         this.item = item;
         LogicOfCheck();
-        item = null;
+        this.item = null;
     }
 
     public void IncrementCount()
