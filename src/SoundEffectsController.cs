@@ -350,8 +350,12 @@ public class SoundEffectsController : MonoBehaviour
 	/// </summary>
 	private static void soundDestroyEvent(SoundTrack track, bool atEndOfSound, float offset, AudioClip _clip)
 	{
-		list_PlayQueue.Remove (_clip);
+		bool wasQueued = list_PlayQueue.Remove (_clip);
 		list_PlayQueue_SoundTrack.Remove (track);
+		if (wasQueued && list_PlayQueue.Count > 0)
+		{
+			StartNextSound (0, list_PlayQueue[0]);
+		}
 	}
 	
 
