@@ -202,12 +202,16 @@ public class StaticParams : MonoBehaviour
 	public static IEnumerator Scale(Transform _from, Vector3 _to, float _speed)
 	{
 		Vector3 paupa;
+		float prevX;
+		float step;
 		do
 		{
-			_from.localScale = Vector3.Lerp(_from.localScale, _to, Time.deltaTime * _speed);
+			prevX = _from.localScale.x;
+			step = Time.deltaTime * _speed;
+			_from.localScale = Vector3.Lerp(_from.localScale, _to, step);
 			yield return new WaitForEndOfFrame();
 			paupa = _from.localScale;
-		}while (!Mathf.Approximately(paupa.x, _to.x));
+		}while (!Mathf.Approximately(paupa.x, _to.x) && !(step > 0f && paupa.x == prevX));
 	}
 
 	public static void SetLayer(string _ObjName, string _LayerName)
