@@ -91,7 +91,7 @@ public class TapButton : MonoBehaviour, IPointerClickHandler, IPointerEnterHandl
 
     public void OnPointerExit(PointerEventData eventData)
     {
-        buttonMoveController.OnPointerEnter();
+        buttonMoveController.OnPointerExit();
     }
 
     public void OnPointerClick(PointerEventData eventData)
