@@ -57,8 +57,8 @@ public class TestScript : MonoBehaviour
 
 	private void Check()
 	{
-		// A left click or any touch toggles visibility, based on whether the tutorial is playing.
-		if (Input.GetMouseButtonDown(0) || Input.touchCount > 0)
+		// A left click or a new touch toggles visibility, based on whether the tutorial is playing.
+		if (Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began))
 		{
 			if (finger.IsPlaying)
 			{
@@ -70,9 +70,9 @@ public class TestScript : MonoBehaviour
 			}
 		}
 		
-		// A right click or any touch moves to the next step, so a single touch both toggles and
+		// A right click or a new touch moves to the next step, so a single touch both toggles and
 		// advances.
-		if (Input.GetMouseButtonDown(1) || Input.touchCount > 0)
+		if (Input.GetMouseButtonDown(1) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began))
 		{
 			finger.NextStep();
 		}
