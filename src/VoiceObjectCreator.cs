@@ -18,6 +18,10 @@ public static class VoiceObjectCreator
     }
 	public static void ClearContent()
 	{
+        if (voiceSource != null)
+        {
+            Object.Destroy(voiceSource.gameObject);
+        }
         voiceSource = null;
 	}
 }
