@@ -49,6 +49,7 @@ public class Wipe : TutorialPrimitiveBase
 	public override void Pause()
 	{
 		finger.Pause();
+		tween.Pause();
 	}
 
 	public override void Complete()
