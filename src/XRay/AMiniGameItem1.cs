@@ -93,7 +93,7 @@ namespace XRay{
         public virtual void StartState(){ 
             this.ChangeIsCanDoActionsUponSubjectToTrue();
             this.transform.SetParent(this.startParent);
-            this.transform.localPosition = this.startPosition;
+            this.transformOfImage.anchoredPosition = this.startPosition;
         }
         
         
