@@ -237,7 +237,10 @@ namespace XRay
             var secondBagItemSprite = bagItemSprite;
 
             // Setting concrete position of item depending of element
-            firstItemInBag.localPosition = LogicOfSettingFirstItemPositionDependingOfSize(firstItemInBag, sprite);
+            if (currentBag.typeOfBag == TypeOfBagsEnum.TypeOfBagsEnum.Small || currentBag.typeOfBag == TypeOfBagsEnum.TypeOfBagsEnum.Smallest)
+            {
+                firstItemInBag.localPosition = LogicOfSettingFirstItemPositionDependingOfSize(firstItemInBag, sprite);
+            }
 
             RotateFirstElementInBag(firstBagItemSprite, firstItemInBag);
             RotateSecondElementInBag(secondBagItemSprite, secondItemInBag);
