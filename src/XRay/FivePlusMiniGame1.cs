@@ -219,6 +219,7 @@ namespace XRay {
             size = this.commonPanelImages[9].GetComponent<RectTransform>();
 
             lastSlot.SetName("unknown");
+            this.listOfSlotsInMiniGame.Add(lastSlot);
 
             this.commonPanelImages[9].sprite = this.listOfShadowCommonSprites[indexOfImg];
 

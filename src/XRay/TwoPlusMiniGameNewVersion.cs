@@ -266,13 +266,14 @@ namespace XRay
 			// shadow of a regular item in this bag.
 			var randomizer = Random.Range(0, listOfSritest.Count);
 
-			// Unlike the other slots, this one sits on the image itself, is named "unknown", gets
-			// no counter and is not added to listOfSlotsInMiniGame.
+			// Unlike the other slots, this one sits on the image itself, is named "unknown" and gets
+			// no counter; it goes into listOfSlotsInMiniGame so that the round's end removes it.
 			var lastSlot = commonPanelImages[forbiddenThing].gameObject.transform.gameObject.AddComponent<SlotMiniGameXRay1>();
 
 			size = commonPanelImages[forbiddenThing].GetComponent<RectTransform>();
 
 			lastSlot.SetName("unknown");
+			listOfSlotsInMiniGame.Add(lastSlot);
 
 			commonPanelImages[forbiddenThing].sprite = listOfShadowCommonSprites[randomizer];
 
