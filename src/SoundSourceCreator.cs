@@ -18,6 +18,10 @@ public static class SoundSourceCreator
 	}
 	public static void ClearContent()
 	{
+		if (soundSource != null)
+		{
+			Object.Destroy(soundSource.gameObject);
+		}
 		soundSource = null;
 	}	
 }
