@@ -59,6 +59,7 @@ public class Zoom : TutorialPrimitiveBase
 	public override void Pause()
 	{
 		finger.Pause();
+		tween.Pause();
 	}
 
 	public override void Complete()
