@@ -260,7 +260,10 @@ public class DropBagSlot : MonoBehaviour, IDropHandler
         em.StopListening("DropBagSlot->ChangeIsCanSpeakNowWeCheckToFalse", ChangeIsCanSpeakNowWeCheckToFalse);
 
         // setting null
-        Instance = null;
+        if(Instance == this)
+        {
+            Instance = null;
+        }
     }
     #endregion
 }

@@ -41,7 +41,10 @@ public class MapController1 : MonoBehaviour
         var eventsMenager = EventsManager1.Instance;
         eventsMenager.StopListening("BigMapActivate", Activate);
         eventsMenager.StopListening("SetMoneyPaymant", SetIsMoneyPaymant);
-        Instanse = null;
+        if (Instanse == this)
+        {
+            Instanse = null;
+        }
     }
 
     public void OnClick(string name)

@@ -39,6 +39,7 @@ public class SoundInfo1 : MonoBehaviour
 
   private void OnDestroy()
   {
-    Instance = null;
+    if (Instance == this)
+      Instance = null;
   }
 }

@@ -222,7 +222,10 @@ public class SoundManager : MonoBehaviour
 
     public void OnDestroy()
     {
-        Instanse = null;
+        if (Instanse == this)
+        {
+            Instanse = null;
+        }
     }
 
     public void StopPhrase()
