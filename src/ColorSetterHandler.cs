@@ -1,7 +1,7 @@
 using AirportNew.AirportEnums;
 using AirportNew.ColorsInHexContainer;
 using AirportNew.CommonInterfaces;
-using AirportNew.СolorСonvertor;
+using AirportNew.ColorConvertor;
 using UnityEngine;
 
 

@@ -1,7 +1,7 @@
 using System.Globalization;
 using UnityEngine;
 
-namespace AirportNew.СolorСonvertor
+namespace AirportNew.ColorConvertor
 {
     public class HexColorToColor32Converter
     {
