@@ -42,7 +42,7 @@ namespace Game.Tests
         static HackContainerLikeDictionary[] AllColours() =>
             Enum.GetNames(typeof(AirportEnums.ColorEnums)).Select(c => new HackContainerLikeDictionary { collor = c, sprite = Sprite.Create(null, new Rect(0, 0, 1, 1), Vector2.zero) }).ToArray();
 
-        // ---------- J8: luggage pick ----------
+        // ---------- luggage pick ----------
 
         // The voice and sound players outlive the scenes: the earlier scenes made them.
         static void SoundPlayers()
@@ -216,7 +216,7 @@ namespace Game.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // ---------- J9: X-ray customs ----------
+        // ---------- X-ray customs ----------
 
         static Sprite Named(string name)
         {
@@ -380,7 +380,7 @@ namespace Game.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // ---------- J10: the old bag games ----------
+        // ---------- the old bag games ----------
 
         // The old scenes are not in the build list: their objects are built into the running scene.
         void BootOldScene(Action build)
