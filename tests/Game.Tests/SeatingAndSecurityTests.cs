@@ -157,9 +157,13 @@ namespace Game.Tests
         public void TheTvClipSaysSixLinesWithGlowingIconsATapSkipsALineThenBackToSecurityMeasures()
         {
             SM_TV_LevelController level = null;
-            Boot(Scenes.SecurityMeasuresTvClip, () => level = BuildTvClip());
+            Engine.SceneBuilders[Scenes.SecurityMeasuresTvClip.ToString()] = () => level = BuildTvClip();
+            loader = StartLoader(Scenes.SecurityMeasuresTvClip);
+            Assert.True(Engine.RunUntil(() => level != null, 5f));
+            Tap();                                       // a tap before the first line leaves it in place
+            Engine.Run(1.5f);
+            Assert.Equal("sds-19", level._dictor.clip?.name);
             var glow = UnityEngine.Object.FindObjectOfType<SM_TV_IconsController>().GetGlow().gameObject;
-            Assert.True(Engine.RunUntil(() => level._dictor.clip?.name == "sds-19", 5f));
 
             Tap();
             Assert.Equal("sds-20", level._dictor.clip.name);
