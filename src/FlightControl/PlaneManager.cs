@@ -50,7 +50,7 @@ namespace FlightControl
         private void Start()
         {
             _currentCoefficientTime = 0;
-            _coefficient = 1;
+            _coefficient = 2;
             _currentTime = 0;
             _rndOldPosition = 0;
             _rndPosition = 0;

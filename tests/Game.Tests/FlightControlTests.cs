@@ -53,20 +53,9 @@ namespace Game.Tests
 
         static T Ui<T>(string name) where T : Component => new GameObject(name, typeof(RectTransform)).AddComponent<T>();
 
-        [Fact]
-        public void ARoundLandsThePlaneInItsZoneRefusesAnotherAndExitSavesTheNextLevel()
+        // Loads the landing game with the map and one aircraft kind, poolSize of it in the pool.
+        static GameManager StartRound(GameObject map, GameObject planePrefab, int poolSize, out SceneLoader loader)
         {
-            PlayerPrefs.SetInt(Airport3Parameters.FLIGHT_GAME_TUTORIAL_SHOWN, 1);
-            var map = Resources.Load<GameObject>("FlightMap");
-            var myMap = map.AddComponent<MyMap>();
-            myMap.TargetLandPlane = 1;
-            var red = Zone(map.transform, "red", new Vector3(-4, 3, 0));
-            var blue = Zone(map.transform, "blue", new Vector3(4, 3, 0));
-            myMap.lendingBig = new List<LendingArea> { red, blue };
-            var planePrefab = Resources.Load<GameObject>("RedPlane");
-            Aircraft(planePrefab, "red", PlaneController.TypeLand.Big).MoveTarget = Child(planePrefab.transform, "Ahead", Vector3.up);
-            Child(planePrefab.transform, "Hit", Vector3.zero).gameObject.AddComponent<BoxCollider>().tag = "plane";
-
             GameManager game = null;
             Engine.SceneBuilders["FlightControl"] = () =>
             {
@@ -96,7 +85,7 @@ namespace Game.Tests
                 planes.prefabs = new List<GameObject> { planePrefab };
                 planes.WaterPlanes = new List<GameObject>();
                 planes.BluePlanes = new List<GameObject>();
-                planes.SpawnMinMaxCount = new Vector2(1, 1);
+                planes.SpawnMinMaxCount = new Vector2(poolSize, poolSize);
                 planes.Poolholder = Child(root.transform, "Pool", Vector3.zero);
                 planes.createPoints = new List<Transform> { Child(root.transform, "West", new Vector3(-6, -4, 0)), Child(root.transform, "South", new Vector3(0, -4, 0)) };
                 planes.createPoints.ForEach(p => p.gameObject.AddComponent<CreationPoint>());
@@ -105,8 +94,27 @@ namespace Game.Tests
                 enter.Game = root;
                 enter.TutorialObjects = new GameObject[0];
             };
-            var loader = StartLoader(Scenes.FlightControl);
-            Assert.True(Engine.RunUntil(() => game != null && !loader.IsLoadingLevel(), 10f));
+            loader = StartLoader(Scenes.FlightControl);
+            var started = loader;
+            Assert.True(Engine.RunUntil(() => game != null && !started.IsLoadingLevel(), 10f));
+            return game;
+        }
+
+        [Fact]
+        public void ARoundLandsThePlaneInItsZoneRefusesAnotherAndExitSavesTheNextLevel()
+        {
+            PlayerPrefs.SetInt(Airport3Parameters.FLIGHT_GAME_TUTORIAL_SHOWN, 1);
+            var map = Resources.Load<GameObject>("FlightMap");
+            var myMap = map.AddComponent<MyMap>();
+            myMap.TargetLandPlane = 1;
+            var red = Zone(map.transform, "red", new Vector3(-4, 3, 0));
+            var blue = Zone(map.transform, "blue", new Vector3(4, 3, 0));
+            myMap.lendingBig = new List<LendingArea> { red, blue };
+            var planePrefab = Resources.Load<GameObject>("RedPlane");
+            Aircraft(planePrefab, "red", PlaneController.TypeLand.Big).MoveTarget = Child(planePrefab.transform, "Ahead", Vector3.up);
+            Child(planePrefab.transform, "Hit", Vector3.zero).gameObject.AddComponent<BoxCollider>().tag = "plane";
+
+            var game = StartRound(map, planePrefab, 1, out var loader);
 
             // The player taps the aircraft, then the blue zone: refused; then the red zone of its colour.
             var plane = Object.FindObjectOfType<PlaneController>();
@@ -131,6 +139,39 @@ namespace Game.Tests
             game.Exit();
             Assert.True(Engine.RunUntil(() => loader.GetCurrentScene() == Scenes.Map && !loader.IsLoadingLevel(), 10f));
             Assert.Equal(1, PlayerPrefs.GetInt("levelIndex"));
+        }
+
+        [Fact]
+        public void AircraftArriveMoreOftenAsTheRoundGoesOn()
+        {
+            PlayerPrefs.SetInt(Airport3Parameters.FLIGHT_GAME_TUTORIAL_SHOWN, 1);
+            var map = Resources.Load<GameObject>("FlightMap");
+            map.AddComponent<MyMap>().TimeLevel = 1000;
+            var planePrefab = Resources.Load<GameObject>("RedPlane");
+            Aircraft(planePrefab, "red", PlaneController.TypeLand.Big).MoveTarget = Child(planePrefab.transform, "Ahead", Vector3.up);
+            StartRound(map, planePrefab, 8, out _);
+            var planes = Object.FindObjectsOfType<PlaneController>(true);
+            var flying = planes.Select(p => p.UsingInPool).ToArray();
+            int Arrivals(float seconds)
+            {
+                int count = 0;
+                for (float t = 0; t < seconds; t += 0.1f)
+                {
+                    Engine.Run(0.1f, 0.1f);
+                    for (int i = 0; i < planes.Length; i++)
+                    {
+                        if (planes[i].UsingInPool && !flying[i]) count++;
+                        flying[i] = planes[i].UsingInPool;
+                    }
+                }
+                return count;
+            }
+
+            int first = Arrivals(90f);
+            Arrivals(510f);
+            // A new aircraft comes every 12 s at first; every 45 s the wait shortens, down to 6 s.
+            Assert.True(Arrivals(90f) > first + 3);
+            Assert.Empty(Engine.Exceptions);
         }
 
         [Fact]

@@ -16,10 +16,10 @@ namespace Assets._Scripts.All
         {
             Colors = new[]
             {
-                Color.yellow,
+                new Color(0.6f, 0.4f, 0.2f),
                 Color.red,
-                Color.blue,
-                new Color(1, 0, 1)
+                new Color(0, 1, 0),
+                Color.blue
             };
         }
 
