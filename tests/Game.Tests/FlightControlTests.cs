@@ -157,7 +157,7 @@ namespace Game.Tests
                 int count = 0;
                 for (float t = 0; t < seconds; t += 0.1f)
                 {
-                    Engine.Run(0.1f, 0.1f);
+                    Engine.Frame(0.1f);
                     for (int i = 0; i < planes.Length; i++)
                     {
                         if (planes[i].UsingInPool && !flying[i]) count++;
